@@ -1,0 +1,10 @@
+namespace SellaFen.Models
+{
+	/// <summary>
+	/// Holds a single thumbnail link.
+	/// </summary>
+	public class ImageLinks
+	{
+		public string thumbnail { get; set; }
+	}
+}
