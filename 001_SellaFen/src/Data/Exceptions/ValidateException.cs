@@ -1,0 +1,11 @@
+using System;
+
+namespace SellaFen.Data.Exceptions
+{
+    public class ValidateException : Exception
+    {
+        public ValidateException(string message) : base(message)
+        {
+        }
+    }
+}

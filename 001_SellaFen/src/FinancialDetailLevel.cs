@@ -1,0 +1,9 @@
+namespace SellaFen
+{
+    public enum FinancialDetailLevel
+    {
+        None = 0,
+        Limited = 1,
+        KnownEFC = 3
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SellaFen.Forms.Exceptions
+{
+    /// <summary>
+    /// The user cancelled the Google sign-in.
+    /// </summary>
+    public class GoogleClientSignInCanceledErrorException : Exception
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SellaFen.Forms.Services
+{
+    public interface ICrashReportingService
+    {
+        void Enable();
+
+        void SendException(Exception exception);
+    }
+}

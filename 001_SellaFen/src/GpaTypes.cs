@@ -1,0 +1,8 @@
+namespace SellaFen
+{
+    public enum GpaTypes
+    {
+        Weighted = 0,
+        Unweighted = 1
+    }
+}

@@ -1,0 +1,17 @@
+using System.Threading.Tasks;
+
+namespace SellaFen
+{
+    public interface IGeoLocatorService
+    {
+        bool IsGeoLocationAvailable { get; }
+
+        double Latitude { get; }
+
+        double Longitude { get; }
+
+        Task<bool> GetLocation();
+
+        Task<bool> AllowLocationAsync();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaFen
+{
+    public interface INavigatorService
+    {
+        void OpenUrl(string url);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace SellaFen
+{
+    public interface INotificationService
+    {
+        Task RegisterUser(string userId);
+    }
+}

@@ -1,0 +1,9 @@
+namespace SellaFen
+{
+    public interface IResourceService
+    {
+        string getResourceString(string keyName);
+
+        void setResourceString(string keyName, string value);
+    }
+}

@@ -1,0 +1,11 @@
+namespace SellaFen.Models.Enums
+{
+    public enum CollegeSortFieldEnum
+    {
+        Name,
+        NetPrice,
+        Scholarship,
+        StickerPrice,
+        Distance
+    }
+}

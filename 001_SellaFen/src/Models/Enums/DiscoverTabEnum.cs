@@ -1,0 +1,9 @@
+namespace SellaFen.Models.Enums
+{
+    public enum DiscoverTabEnum
+    {
+        Unknown,
+        NearYou,
+        Suggested
+    }
+}

@@ -1,0 +1,8 @@
+namespace SellaFen.Models.Enums
+{
+    public enum SortDirectionEnum
+    {
+        ASC,
+        DESC
+    }
+}

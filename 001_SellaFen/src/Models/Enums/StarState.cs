@@ -1,0 +1,7 @@
+namespace SellaFen.Models.Enums
+{
+    public enum StarState
+    {
+        SelfAdded = 1
+    }
+}

@@ -1,0 +1,6 @@
+namespace SellaFen.Models
+{
+    public interface ICollegeItem
+    {
+    }
+}

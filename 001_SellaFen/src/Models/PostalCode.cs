@@ -1,0 +1,7 @@
+namespace SellaFen.Models
+{
+    public class PostalCode
+    {
+        public string postalCode { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace SellaFen.Models
+{
+    public class RootObjectSearchSchoolName
+    {
+        public ObservableCollection<SearchSchoolName> value { get; set; }
+    }
+}

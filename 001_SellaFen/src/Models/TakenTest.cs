@@ -1,0 +1,7 @@
+namespace SellaFen.Models
+{
+    public class TakenTest
+    {
+        public string TestName { get; set; }
+    }
+}

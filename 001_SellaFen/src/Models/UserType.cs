@@ -1,0 +1,7 @@
+namespace SellaFen.Models
+{
+    public class UserType
+    {
+        public string UserName { get; set; }
+    }
+}

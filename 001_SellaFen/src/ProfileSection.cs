@@ -1,0 +1,7 @@
+namespace SellaFen
+{
+    public enum ProfileSection
+    {
+        Student = 12000
+    }
+}

@@ -1,0 +1,7 @@
+namespace SellaFen.Services
+{
+    public interface ILogService
+    {
+        void LogError(string message);
+    }
+}
