@@ -369,7 +369,7 @@ namespace SellaFen
                 var academicData = new { StudentIsFemale, StudentBirthday };
                 
                 Tools.callFromService = "ProfileStudentViewModel";
-                await GlobalMethod.ExecuteRequest<Object>("configure/scenario/" + Tools.default_UserGuid,academicData);
+                await GlobalMethod.ExecuteRequest<Object>("configure/scenario/" + Tools.default_UserGuid,academicData, false, true);
 
                 // The success steps run only after both requests; RetrieveData raises
                 // OnRetrieveData so the owner can reload the profile.

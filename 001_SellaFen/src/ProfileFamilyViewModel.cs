@@ -1048,7 +1048,7 @@ namespace SellaFen
                 if (postDataObj != null)
                 {
                     Data.Tools.callFromService = "ProfileFamilyViewModel";
-                    await GlobalMethod.ExecuteRequest<object>("configure/scenario/" + Data.Tools.default_UserGuid, postDataObj);
+                    await GlobalMethod.ExecuteRequest<object>("configure/scenario/" + Data.Tools.default_UserGuid, postDataObj, false, true);
                     // Marks the colleges list to be refreshed before the profile is read again, so
                     // the suggestions match what was just saved.
                     GlobalMethod.SetRefreshColleges(true);
@@ -1602,7 +1602,7 @@ namespace SellaFen
 
                 Data.Tools.callFromService = "ProfileFamilyViewModel";
                 
-                UserDetails efcResult = await GlobalMethod.ExecuteRequest<UserDetails>(string.Format("{0}/{1}", "account/calculateEFC", Data.Tools.default_UserGuid), param, false);
+                UserDetails efcResult = await GlobalMethod.ExecuteRequest<UserDetails>(string.Format("{0}/{1}", "account/calculateEFC", Data.Tools.default_UserGuid), param, false, true);
                 if (efcResult != null)
                 {
                     // The level is read again after the await. If the user changed the level while

@@ -12,7 +12,7 @@ namespace SellaFen.Helpers
             Console.WriteLine(message);
         }
 
-        public static void Log(string message, string tag)
+        public static void Log(this string message, string tag)
         {
             Console.WriteLine(tag + ": " + message);
         }
