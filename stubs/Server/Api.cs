@@ -160,14 +160,14 @@ namespace SellaFen.Server
 			};
 		}
 
-		static IResult Near(Store s, Account a, double lat, double lon, ZipCode user, double radius)
+		static IResult Near(Store s, Account a, double lat, double lon, ZipCode user, string userZip, double radius)
 		{
 			int efc = Total(UserEfc(a)), typical = Total(UserEfc(null));
 			var list = s.Colleges.Select(c => (c, miles: Miles(lat, lon, c.Lat, c.Lon))).Where(x => x.miles <= radius).OrderBy(x => x.miles).Select(x => new {
 				UnitId = x.c.Id, SchoolName = x.c.Name, SchoolNameSuffix = x.c.Suffix, SchoolAddress = x.c.Address, SchoolCity = x.c.City, SchoolState = x.c.State,
 				SchoolZip = x.c.Zip, Latitude = x.c.Lat, Longitude = x.c.Lon, NetPrice = NetPrice(x.c, efc), ScholarshipGrant = Scholarship(x.c, efc),
 				AverageScholarshipGrant = Scholarship(x.c, typical), GiftAid = Scholarship(x.c, efc), Distance = Math.Round(x.miles, 1), IsInState = InState(a, x.c),
-				ManuallyAddedSchool = a != null && a.Favorites.Contains(x.c.Id) ? 1 : 0, UserZipCode = user.Zip, UserCity = user.City, UserState = user.State
+				ManuallyAddedSchool = a != null && a.Favorites.Contains(x.c.Id) ? 1 : 0, UserZipCode = userZip, UserCity = user.City, UserState = user.State
 			}).ToList();
 			return Json(new { value = list });
 		}
@@ -465,10 +465,11 @@ namespace SellaFen.Server
 						var radius = Number(Arg("Radius")) ?? 75;
 						if (name.Contains("Zip", NoCase)) {
 							var zip = s.FindZip(Arg("Zip"));
-							return zip == null ? ODataError(404, $"The zip code {Arg("Zip")} is not known.") : Near(s, a, zip.Lat, zip.Lon, zip, radius);
+							return zip == null ? ODataError(404, $"The zip code {Arg("Zip")} is not known.") : Near(s, a, zip.Lat, zip.Lon, zip, Arg("Zip"), radius);
 						}
 						if (Number(Arg("Lat")) is not double lat || Number(Arg("Lon")) is not double lon) return ODataError(400, "Lat and Lon are required.");
-						return Near(s, a, lat, lon, s.NearestZip(lat, lon), radius);
+						var near = s.NearestZip(lat, lon);
+						return Near(s, a, lat, lon, near, near.Zip, radius);
 					}
 				}
 				return ODataError(404, "Unknown function " + name);
