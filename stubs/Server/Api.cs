@@ -127,7 +127,7 @@ namespace SellaFen.Server
 					a.OptInLeadgen = value is JsonValue b && b.TryGetValue(out bool optIn) ? optIn : null;
 					continue;
 				}
-				if (field == "LastRegistrationStep" && Int(a, field) is int old && value is JsonValue v && v.TryGetValue(out double step) && step < old) continue;
+				if (string.Equals(field, "LastRegistrationStep", NoCase) && Int(a, field) is int old && value is JsonValue v && v.TryGetValue(out double step) && step < old) continue;
 				a.Details[field] = value?.DeepClone();
 			}
 		}
