@@ -387,8 +387,8 @@ namespace SellaFen.Server
 			});
 			foreach (var add in new[] { true, false })
 				app.MapGet(add ? "/api/util/favorite/{id}" : "/api/util/unfavorite/{id}", (HttpContext c, int id) => {
-					var a = s.ByGuid(c.Request.Query["userGuid"]) ?? s.TokenUser(TokenOf(c));
 					if (Denied(c, s) is IResult denied) return denied;
+					var a = s.ByGuid(c.Request.Query["userGuid"]) ?? s.TokenUser(TokenOf(c));
 					if (a == null) return Error(404, "Unknown user");
 					if (s.Colleges.All(x => x.Id != id)) return Error(404, "Unknown college");
 					if (add) a.Favorites.Add(id); else a.Favorites.Remove(id);
@@ -423,21 +423,21 @@ namespace SellaFen.Server
 
 			app.MapMethods("/odata/{**call}", new[] { "GET", "POST" }, async (HttpContext c) => {
 				var (name, args) = ParseCall(c.Request.Path.Value.Substring("/odata/".Length));
-				string Arg(string key) => args.TryGetValue(key, out var v) ? v : null;
+				string Val(string key) => args.TryGetValue(key, out var v) ? v : null;
 				var baseUrl = BaseUrl(c);
 				switch (name.ToLowerInvariant()) {
 					case "resultsreportlocation":
 					case "resultsadd": {
-						var a = s.ByGuid(Arg("Guid") ?? Arg("UserGuid"));
+						var a = s.ByGuid(Val("Guid") ?? Val("UserGuid"));
 						if (a == null) return ODataError(404, "Unknown user");
-						var favorites = string.Equals(Arg("Favorites"), "true", NoCase);
+						var favorites = string.Equals(Val("Favorites"), "true", NoCase);
 						(double, double)? from = null;
 						if (name.Equals("ResultsAdd", NoCase)) {
-							if (!int.TryParse(Arg("CollegeId"), out var id) || s.Colleges.All(x => x.Id != id)) return ODataError(404, "Unknown college");
+							if (!int.TryParse(Val("CollegeId"), out var id) || s.Colleges.All(x => x.Id != id)) return ODataError(404, "Unknown college");
 							a.Favorites.Add(id);
 						}
-						else if (Number(Arg("Lat")) is double lat && Number(Arg("Lon")) is double lon && (lat != 0 || lon != 0)) from = (lat, lon);
-						if (from == null && s.FindZip(name.Equals("ResultsAdd", NoCase) ? Str(a, "StudentPermanentZipcode") : Arg("Zip")) is ZipCode z) from = (z.Lat, z.Lon);
+						else if (Number(Val("Lat")) is double lat && Number(Val("Lon")) is double lon && (lat != 0 || lon != 0)) from = (lat, lon);
+						if (from == null && s.FindZip(name.Equals("ResultsAdd", NoCase) ? Str(a, "StudentPermanentZipcode") : Val("Zip")) is ZipCode z) from = (z.Lat, z.Lon);
 						return Json(SuggestedList(s, a, favorites, from, baseUrl));
 					}
 					case "findcollegesbyname": {
@@ -447,27 +447,27 @@ namespace SellaFen.Server
 					}
 					case "findhighschoolsbyname": {
 						var b = await Body(c);
-						var text = (Api.Arg(c, b, "Name") ?? "").Trim();
-						(double Lat, double Lon)? from = Number(Api.Arg(c, b, "lat")) is double lat && Number(Api.Arg(c, b, "lng")) is double lng ? (lat, lng)
-							: s.FindZip(Api.Arg(c, b, "PostalCode")) is ZipCode z ? (z.Lat, z.Lon) : null;
+						var text = (Arg(c, b, "Name") ?? "").Trim();
+						(double Lat, double Lon)? from = Number(Arg(c, b, "lat")) is double lat && Number(Arg(c, b, "lng")) is double lng ? (lat, lng)
+							: s.FindZip(Arg(c, b, "PostalCode")) is ZipCode z ? (z.Lat, z.Lon) : null;
 						var found = s.HighSchools.Where(h => h.Name.Contains(text, NoCase))
 							.OrderBy(h => from is var (la, lo) ? Miles(la, lo, h.Lat, h.Lon) : 0).ThenBy(h => h.Name).Take(25);
 						return Json(new { value = found.Select(SchoolName).ToList() });
 					}
 					case "findhighschoolnamebyid":
-						return s.HighSchools.FirstOrDefault(h => h.Id.ToString(CultureInfo.InvariantCulture) == Arg("Id")) is HighSchool hs ? Json(SchoolName(hs)) : ODataError(404, "Unknown high school");
+						return s.HighSchools.FirstOrDefault(h => h.Id.ToString(CultureInfo.InvariantCulture) == Val("Id")) is HighSchool hs ? Json(SchoolName(hs)) : ODataError(404, "Unknown high school");
 					case "findcollegebycoord":
 					case "findcollegebycoordnonloggedin":
 					case "findcollegesbyzip":
 					case "findcollegesbyzipnonloggedin": {
 						Account a = null;
-						if (!name.EndsWith("NonLoggedIn", NoCase) && (a = s.ByGuid(Arg("Guid"))) == null) return ODataError(404, "Unknown user");
-						var radius = Number(Arg("Radius")) ?? 75;
+						if (!name.EndsWith("NonLoggedIn", NoCase) && (a = s.ByGuid(Val("Guid"))) == null) return ODataError(404, "Unknown user");
+						var radius = Number(Val("Radius")) ?? 75;
 						if (name.Contains("Zip", NoCase)) {
-							var zip = s.FindZip(Arg("Zip"));
-							return zip == null ? ODataError(404, $"The zip code {Arg("Zip")} is not known.") : Near(s, a, zip.Lat, zip.Lon, zip, Arg("Zip"), radius);
+							var zip = s.FindZip(Val("Zip"));
+							return zip == null ? ODataError(404, $"The zip code {Val("Zip")} is not known.") : Near(s, a, zip.Lat, zip.Lon, zip, Val("Zip"), radius);
 						}
-						if (Number(Arg("Lat")) is not double lat || Number(Arg("Lon")) is not double lon) return ODataError(400, "Lat and Lon are required.");
+						if (Number(Val("Lat")) is not double lat || Number(Val("Lon")) is not double lon) return ODataError(400, "Lat and Lon are required.");
 						var near = s.NearestZip(lat, lon);
 						return Near(s, a, lat, lon, near, near.Zip, radius);
 					}
