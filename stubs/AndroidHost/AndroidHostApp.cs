@@ -1,0 +1,455 @@
+// Stand-in for the phone: launches the app's MainLauncher activity as Android does (OnCreate, OnStart, OnResume
+// on the UI thread), runs the UI thread's main looper, sends Appearing and Disappearing as the Forms renderers
+// do when the shown page changes, and turns typed commands into the touches a user would make.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+
+namespace SellaFen.AndroidHost
+{
+	// A command that finds nothing to act on (not a fault of the app).
+	public class HostException : Exception
+	{
+		public HostException(string message) : base(message) { }
+	}
+
+	public class AndroidHostApp
+	{
+		readonly HeadlessLooper looper = HeadlessPlatform.MainLooper;
+		readonly ManualResetEventSlim worked = new ManualResetEventSlim();
+		readonly List<Page> shown = new List<Page>();
+		Thread ui_thread;
+		volatile bool stopping;
+		object activity;
+		bool started_server;
+
+		public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds(30);
+
+		// The first exception the app let through on the UI thread (on a phone: the app closes).
+		public Exception Crash { get; private set; }
+
+		public void Start()
+		{
+			if (Environment.GetEnvironmentVariable("SELLAFEN_BACKEND") == null)
+				StartServer();
+			Type launcher = FindLauncherActivity() ?? throw new HostException("No activity marked MainLauncher in the app's assemblies.");
+			ui_thread = new Thread(UiLoop) { IsBackground = true, Name = "main" };
+			ui_thread.Start();
+			Run(() =>
+			{
+				activity = Activator.CreateInstance(launcher);
+				Lifecycle("PerformCreate", new object[] { null });
+				Lifecycle("PerformStart");
+				Lifecycle("PerformResume");
+			});
+			WaitIdle();
+		}
+
+		public void Stop()
+		{
+			Run(() =>
+			{
+				Lifecycle("PerformPause");
+				Lifecycle("PerformStop");
+			});
+			stopping = true;
+			ui_thread.Join();
+			if (started_server)
+			{
+				System.Type.GetType("SellaFen.Server.BackendServer, SellaFen.Server").GetMethod("Stop").Invoke(null, null);
+				Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", null);
+			}
+		}
+
+		void Lifecycle(string method, params object[] args) => activity.GetType().GetMethod(method).Invoke(activity, args);
+
+		void StartServer()
+		{
+			System.Type server = System.Type.GetType("SellaFen.Server.BackendServer, SellaFen.Server");
+			if (server == null)
+				return;
+			var address = (string)server.GetMethod("Start").Invoke(null, new object[] { 0 });
+			Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", address);
+			started_server = true;
+		}
+
+		// The Android head: the activity type marked [Activity(MainLauncher = true)], in the loaded assemblies or beside the host.
+		static Type FindLauncherActivity()
+		{
+			IEnumerable<Assembly> assemblies = AppDomain.CurrentDomain.GetAssemblies();
+			foreach (string file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+				assemblies = assemblies.Append(Load(file));
+			return assemblies.Where(a => a != null && !a.IsDynamic).SelectMany(Types).FirstOrDefault(t => t.CustomAttributes.Any(a =>
+				a.AttributeType.Name == "ActivityAttribute" && a.NamedArguments.Any(n => n.MemberName == "MainLauncher" && Equals(n.TypedValue.Value, true))));
+		}
+
+		static Assembly Load(string file)
+		{
+			try { return Assembly.Load(AssemblyName.GetAssemblyName(file)); }
+			catch (BadImageFormatException) { return null; }
+		}
+
+		static IEnumerable<Type> Types(Assembly assembly)
+		{
+			try { return assembly.GetTypes(); }
+			catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
+		}
+
+		// The UI thread: runs the main looper; after each piece of work, shows the page changes.
+		void UiLoop()
+		{
+			while (!stopping)
+			{
+				try
+				{
+					if (looper.RunOne(TimeSpan.FromMilliseconds(100)))
+						ShowPages();
+				}
+				catch (Exception e)
+				{
+					Crashed(e);
+				}
+				worked.Set();
+			}
+		}
+
+		void Crashed(Exception e)
+		{
+			if (Crash != null)
+				return;
+			Crash = e;
+			Console.Error.WriteLine("The app crashed: " + e);
+		}
+
+		// As a renderer does: Appearing for each page that comes on screen, Disappearing for each that leaves, once each time.
+		void ShowPages()
+		{
+			while (true)
+			{
+				List<Page> now = ScreenReader.PageChain().Concat(ScreenReader.Popups()).ToList();
+				foreach (Page page in now)
+					page.IsPlatformEnabled = true;
+				Page gone = shown.LastOrDefault(p => !now.Contains(p));
+				if (gone != null)
+				{
+					shown.Remove(gone);
+					((IPageController)gone).SendDisappearing();
+					continue;
+				}
+				Page come = now.FirstOrDefault(p => !shown.Contains(p));
+				if (come == null)
+					return;
+				shown.Add(come);
+				((IPageController)come).SendAppearing();
+			}
+		}
+
+		// Runs on the UI thread and waits for it. An exception of the app is a crash.
+		public T Run<T>(Func<T> func)
+		{
+			if (Crash != null)
+				throw new InvalidOperationException("The app has crashed.", Crash);
+			T result = default;
+			Exception error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				looper.Post(() =>
+				{
+					try { result = func(); }
+					catch (Exception e) { error = e is TargetInvocationException t ? t.InnerException : e; }
+					finally { done.Set(); }
+				});
+				done.Wait();
+			}
+			if (error is HostException)
+				throw error;
+			if (error != null)
+			{
+				Crashed(error);
+				throw new InvalidOperationException("The app crashed.", error);
+			}
+			return result;
+		}
+
+		public void Run(Action action) => Run(() => { action(); return true; });
+
+		// Runs the looper until it has nothing queued.
+		public void WaitIdle()
+		{
+			DateTime until = DateTime.UtcNow + IdleTimeout;
+			while (!Run(() => { ShowPages(); return looper.Pending == 0; }) && DateTime.UtcNow < until) { }
+		}
+
+		public string Screen()
+		{
+			WaitIdle();
+			return Run(() => ScreenReader.Text(ScreenReader.Read()));
+		}
+
+		// Waits until the screen text meets the condition, running the looper meanwhile; answers that screen.
+		public string WaitFor(Func<string, bool> onScreen, TimeSpan timeout)
+		{
+			DateTime until = DateTime.UtcNow + timeout;
+			while (true)
+			{
+				worked.Reset();
+				string screen = Screen();
+				if (onScreen(screen))
+					return screen;
+				if (DateTime.UtcNow > until)
+					throw new TimeoutException("The screen did not show what was waited for. It shows:" + Environment.NewLine + screen);
+				worked.Wait(100);
+			}
+		}
+
+		// Finds what is on screen by its text, x:Name or AutomationId (exact, then any case, then a part of it) and acts on it.
+		void Act(string what, string name, Func<ScreenItem, bool> kind, Action<ScreenItem> act)
+		{
+			WaitIdle();
+			Run(() =>
+			{
+				List<ScreenItem> items = ScreenReader.Read().Where(kind).ToList();
+				ScreenItem item = items.FirstOrDefault(i => Names(i).Any(n => n == name))
+					?? items.FirstOrDefault(i => Names(i).Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
+					?? items.FirstOrDefault(i => Names(i).Any(n => n.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0))
+					?? throw new HostException("No " + what + " \"" + name + "\" on screen.");
+				act(item);
+			});
+			WaitIdle();
+		}
+
+		static IEnumerable<string> Names(ScreenItem item)
+		{
+			var names = new List<string> { item.Line };
+			if (item.Line != null && item.Line.StartsWith("- "))
+				names.AddRange(item.Line.Substring(2).Split(new[] { " | " }, StringSplitOptions.None));
+			switch (item.Element)
+			{
+				case Label label:
+					names.Add(ScreenReader.LabelText(label));
+					names.AddRange(label.FormattedText?.Spans.Select(s => s.Text) ?? Enumerable.Empty<string>());
+					break;
+				case Button button: names.Add(button.Text); break;
+				case ToolbarItem tool: names.Add(tool.Text); break;
+				case Page page: names.Add(page.Title); break;
+				case Entry entry: names.Add(entry.Placeholder); break;
+				case Editor editor: names.Add(editor.Placeholder); break;
+				case SearchBar search: names.Add(search.Placeholder); break;
+				case Picker picker: names.Add(picker.Title); break;
+				case RadioButton radio: names.Add(radio.Content?.ToString()); break;
+			}
+			if (item.Element is Element element)
+				names.AddRange(new[] { element.StyleId, element.AutomationId });
+			return names.Where(n => !string.IsNullOrEmpty(n));
+		}
+
+		public void Tap(string name) => Act("thing to tap", name, i => i.Element is Element && !(i.Element is Page), item =>
+		{
+			switch (item.Element)
+			{
+				case Button button:
+					((IButtonController)button).SendClicked();
+					return;
+				case ImageButton image:
+					((IButtonController)image).SendClicked();
+					return;
+				case ToolbarItem tool:
+					((IMenuItemController)tool).Activate();
+					return;
+				case RadioButton radio:
+					radio.IsChecked = true;
+					return;
+				case CheckBox check:
+					check.IsChecked = !check.IsChecked;
+					return;
+				case Switch toggle:
+					toggle.IsToggled = !toggle.IsToggled;
+					return;
+			}
+			var label = item.Element as Label;
+			Span span = label?.FormattedText?.Spans.FirstOrDefault(s => s.Text == name && s.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+			if (span != null)
+			{
+				foreach (TapGestureRecognizer tap in span.GestureRecognizers.OfType<TapGestureRecognizer>())
+					tap.SendTapped(label);
+				return;
+			}
+			for (Element e = item.Element as Element; e != null && e != item.List; e = e.Parent)
+			{
+				if (e is View view && view.IsEnabled && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+				{
+					foreach (TapGestureRecognizer tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+						tap.SendTapped(view);
+					return;
+				}
+				if (e.GetType().GetProperty("IsChecked")?.PropertyType == typeof(bool))
+				{
+					PropertyInfo isChecked = e.GetType().GetProperty("IsChecked");
+					isChecked.SetValue(e, e.GetType().Name.Contains("Radio") || !(bool)isChecked.GetValue(e));
+					return;
+				}
+			}
+			if (item.List != null)
+				SelectRow(item);
+			else
+				throw new HostException("\"" + name + "\" is on screen but does nothing when tapped.");
+		});
+
+		public void Select(string row) => Act("list row", row, i => i.List != null && i.Line != null, SelectRow);
+
+		static void SelectRow(ScreenItem item)
+		{
+			if (item.List is ListView list)
+			{
+				var cell = (Cell)item.Element;
+				list.NotifyRowTapped(((ITemplatedItemsView<Cell>)list).TemplatedItems.GetGlobalIndexOfItem(item.Row), cell);
+			}
+			else if (item.List is SelectableItemsView view && view.SelectionMode == SelectionMode.Single)
+				view.SelectedItem = item.Row;
+			else if (item.List is SelectableItemsView multiple && multiple.SelectionMode == SelectionMode.Multiple)
+				multiple.SelectedItems.Add(item.Row);
+		}
+
+		public void Type(string entry, string text) => Act("entry", entry, i => i.Element is InputView, item => ((InputView)item.Element).Text = text);
+
+		// Presses the keyboard's return key in an entry.
+		public void Enter(string entry) => Act("entry", entry, i => i.Element is InputView, item =>
+		{
+			switch (item.Element)
+			{
+				case Entry e: e.SendCompleted(); break;
+				case Editor e: e.SendCompleted(); break;
+				case SearchBar e: ((ISearchBarController)e).OnSearchButtonPressed(); break;
+			}
+		});
+
+		public void Pick(string picker, string choice) => Act("picker", picker, i => i.Element is Picker, item =>
+		{
+			var p = (Picker)item.Element;
+			int index = p.Items.IndexOf(choice);
+			if (index < 0)
+				index = p.Items.ToList().FindIndex(i => string.Equals(i, choice, StringComparison.OrdinalIgnoreCase));
+			if (index < 0)
+				throw new HostException("The picker \"" + picker + "\" has no \"" + choice + "\" (it has: " + string.Join(", ", p.Items) + ").");
+			p.SelectedIndex = index;
+		});
+
+		public void Date(string picker, DateTime date) => Act("date picker", picker, i => i.Element is DatePicker, item => ((DatePicker)item.Element).Date = date);
+
+		public void Tab(string title) => Act("tab", title, i => i.Element is Page && i.Line.StartsWith("tab: "), item =>
+		{
+			var page = (Page)item.Element;
+			((TabbedPage)page.Parent).CurrentPage = page;
+		});
+
+		// Opens the flyout (the menu button of the navigation bar).
+		public void Menu()
+		{
+			WaitIdle();
+			Run(() =>
+			{
+				FlyoutPage flyout = ScreenReader.PageChain().OfType<FlyoutPage>().LastOrDefault() ?? throw new HostException("This page has no menu.");
+				flyout.IsPresented = true;
+			});
+			WaitIdle();
+		}
+
+		// The back key: closes the dialog, the popup or the menu, else the pages handle it. False if nothing did.
+		public bool Back()
+		{
+			WaitIdle();
+			bool handled = Run(() =>
+			{
+				if (HeadlessPlatform.Dialog != null)
+					return HeadlessPlatform.Answer(null);
+				Page popup = ScreenReader.Popups().LastOrDefault();
+				if (popup != null)
+				{
+					if (!popup.SendBackButtonPressed())
+					{
+						object navigation = System.Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup").GetProperty("Instance").GetValue(null);
+						MethodInfo pop = navigation.GetType().GetMethod("PopAsync");
+						pop.Invoke(navigation, pop.GetParameters().Select(p => p.DefaultValue).ToArray());
+					}
+					return true;
+				}
+				FlyoutPage flyout = ScreenReader.PageChain().OfType<FlyoutPage>().LastOrDefault(f => f.IsPresented);
+				if (flyout != null)
+				{
+					flyout.IsPresented = false;
+					return true;
+				}
+				Page root = Application.Current?.MainPage;
+				if (root != null && root.Navigation.ModalStack.Count > 0)
+				{
+					Page modal = root.Navigation.ModalStack.Last();
+					if (!modal.SendBackButtonPressed())
+						root.Navigation.PopModalAsync();
+					return true;
+				}
+				return root?.SendBackButtonPressed() ?? false;
+			});
+			WaitIdle();
+			return handled;
+		}
+
+		// Presses a button of the alert or action sheet on screen.
+		public void Answer(string button)
+		{
+			WaitIdle();
+			Run(() =>
+			{
+				if (!HeadlessPlatform.Answer(button))
+					throw new HostException("No dialog button \"" + button + "\" on screen.");
+			});
+			WaitIdle();
+		}
+
+		// One typed command (tap, type, enter, pick, select, tab, menu, back, answer, date, screen); answers the screen after it.
+		public string Command(string line)
+		{
+			line = line.Trim();
+			int space = line.IndexOf(' ');
+			string verb = space < 0 ? line : line.Substring(0, space);
+			string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+			string first = rest, second = "";
+			if (rest.StartsWith("\"") && rest.IndexOf('"', 1) > 0)
+			{
+				first = rest.Substring(1, rest.IndexOf('"', 1) - 1);
+				second = rest.Substring(rest.IndexOf('"', 1) + 1).Trim();
+			}
+			else if (rest.IndexOf(' ') > 0)
+			{
+				first = rest.Substring(0, rest.IndexOf(' '));
+				second = rest.Substring(rest.IndexOf(' ') + 1);
+			}
+			switch (verb)
+			{
+				case "tap": Tap(rest); break;
+				case "select": Select(rest); break;
+				case "tab": Tab(rest); break;
+				case "answer": Answer(rest); break;
+				case "enter": Enter(rest); break;
+				case "type": Type(first, second); break;
+				case "pick": Pick(first, second); break;
+				case "date": Date(first, DateTime.ParseExact(second, "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
+				case "menu": Menu(); break;
+				case "back":
+					if (!Back())
+						throw new HostException("Nothing to go back to.");
+					break;
+				case "screen": break;
+				default: throw new HostException("Commands: tap, type, enter, pick, select, tab, menu, back, answer, date, screen, quit.");
+			}
+			return Screen();
+		}
+	}
+}
