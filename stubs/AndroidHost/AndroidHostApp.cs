@@ -41,6 +41,7 @@ namespace SellaFen.AndroidHost
 			if (Environment.GetEnvironmentVariable("SELLAFEN_BACKEND") == null)
 				StartServer();
 			Type launcher = FindLauncherActivity() ?? throw new HostException("No activity marked MainLauncher in the app's assemblies.");
+			HeadlessPlatform.OpenedUris.Clear();
 			ui_thread = new Thread(UiLoop) { IsBackground = true, Name = "main" };
 			ui_thread.Start();
 			Run(() =>
@@ -93,7 +94,11 @@ namespace SellaFen.AndroidHost
 
 		static Assembly Load(string file)
 		{
-			try { return Assembly.Load(AssemblyName.GetAssemblyName(file)); }
+			try
+			{
+				string name = AssemblyName.GetAssemblyName(file).Name;
+				return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name) ?? Assembly.LoadFrom(file);
+			}
 			catch (BadImageFormatException) { return null; }
 		}
 
@@ -309,8 +314,9 @@ namespace SellaFen.AndroidHost
 		{
 			if (item.List is ListView list)
 			{
-				var cell = (Cell)item.Element;
-				list.NotifyRowTapped(((ITemplatedItemsView<Cell>)list).TemplatedItems.GetGlobalIndexOfItem(item.Row), cell);
+				var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+				int index = rows.GetGlobalIndexOfItem(item.Row);
+				list.NotifyRowTapped(index, rows[index]);
 			}
 			else if (item.List is SelectableItemsView view && view.SelectionMode == SelectionMode.Single)
 				view.SelectedItem = item.Row;
@@ -375,9 +381,9 @@ namespace SellaFen.AndroidHost
 				{
 					if (!popup.SendBackButtonPressed())
 					{
-						object navigation = System.Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup").GetProperty("Instance").GetValue(null);
-						MethodInfo pop = navigation.GetType().GetMethod("PopAsync");
-						pop.Invoke(navigation, pop.GetParameters().Select(p => p.DefaultValue).ToArray());
+						PropertyInfo navigation = System.Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup").GetProperty("Instance");
+						MethodInfo pop = navigation.PropertyType.GetMethod("PopAsync");
+						pop.Invoke(navigation.GetValue(null), pop.GetParameters().Select(p => p.DefaultValue).ToArray());
 					}
 					return true;
 				}

@@ -35,6 +35,11 @@ namespace SellaFen.AndroidHost
 				host.Stop();
 				return 0;
 			}
+			catch (HostException e)
+			{
+				Console.WriteLine("! " + e.Message);
+				return 1;
+			}
 			catch (InvalidOperationException e) when (host.Crash != null)
 			{
 				Console.WriteLine("The app crashed: " + e.InnerException?.Message);

@@ -27,9 +27,9 @@ namespace SellaFen.AndroidHost
 		// Rg.Plugins.Popup's popup stack, bottom first (empty until that library's stand-in is loaded).
 		public static IList<Page> Popups()
 		{
-			Type navigation = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup");
-			object instance = navigation?.GetProperty("Instance")?.GetValue(null);
-			var stack = instance?.GetType().GetProperty("PopupStack")?.GetValue(instance) as IEnumerable;
+			PropertyInfo navigation = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup")?.GetProperty("Instance");
+			object instance = navigation?.GetValue(null);
+			var stack = navigation?.PropertyType.GetProperty("PopupStack").GetValue(instance) as IEnumerable;
 			return stack?.Cast<Page>().ToList() ?? new List<Page>();
 		}
 
@@ -82,7 +82,7 @@ namespace SellaFen.AndroidHost
 			if (dialog is AlertArguments alert)
 				Add(items, "alert: " + alert.Title + " | " + alert.Message + " " + Buttons(alert.Accept, alert.Cancel), alert);
 			if (dialog is ActionSheetArguments sheet)
-				Add(items, "action sheet: " + sheet.Title + " " + Buttons(sheet.Buttons.Concat(new[] { sheet.Destruction, sheet.Cancel }).ToArray()), sheet);
+				Add(items, "action sheet: " + sheet.Title + " " + Buttons((sheet.Buttons ?? new string[0]).Concat(new[] { sheet.Destruction, sheet.Cancel }).ToArray()), sheet);
 			string loading = Type.GetType("Acr.UserDialogs.UserDialogs, Acr.UserDialogs")?.GetProperty("LoadingText")?.GetValue(null) as string;
 			if (loading != null)
 				Add(items, "loading: " + loading, null);

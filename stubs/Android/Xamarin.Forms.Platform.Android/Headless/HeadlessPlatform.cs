@@ -61,7 +61,7 @@ namespace Xamarin.Forms.Platform.Android
 			}
 			if (dialog is ActionSheetArguments sheet)
 			{
-				if (button != null && button != sheet.Cancel && button != sheet.Destruction && !sheet.Buttons.Contains(button))
+				if (button != null && button != sheet.Cancel && button != sheet.Destruction && !(sheet.Buttons ?? new string[0]).Contains(button))
 					return false;
 				Close(dialog);
 				sheet.SetResult(button ?? sheet.Cancel);
