@@ -56,11 +56,12 @@ namespace SellaFen.AndroidHost
 
 		public void Stop()
 		{
-			Run(() =>
-			{
-				Lifecycle("PerformPause");
-				Lifecycle("PerformStop");
-			});
+			if (Crash == null)
+				Run(() =>
+				{
+					Lifecycle("PerformPause");
+					Lifecycle("PerformStop");
+				});
 			stopping = true;
 			ui_thread.Join();
 			if (started_server)
@@ -162,6 +163,8 @@ namespace SellaFen.AndroidHost
 		{
 			if (Crash != null)
 				throw new InvalidOperationException("The app has crashed.", Crash);
+			if (looper.IsMainThread)
+				return func();
 			T result = default;
 			Exception error = null;
 			using (var done = new ManualResetEventSlim())
@@ -381,9 +384,8 @@ namespace SellaFen.AndroidHost
 				{
 					if (!popup.SendBackButtonPressed())
 					{
-						PropertyInfo navigation = System.Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup").GetProperty("Instance");
-						MethodInfo pop = navigation.PropertyType.GetMethod("PopAsync");
-						pop.Invoke(navigation.GetValue(null), pop.GetParameters().Select(p => p.DefaultValue).ToArray());
+						MethodInfo pop = ScreenReader.PopupNavigation.PropertyType.GetMethod("PopAsync");
+						pop.Invoke(ScreenReader.PopupNavigation.GetValue(null), pop.GetParameters().Select(p => p.DefaultValue).ToArray());
 					}
 					return true;
 				}

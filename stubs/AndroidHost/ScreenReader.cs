@@ -24,12 +24,14 @@ namespace SellaFen.AndroidHost
 	{
 		static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> item_views = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
 
-		// Rg.Plugins.Popup's popup stack, bottom first (empty until that library's stand-in is loaded).
+		// Rg.Plugins.Popup's PopupNavigation.Instance and Acr.UserDialogs' UserDialogs.LoadingText, when the app has them.
+		public static readonly PropertyInfo PopupNavigation = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup")?.GetProperty("Instance");
+		static readonly PropertyInfo loading_text = Type.GetType("Acr.UserDialogs.UserDialogs, Acr.UserDialogs")?.GetProperty("LoadingText");
+
+		// The popup stack, bottom first.
 		public static IList<Page> Popups()
 		{
-			PropertyInfo navigation = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup")?.GetProperty("Instance");
-			object instance = navigation?.GetValue(null);
-			var stack = navigation?.PropertyType.GetProperty("PopupStack").GetValue(instance) as IEnumerable;
+			var stack = PopupNavigation?.PropertyType.GetProperty("PopupStack").GetValue(PopupNavigation.GetValue(null)) as IEnumerable;
 			return stack?.Cast<Page>().ToList() ?? new List<Page>();
 		}
 
@@ -83,7 +85,7 @@ namespace SellaFen.AndroidHost
 				Add(items, "alert: " + alert.Title + " | " + alert.Message + " " + Buttons(alert.Accept, alert.Cancel), alert);
 			if (dialog is ActionSheetArguments sheet)
 				Add(items, "action sheet: " + sheet.Title + " " + Buttons((sheet.Buttons ?? new string[0]).Concat(new[] { sheet.Destruction, sheet.Cancel }).ToArray()), sheet);
-			string loading = Type.GetType("Acr.UserDialogs.UserDialogs, Acr.UserDialogs")?.GetProperty("LoadingText")?.GetValue(null) as string;
+			var loading = loading_text?.GetValue(null) as string;
 			if (loading != null)
 				Add(items, "loading: " + loading, null);
 			lock (Xamarin.Forms.Platform.Android.HeadlessPlatform.OpenedUris)
@@ -236,7 +238,7 @@ namespace SellaFen.AndroidHost
 					Walk(view, parts);
 					break;
 			}
-			string line = string.Join(" | ", parts.Select(p => p.Line).Where(l => !string.IsNullOrEmpty(l)));
+			string line = string.Join(" | ", parts.Select(p => p.Line).Where(l => !string.IsNullOrEmpty(l))).Replace("\r\n", "\n").Replace("\n", " | ");
 			items.Add(new ScreenItem { Line = "- " + (line.Length > 0 ? line : item?.ToString()), Element = row, List = list, Row = item });
 			foreach (ScreenItem part in parts.Where(p => p.Element != null))
 				items.Add(new ScreenItem { Line = null, Element = part.Element, List = list, Row = item });

@@ -47,7 +47,7 @@ namespace Xamarin.Forms.Platform.Android
 				dialogs.Add(dialog);
 		}
 
-		// Presses a button of the top dialog (null: cancels it, as the back key does). False if it has no such button.
+		// Presses a button of the top dialog; null cancels it as the back key does (an alert answers false, an action sheet null).
 		public static bool Answer(string button)
 		{
 			object dialog = Dialog;
@@ -64,7 +64,7 @@ namespace Xamarin.Forms.Platform.Android
 				if (button != null && button != sheet.Cancel && button != sheet.Destruction && !(sheet.Buttons ?? new string[0]).Contains(button))
 					return false;
 				Close(dialog);
-				sheet.SetResult(button ?? sheet.Cancel);
+				sheet.SetResult(button);
 				return true;
 			}
 			return false;
