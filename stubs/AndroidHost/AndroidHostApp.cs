@@ -38,9 +38,9 @@ namespace SellaFen.AndroidHost
 
 		public void Start()
 		{
+			Type launcher = FindLauncherActivity() ?? throw new HostException("No activity marked MainLauncher in the app's assemblies.");
 			if (Environment.GetEnvironmentVariable("SELLAFEN_BACKEND") == null)
 				StartServer();
-			Type launcher = FindLauncherActivity() ?? throw new HostException("No activity marked MainLauncher in the app's assemblies.");
 			HeadlessPlatform.OpenedUris.Clear();
 			ui_thread = new Thread(UiLoop) { IsBackground = true, Name = "main" };
 			ui_thread.Start();
