@@ -9,7 +9,7 @@ namespace SellaFen.Data
 {
     /// <summary>
     /// The shared state of the data layer and the plain HTTP client every request goes through.
-    /// The backend address comes from the SELLAFEN_BACKEND setting.
+    /// The backend address comes from the SELLAFEN_BACKEND setting, read at each use.
     /// </summary>
     public static class Tools
     {
@@ -24,9 +24,9 @@ namespace SellaFen.Data
             }
         }
 
-        public static string url_endpoint = Backend + "api/";
-        public static string url_endpoint_oData = Backend + "odata/";
-        public static string url_image = Backend + "images/";
+        public static string url_endpoint => Backend + "api/";
+        public static string url_endpoint_oData => Backend + "odata/";
+        public static string url_image => Backend + "images/";
 
         public static int successfull_api = 200;
         public static int RetryAuthorizationCount;
