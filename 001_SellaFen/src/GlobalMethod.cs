@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
-using Xamarin.Auth;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using System.Linq;

@@ -8,7 +8,6 @@ using SellaFen.Forms.Views.Intro;
 using SellaFen.Forms.Views.LauncherView;
 using SellaFen.Models;
 using Newtonsoft.Json;
-using Xamarin.Auth;
 using Xamarin.Forms;
 using SellaFen.Data;
 using Exception = System.Exception;
