@@ -8,9 +8,9 @@ namespace Acr.UserDialogs
 {
     class FormsUserDialogs : IUserDialogs
     {
-        public void Alert(string message, string title = null, string okText = null)
+        public void Alert(string message, string title = null, string myOkText = null)
         {
-            ShowAlert(title, message, okText, null);
+            ShowAlert(title, message, myOkText, null);
         }
 
         public void Alert(AlertConfig config)

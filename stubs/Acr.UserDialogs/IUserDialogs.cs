@@ -3,7 +3,7 @@ namespace Acr.UserDialogs
 {
     public interface IUserDialogs
     {
-        void Alert(string message, string title = null, string okText = null);
+        void Alert(string message, string title = null, string myOkText = null);
         void Alert(AlertConfig config);
         void Confirm(ConfirmConfig config);
         void ActionSheet(ActionSheetConfig config);
