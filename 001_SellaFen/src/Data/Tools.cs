@@ -89,7 +89,7 @@ namespace SellaFen.Data
 
         public static string default_error_message = "Something went wrong. Please try again later.";
         public static string DefaultLoadingDialogText = "Loading...";
-        public static string support_email_address = "support@localhost";
+        public static string support_email_address = "support@sellafen.example";
 
         /// <summary>
         /// Sends one request and answers its status and body; an HTTP error status is answered, not
