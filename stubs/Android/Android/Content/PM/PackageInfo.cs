@@ -1,0 +1,12 @@
+// Stand-in for Mono.Android's Android.Content.PM.PackageInfo.
+namespace Android.Content.PM
+{
+	public class PackageInfo : Java.Lang.Object
+	{
+		public string PackageName { get; set; }
+
+		public string VersionName { get; set; }
+
+		public int VersionCode { get; set; }
+	}
+}
