@@ -58,8 +58,7 @@ namespace Android.Runtime
 
 		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms)
 		{
-			var result = JavaVM.Invoke (jobject, jmethod, parms);
-			return JavaVM.ObjectResult (result, JavaVM.ReturnType (JavaVM.Method (jmethod).Signature));
+			return JavaVM.Handle (JavaVM.Invoke (jobject, jmethod, parms));
 		}
 
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod)

@@ -19,7 +19,7 @@ namespace Java.Interop
 		internal object Peer { get; set; }
 
 		// A java/lang/String's text, or the managed collection behind a java/util map or list.
-		internal object Value { get; set; }
+		public object Value { get; internal set; }
 
 		public IReadOnlyList<JavaCall> Calls {
 			get { lock (calls) return calls.ToArray (); }
@@ -45,8 +45,9 @@ namespace Java.Interop
 		}
 	}
 
-	// One call made on a Java object: the Java method's name, its JNI signature and the arguments
-	// (object arguments as the JavaObject they name, strings as text).
+	// One call made on a Java object: the Java method's name, its JNI signature, the arguments
+	// (object arguments as the JavaObject they name, strings as text) and the result (an object
+	// result as its JavaObject).
 	public class JavaCall
 	{
 		public JavaCall (string name, string signature, object[] arguments)
@@ -61,5 +62,7 @@ namespace Java.Interop
 		public string Signature { get; }
 
 		public object[] Arguments { get; }
+
+		public object Result { get; internal set; }
 	}
 }

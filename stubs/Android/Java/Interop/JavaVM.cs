@@ -183,10 +183,14 @@ namespace Java.Interop
 			for (int i = 0; i < args.Length; i++)
 				args [i] = Read (values [i], types [i]);
 			var obj = Find (self);
-			if (obj == null)
-				return Unhandled;
-			obj.Record (new JavaCall (name, signature, args.Select (a => a is JavaObject o && o.ClassName == "java/lang/String" ? o.Value : a).ToArray ()));
-			return obj.Invoke (name, signature, args);
+			var call = new JavaCall (name, signature, args.Select (a => a is JavaObject o && o.ClassName == "java/lang/String" ? o.Value : a).ToArray ());
+			obj.Record (call);
+			var result = obj.Invoke (name, signature, args);
+			var return_type = signature.Substring (signature.LastIndexOf (')') + 1);
+			if (return_type [0] == 'L' || return_type [0] == '[')
+				result = Find (ObjectResult (result, return_type));
+			call.Result = result == Unhandled ? null : result;
+			return result;
 		}
 
 		static object Read (object value, string type)
@@ -235,14 +239,15 @@ namespace Java.Interop
 			return types;
 		}
 
-		public static string ReturnType (string encodedMember)
+		// The handle of an object result.
+		public static IntPtr Handle (object result)
 		{
-			return encodedMember.Substring (encodedMember.LastIndexOf (')') + 1);
+			return result is JavaObject obj ? obj.Handle : IntPtr.Zero;
 		}
 
 		// A handle for an object result: the Java class's answer, else a new object of the declared
 		// type.
-		public static IntPtr ObjectResult (object result, string returnType)
+		static IntPtr ObjectResult (object result, string returnType)
 		{
 			if (result == Unhandled)
 				return NewOfType (returnType);

@@ -30,8 +30,7 @@ namespace Java.Interop
 
 		public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
 		{
-			var result = JavaVM.Invoke (((IJavaObject) self).Handle, encodedMember, parameters);
-			return new JniObjectReference (JavaVM.ObjectResult (result, JavaVM.ReturnType (encodedMember)));
+			return new JniObjectReference (JavaVM.Handle (JavaVM.Invoke (((IJavaObject) self).Handle, encodedMember, parameters)));
 		}
 
 		public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)

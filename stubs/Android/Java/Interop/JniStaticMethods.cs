@@ -15,8 +15,7 @@ namespace Java.Interop
 
 		public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters)
 		{
-			var result = JavaVM.Invoke (members.JniPeerType.PeerReference.Handle, encodedMember, parameters);
-			return new JniObjectReference (JavaVM.ObjectResult (result, JavaVM.ReturnType (encodedMember)));
+			return new JniObjectReference (JavaVM.Handle (JavaVM.Invoke (members.JniPeerType.PeerReference.Handle, encodedMember, parameters)));
 		}
 	}
 }
