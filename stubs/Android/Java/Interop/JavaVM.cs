@@ -187,8 +187,8 @@ namespace Java.Interop
 			obj.Record (call);
 			var result = obj.Invoke (name, signature, args);
 			var return_type = signature.Substring (signature.LastIndexOf (')') + 1);
-			if (return_type [0] == 'L' || return_type [0] == '[')
-				result = Find (ObjectResult (result, return_type));
+			if (result == Unhandled && (return_type [0] == 'L' || return_type [0] == '['))
+				result = Find (NewOfType (return_type));
 			call.Result = result == Unhandled ? null : result;
 			return result;
 		}
@@ -243,21 +243,6 @@ namespace Java.Interop
 		public static IntPtr Handle (object result)
 		{
 			return result is JavaObject obj ? obj.Handle : IntPtr.Zero;
-		}
-
-		// A handle for an object result: the Java class's answer, else a new object of the declared
-		// type.
-		static IntPtr ObjectResult (object result, string returnType)
-		{
-			if (result == Unhandled)
-				return NewOfType (returnType);
-			if (result is JavaObject obj)
-				return obj.Handle;
-			if (result is IJavaObject peer)
-				return peer.Handle;
-			if (result is string text)
-				return New ("java/lang/String", text).Handle;
-			return IntPtr.Zero;
 		}
 
 		public static IntPtr NewOfType (string type)
