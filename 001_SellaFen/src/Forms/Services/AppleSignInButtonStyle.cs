@@ -1,0 +1,7 @@
+namespace SellaFen.Forms.Services
+{
+    public enum AppleSignInButtonStyle
+    {
+        Black
+    }
+}
