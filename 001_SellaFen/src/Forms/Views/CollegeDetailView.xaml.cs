@@ -101,6 +101,19 @@ namespace SellaFen.Forms.Views
             _viewModel.Init(ViewModelInitialized);
         }
 
+        private void ViewModelInitialized()
+        {
+            BindingContext = _viewModel;
+            cntAboutPage.BindingContext = _viewModel.CollegeAboutViewModel;
+            cntCostPage.BindingContext = _viewModel.CollegeCostViewModel;
+            cntDebtPage.BindingContext = _viewModel.CollegeDebtViewModel;
+            InitializeButtonText();
+            pltStudentEnrollment.Model = CreateStudentEnrollmentChart();
+            pltCost.Model = CreateEstimatedNetPriceChart();
+            pltPayingForCollege.Model = CreatePayingForCollegeChart();
+            UpdateDebtBurden();
+        }
+
         public void Event_AcceptanceOddsInfoClicked(object sender, EventArgs e)
         {
             _viewModel.CollegeAboutViewModel.AcceptanceOddPopupCommand.Execute(sender);
