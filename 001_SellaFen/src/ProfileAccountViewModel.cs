@@ -343,7 +343,7 @@ namespace SellaFen
                         OkText = "Ok",
                         OnAction = () =>
                         {
-                            ShowViewModel<LoginViewModel>();
+                            ShowViewModel<LoginWithSocialViewModel>();
                         }
                     });
                     return;

@@ -1080,7 +1080,7 @@ namespace SellaFen
                 {
                     Message = "Error with session encountered. Please login back to continue.",
                     OkText = "Ok",
-                    OnAction = () => { ShowViewModel<LoginViewModel>(); }
+                    OnAction = () => { ShowViewModel<LoginWithSocialViewModel>(); }
                 });
             }
             catch (Exception ex)
@@ -1556,7 +1556,7 @@ namespace SellaFen
                 {
                     Message = ex.Message,
                     OkText = "Ok",
-                    OnAction = () => { ShowViewModel<LoginViewModel>(); }
+                    OnAction = () => { ShowViewModel<LoginWithSocialViewModel>(); }
                 });
             }
             catch (Exception ex)

@@ -336,7 +336,7 @@ namespace SellaFen
                     OkText = "Ok",
                     OnAction = () =>
                     {
-                        ShowViewModel<LoginViewModel>();
+                        ShowViewModel<LoginWithSocialViewModel>();
                     }
                 };
                 DialogService.Alert(config);

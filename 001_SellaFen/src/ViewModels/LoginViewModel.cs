@@ -121,7 +121,7 @@ namespace SellaFen.ViewModels
 
         public void Show()
         {
-            ShowViewModel<LoginViewModel>();
+            ShowViewModel<LoginWithSocialViewModel>();
         }
 
         public async void Login()

@@ -203,7 +203,7 @@ namespace SellaFen.ViewModels
         {
             if (IsConfirmed)
             {
-                ShowViewModel<LoginViewModel>();
+                ShowViewModel<LoginWithSocialViewModel>();
             }
         }
 

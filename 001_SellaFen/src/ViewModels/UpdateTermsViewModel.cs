@@ -48,7 +48,7 @@ namespace SellaFen.ViewModels
             if (string.IsNullOrEmpty(Tools.FB_AccessToken) && !string.IsNullOrEmpty(Tools.token))
             {
                 GlobalMethod.ClearCredentials();
-                ShowViewModel<LoginViewModel>();
+                ShowViewModel<LoginWithSocialViewModel>();
             }
             else
             {

@@ -6,7 +6,7 @@ using SellaFen.Forms.Code;
 using SellaFen.Forms.Code.Services;
 using SellaFen.Models;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

@@ -5,13 +5,12 @@ namespace SellaFen.Forms.Views
     using System.Linq;
     using SellaFen.Data;
     using SellaFen.ViewModels;
-    using global::SellaFen.ViewModels.FamilyInfoViewModel;
+    using static global::SellaFen.ViewModels.FamilyInfoViewModel;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Internals;
     using Xamarin.Forms.Xaml;
     
-    [XamlFilePathAttribute("Views/Account/FamilyInfoEnrolledView.xaml")]
     public partial class FamilyInfoEnrolledView : ContentPage
     {
         FamilyInfoEnrolledViewModel _viewModel;

@@ -2,7 +2,7 @@ using System;
 using Xamarin.Forms;
 using SellaFen.Data;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 
 namespace SellaFen.Forms.Views
 {

@@ -3,7 +3,7 @@ namespace SellaFen.Forms.Views
     using System;
     using System.Linq;
     using SellaFen.Forms.Custom;
-    using SellaFen.ViewModels.FamilyInfoViewModel;
+    using static SellaFen.ViewModels.FamilyInfoViewModel;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using SellaFen.Data;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

@@ -5,7 +5,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 
 namespace SellaFen.Forms.Views
 {

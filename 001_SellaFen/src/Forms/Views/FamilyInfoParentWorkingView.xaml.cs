@@ -1,7 +1,7 @@
 using SellaFen.Data;
 using SellaFen.Models;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -5,7 +5,7 @@ using System.Linq;
 using SellaFen.Data;
 using SellaFen.Models;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.FamilyInfoViewModel;
+using static SellaFen.ViewModels.FamilyInfoViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

@@ -6,7 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SellaFen.Data;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.Models;
 
 namespace SellaFen.Forms.Views

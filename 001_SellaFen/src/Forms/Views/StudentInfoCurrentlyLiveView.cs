@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.ViewModels;
 using SellaFen.Data;
 using SellaFen.Forms.Helpers;

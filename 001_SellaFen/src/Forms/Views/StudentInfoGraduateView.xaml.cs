@@ -5,7 +5,7 @@ using SellaFen.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.Data.Services;
 using Acr.UserDialogs;
 using SellaFen.Forms.Services.Dialog;

@@ -1,6 +1,6 @@
 using SellaFen.Data;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

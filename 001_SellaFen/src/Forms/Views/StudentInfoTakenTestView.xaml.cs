@@ -4,7 +4,7 @@ using System.Linq;
 using SellaFen.Data;
 using SellaFen.Models;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

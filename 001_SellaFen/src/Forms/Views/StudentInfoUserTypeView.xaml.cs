@@ -2,7 +2,7 @@ using System;
 using SellaFen.Forms.Helper;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.Models;
 
 namespace SellaFen.Forms.Views

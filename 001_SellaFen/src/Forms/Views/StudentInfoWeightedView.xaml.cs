@@ -2,7 +2,7 @@ using System;
 using SellaFen.Data;
 using SellaFen.Services;
 using SellaFen.ViewModels;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using Xamarin.Forms;
 
 namespace SellaFen.Forms.Views
@@ -24,9 +24,9 @@ namespace SellaFen.Forms.Views
                 {
                     // If MainPage is not a NavigationPage, main is null, and the exception is
                     // reported rather than thrown from the constructor.
-                    var main = App.Current.MainPage as NavigationPage;
+                    var main = Application.Current.MainPage as NavigationPage;
                     main.BarBackgroundColor = Color.White;
-                    main.BarTextColor = (Color)App.Current.Resources["CustomBlack"];
+                    main.BarTextColor = (Color)Application.Current.Resources["CustomBlack"];
                 }
                 catch (Exception ex)
                 {
