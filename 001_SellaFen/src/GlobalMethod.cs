@@ -22,12 +22,9 @@ using SellaFen.Forms.Services;
 using ACRServices = SellaFen.Services;
 using System.Text;
 using System.Web;
-using SellaFen.Forms.Analytics.Events;
 using SellaFen.Forms.Controls;
-using SellaFen.Data.Resources;
 using SellaFen.Forms.Exceptions;
 using SellaFen.Forms.Models;
-using SellaFen.Forms.Notifications;
 
 namespace SellaFen
 {

@@ -1,11 +1,8 @@
 using Acr.UserDialogs;
-using SellaFen.BindableProperties;
 using SellaFen.Data;
 using SellaFen.Data.Exceptions;
-using SellaFen.Extras;
 using SellaFen.Helpers;
 using SellaFen.Models;
-using SellaFen.View.Popups;
 using SellaFen.ViewModels;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;

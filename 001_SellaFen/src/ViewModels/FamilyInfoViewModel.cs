@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Web.Services.Description;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -13,8 +13,6 @@ using SellaFen.Forms.Views.Account;
 using Acr.UserDialogs;
 using Plugin.InputKit.Shared.Controls;
 using SellaFen.Data.Exceptions;
-using SellaFen.Data.sqlite;
-using SellaFen.Forms.Helpers;
 using SellaFen.Forms;
 
 namespace SellaFen.ViewModels

@@ -1,11 +1,8 @@
 using System;
 using System.Net;
 using System.Threading.Tasks;
-using SellaFen.Forms.Helpers;
 using SellaFen.Forms.Models;
 using SellaFen.Forms.Views.Account;
-using SellaFen.Forms.Views.Intro;
-using SellaFen.Forms.Views.LauncherView;
 using SellaFen.Models;
 using Newtonsoft.Json;
 using Xamarin.Auth;

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using SellaFen.Business;
 using SellaFen.Data;
 using SellaFen.Data.Exceptions;
-using SellaFen.Data.Models;
 using SellaFen.Helpers;
 using SellaFen.Models;
-using SellaFen.Services.Analytics;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 

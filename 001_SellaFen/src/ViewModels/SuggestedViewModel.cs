@@ -5,11 +5,9 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using SellaFen.Data;
 using SellaFen.Data.Exceptions;
-using SellaFen.Data.Models;
 using SellaFen.Helpers;
 using SellaFen.Models;
 using SellaFen.Models.Enums;
-using SellaFen.Services.Analytics;
 using Xamarin.Forms;
 
 namespace SellaFen.ViewModels

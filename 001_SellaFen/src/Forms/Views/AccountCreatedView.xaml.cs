@@ -5,7 +5,6 @@ using SellaFen.ViewModels;
 using SellaFen.Data;
 using Newtonsoft.Json;
 using static SellaFen.Forms.Main;
-using SellaFen.Forms.Helpers;
 
 namespace SellaFen.Forms.Views
 {

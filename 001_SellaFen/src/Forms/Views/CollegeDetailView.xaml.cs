@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SellaFen.Services.Analytics;
 using SellaFen.ViewModels;
 using OxyPlot;
 using OxyPlot.Axes;

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Acr.UserDialogs;
 using SellaFen.Data;
-using SellaFen.Forms.Code;
-using SellaFen.Forms.Code.Services;
 using SellaFen.Models;
 using SellaFen.ViewModels;
 using static SellaFen.ViewModels.FamilyInfoViewModel;

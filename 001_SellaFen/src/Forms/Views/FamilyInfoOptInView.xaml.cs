@@ -2,7 +2,6 @@ namespace SellaFen.Forms.Views
 {
     using System;
     using System.Linq;
-    using SellaFen.Forms.Custom;
     using static SellaFen.ViewModels.FamilyInfoViewModel;
     using Xamarin.Essentials;
     using Xamarin.Forms;

@@ -1,14 +1,8 @@
 using System;
-using SellaFen.Forms.ViewModels.Account;
-using SellaFen.Forms.ViewModels.Favorites;
-using SellaFen.Forms.ViewModels.ReviewPopup;
-using SellaFen.Forms.ViewModels.WarningPopup;
 using SellaFen.Forms.Views.Account;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SellaFen.Forms.DigitalOcean.Models;
-using SellaFen.Forms.ViewModels.Home;
 using Xamarin.Essentials;
 using Application = Xamarin.Forms.Application;
 

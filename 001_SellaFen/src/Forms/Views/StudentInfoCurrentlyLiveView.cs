@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.ViewModels;
 using SellaFen.Data;
-using SellaFen.Forms.Helpers;
 
 namespace SellaFen.Forms.Views
 {

@@ -63,7 +63,7 @@ namespace SellaFen.Forms.Views
         private void Event_GenderSelected(object sender, EventArgs e)
         {
             // Value is always "1" whatever gender is picked; only Text reflects the choice.
-            _viewModel.SelectedItem = new Models.SelectListItem()
+            _viewModel.SelectedItem = new SellaFen.Models.SelectListItem()
             {
                 Text = (string)pkrSelectGender.SelectedItem,
                 Value = "1"

@@ -1,5 +1,4 @@
 using System;
-using SellaFen.Forms.Helper;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static SellaFen.ViewModels.StudentInfoViewModel;

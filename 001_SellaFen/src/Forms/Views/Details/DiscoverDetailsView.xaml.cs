@@ -164,8 +164,8 @@ namespace SellaFen.Forms.Views.Details {
             GlobalMethod.DialogService.ActionSheet(selectResult);
         }
 
-        public void Event_ChangeTab(object sender, Models.Enums.DiscoverTabEnum tab) {
-            if (tab == Models.Enums.DiscoverTabEnum.Suggested) {
+        public void Event_ChangeTab(object sender, SellaFen.Models.Enums.DiscoverTabEnum tab) {
+            if (tab == SellaFen.Models.Enums.DiscoverTabEnum.Suggested) {
                 this.CurrentPage = this.cntSuggestedPage;
                 return;
             }
@@ -177,10 +177,10 @@ namespace SellaFen.Forms.Views.Details {
                 TabbedPage tab = (sender as TabbedPage);
                 // Any page other than the near-you page counts as the suggested tab.
                 if ((tab.CurrentPage as ContentPage) == cntNearYouPage) {
-                    _viewModel.CurrentTab = Models.Enums.DiscoverTabEnum.NearYou;
+                    _viewModel.CurrentTab = SellaFen.Models.Enums.DiscoverTabEnum.NearYou;
                 }
                 else {
-                    _viewModel.CurrentTab = Models.Enums.DiscoverTabEnum.Suggested;
+                    _viewModel.CurrentTab = SellaFen.Models.Enums.DiscoverTabEnum.Suggested;
                 }
                 UpdateIcons(_viewModel.CurrentTab);
                 ShowOrHideSortButton(_viewModel.CurrentTab);
@@ -191,8 +191,8 @@ namespace SellaFen.Forms.Views.Details {
             }
         }
         
-        private void ShowOrHideSortButton(Models.Enums.DiscoverTabEnum selectedTab) {
-            if ((selectedTab == Models.Enums.DiscoverTabEnum.Suggested)) {
+        private void ShowOrHideSortButton(SellaFen.Models.Enums.DiscoverTabEnum selectedTab) {
+            if ((selectedTab == SellaFen.Models.Enums.DiscoverTabEnum.Suggested)) {
                 // The sort button is hidden while the login prompt covers the suggested tab, and
                 // on the near-you tab while the location prompt is shown.
                 this.btnSort.IsVisible = !this.stkMustLogin.IsVisible;
@@ -202,11 +202,11 @@ namespace SellaFen.Forms.Views.Details {
             }
         }
         
-        private void UpdateIcons(Models.Enums.DiscoverTabEnum selectedTab) {
+        private void UpdateIcons(SellaFen.Models.Enums.DiscoverTabEnum selectedTab) {
             // Icons are only replaced on iOS. The selected tab gets the solid glyph and the other
             // tab the light glyph, with the same glyphs at the same size.
             if ((Device.RuntimePlatform == Device.iOS)) {
-                if ((selectedTab == Models.Enums.DiscoverTabEnum.Suggested)) {
+                if ((selectedTab == SellaFen.Models.Enums.DiscoverTabEnum.Suggested)) {
                     this.cntNearYouPage.IconImageSource = new FontImageSource() {
                         FontFamily = "FaLight", 
                         Size = 23, 

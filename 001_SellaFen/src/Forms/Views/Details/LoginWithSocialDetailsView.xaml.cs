@@ -2,16 +2,13 @@ using System;
 using Xamarin.Forms;
 using Acr.UserDialogs;
 using SellaFen.Data;
-using SellaFen.Forms.CSharpHelpers;
-using SellaFen.Forms.Helpers;
 using SellaFen.Forms.Views.Account;
 using SellaFen.Forms.Services;
 using SellaFen.Forms.Models;
-using SellaFen.ViewModels.Global;
 using SellaFen.ViewModels;
 using SellaFen.Models;
 using System.Runtime.CompilerServices;
-using static SellaFen.Forms.CSharpHelpers.GlobalMethod;
+using static SellaFen.GlobalMethod;
 
 namespace SellaFen.Forms.Views.Details
 {

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SellaFen.Forms.ViewModels.Details;
 using Acr.UserDialogs;
 using Plugin.InputKit.Shared.Controls;
 using SellaFen.Forms.Services;
