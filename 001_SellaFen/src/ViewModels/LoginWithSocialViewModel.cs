@@ -5,7 +5,6 @@ using SellaFen.Forms.Models;
 using SellaFen.Forms.Views.Account;
 using SellaFen.Models;
 using Newtonsoft.Json;
-using Xamarin.Auth;
 using Xamarin.Forms;
 using SellaFen.Data;
 using Exception = System.Exception;
