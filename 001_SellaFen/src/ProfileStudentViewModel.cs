@@ -333,7 +333,7 @@ namespace SellaFen
                     OkText = "Ok",
                     OnAction = () =>
                     {
-                        ShowViewModel<LoginViewModel>();
+                        ShowViewModel<LoginWithSocialViewModel>();
                     }
                 };
                 DialogService.Alert(config);

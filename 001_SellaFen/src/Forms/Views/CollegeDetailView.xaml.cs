@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SellaFen.Services.Analytics;
 using SellaFen.ViewModels;
 using OxyPlot;
 using OxyPlot.Axes;
@@ -99,6 +98,19 @@ namespace SellaFen.Forms.Views
         public void RefreshPage()
         {
             _viewModel.Init(ViewModelInitialized);
+        }
+
+        private void ViewModelInitialized()
+        {
+            BindingContext = _viewModel;
+            cntAboutPage.BindingContext = _viewModel.CollegeAboutViewModel;
+            cntCostPage.BindingContext = _viewModel.CollegeCostViewModel;
+            cntDebtPage.BindingContext = _viewModel.CollegeDebtViewModel;
+            InitializeButtonText();
+            pltStudentEnrollment.Model = CreateStudentEnrollmentChart();
+            pltCost.Model = CreateEstimatedNetPriceChart();
+            pltPayingForCollege.Model = CreatePayingForCollegeChart();
+            UpdateDebtBurden();
         }
 
         public void Event_AcceptanceOddsInfoClicked(object sender, EventArgs e)

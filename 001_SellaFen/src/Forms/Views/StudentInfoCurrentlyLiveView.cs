@@ -2,10 +2,9 @@ using System;
 using System.Linq;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
-using SellaFen.ViewModels.StudentInfoViewModel;
+using static SellaFen.ViewModels.StudentInfoViewModel;
 using SellaFen.ViewModels;
 using SellaFen.Data;
-using SellaFen.Forms.Helpers;
 
 namespace SellaFen.Forms.Views
 {
