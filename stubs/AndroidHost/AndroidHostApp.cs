@@ -9,6 +9,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Rg.Plugins.Popup.Services;
+using SellaFen.Server;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -66,7 +68,7 @@ namespace SellaFen.AndroidHost
 			ui_thread.Join();
 			if (started_server)
 			{
-				System.Type.GetType("SellaFen.Server.BackendServer, SellaFen.Server").GetMethod("Stop").Invoke(null, null);
+				BackendServer.Stop();
 				Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", null);
 			}
 		}
@@ -75,11 +77,7 @@ namespace SellaFen.AndroidHost
 
 		void StartServer()
 		{
-			System.Type server = System.Type.GetType("SellaFen.Server.BackendServer, SellaFen.Server");
-			if (server == null)
-				return;
-			var address = (string)server.GetMethod("Start").Invoke(null, new object[] { 0 });
-			Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", address);
+			Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", BackendServer.Start(0));
 			started_server = true;
 		}
 
@@ -383,10 +381,7 @@ namespace SellaFen.AndroidHost
 				if (popup != null)
 				{
 					if (!popup.SendBackButtonPressed())
-					{
-						MethodInfo pop = ScreenReader.PopupNavigation.PropertyType.GetMethod("PopAsync");
-						pop.Invoke(ScreenReader.PopupNavigation.GetValue(null), pop.GetParameters().Select(p => p.DefaultValue).ToArray());
-					}
+						PopupNavigation.Instance.PopAsync();
 					return true;
 				}
 				FlyoutPage flyout = ScreenReader.PageChain().OfType<FlyoutPage>().LastOrDefault(f => f.IsPresented);

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using Acr.UserDialogs;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -24,15 +26,10 @@ namespace SellaFen.AndroidHost
 	{
 		static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> item_views = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
 
-		// Rg.Plugins.Popup's PopupNavigation.Instance and Acr.UserDialogs' UserDialogs.LoadingText, when the app has them.
-		public static readonly PropertyInfo PopupNavigation = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup")?.GetProperty("Instance");
-		static readonly PropertyInfo loading_text = Type.GetType("Acr.UserDialogs.UserDialogs, Acr.UserDialogs")?.GetProperty("LoadingText");
-
 		// The popup stack, bottom first.
 		public static IList<Page> Popups()
 		{
-			var stack = PopupNavigation?.PropertyType.GetProperty("PopupStack").GetValue(PopupNavigation.GetValue(null)) as IEnumerable;
-			return stack?.Cast<Page>().ToList() ?? new List<Page>();
+			return PopupNavigation.Instance.PopupStack.Cast<Page>().ToList();
 		}
 
 		// Pages on screen, outermost first: the top modal page or the main page, through its containers.
@@ -85,7 +82,7 @@ namespace SellaFen.AndroidHost
 				Add(items, "alert: " + alert.Title + " | " + alert.Message + " " + Buttons(alert.Accept, alert.Cancel), alert);
 			if (dialog is ActionSheetArguments sheet)
 				Add(items, "action sheet: " + sheet.Title + " " + Buttons((sheet.Buttons ?? new string[0]).Concat(new[] { sheet.Destruction, sheet.Cancel }).ToArray()), sheet);
-			var loading = loading_text?.GetValue(null) as string;
+			var loading = UserDialogs.LoadingText;
 			if (loading != null)
 				Add(items, "loading: " + loading, null);
 			lock (Xamarin.Forms.Platform.Android.HeadlessPlatform.OpenedUris)

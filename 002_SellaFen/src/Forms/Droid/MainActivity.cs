@@ -82,7 +82,7 @@ namespace SellaFen.Forms.Droid
                 GeoLocatorService = new SellaFen.Droid.DroidGeoLocatorService(2),
                 RatingService = new SellaFen.Droid.Services.AppRatingService(),
                 NavigatorService = new SellaFen.Droid.Services.AndroidNavigatorService(),
-                NotificationService = new SellaFen.Droid.Services.AzureNotificationService(Application.Context),
+                NotificationService = new SellaFen.Droid.AzureNotificationService(Application.Context),
                 SettingsService = new Droid.Services.SettingsService(),
                 FacebookService = new Services.FacebookService(),
                 GoogleService = SellaFen.Forms.Droid.Services.GoogleService.Current,

@@ -57,6 +57,11 @@ namespace Java.Lang
 		{
 		}
 
+		public static implicit operator Object (string value)
+		{
+			return value == null ? null : new String (value);
+		}
+
 		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
 		{
 			return (T) JavaVM.GetPeer (handle, typeof (T));
