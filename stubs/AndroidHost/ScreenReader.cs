@@ -25,6 +25,7 @@ namespace SellaFen.AndroidHost
 	public static class ScreenReader
 	{
 		static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> item_views = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+		static readonly ConditionalWeakTable<CarouselView, object> scrolling = new ConditionalWeakTable<CarouselView, object>();
 
 		// The popup stack, bottom first.
 		public static IList<Page> Popups()
@@ -245,7 +246,15 @@ namespace SellaFen.AndroidHost
 		{
 			List<object> source = view.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
 			if (view is CarouselView carousel)
+			{
+				// As the renderer does: a scroll request moves the carousel to the item asked for.
+				if (!scrolling.TryGetValue(carousel, out _))
+				{
+					scrolling.Add(carousel, null);
+					carousel.ScrollToRequested += (sender, e) => carousel.Position = e.Mode == ScrollToMode.Position ? e.Index : carousel.ItemsSource.Cast<object>().ToList().IndexOf(e.Item);
+				}
 				source = source.Skip(carousel.Position).Take(1).ToList();
+			}
 			if (source.Count == 0 && view.EmptyView is string empty)
 				Add(items, empty, view);
 			foreach (object item in source)
