@@ -30,7 +30,7 @@ namespace SellaFen.AndroidHost
 		readonly List<Page> shown = new List<Page>();
 		Thread ui_thread;
 		volatile bool stopping;
-		object activity;
+		global::Android.App.Activity activity;
 		bool started_server;
 
 		public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds(30);
@@ -48,10 +48,10 @@ namespace SellaFen.AndroidHost
 			ui_thread.Start();
 			Run(() =>
 			{
-				activity = Activator.CreateInstance(launcher);
-				Lifecycle("PerformCreate", new object[] { null });
-				Lifecycle("PerformStart");
-				Lifecycle("PerformResume");
+				activity = (global::Android.App.Activity)Activator.CreateInstance(launcher);
+				activity.PerformCreate(null);
+				activity.PerformStart();
+				activity.PerformResume();
 			});
 			WaitIdle();
 		}
@@ -61,8 +61,8 @@ namespace SellaFen.AndroidHost
 			if (Crash == null)
 				Run(() =>
 				{
-					Lifecycle("PerformPause");
-					Lifecycle("PerformStop");
+					activity.PerformPause();
+					activity.PerformStop();
 				});
 			stopping = true;
 			ui_thread.Join();
@@ -72,8 +72,6 @@ namespace SellaFen.AndroidHost
 				Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", null);
 			}
 		}
-
-		void Lifecycle(string method, params object[] args) => activity.GetType().GetMethod(method).Invoke(activity, args);
 
 		void StartServer()
 		{
