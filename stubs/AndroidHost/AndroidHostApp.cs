@@ -31,7 +31,7 @@ namespace SellaFen.AndroidHost
 		Thread ui_thread;
 		volatile bool stopping;
 		global::Android.App.Activity activity;
-		bool started_server;
+		bool started_server, set_facebook_graph, set_google_userinfo;
 
 		public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds(30);
 
@@ -70,13 +70,29 @@ namespace SellaFen.AndroidHost
 			{
 				BackendServer.Stop();
 				Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", null);
+				if (set_facebook_graph)
+					Environment.SetEnvironmentVariable("SELLAFEN_FACEBOOK_GRAPH", null);
+				if (set_google_userinfo)
+					Environment.SetEnvironmentVariable("SELLAFEN_GOOGLE_USERINFO", null);
 			}
 		}
 
 		void StartServer()
 		{
-			Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", BackendServer.Start(0));
+			string server = BackendServer.Start(0);
+			Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", server);
+			// the sign-in providers' profile lookups go to the server's stand-ins for them, unless set
+			set_facebook_graph = SetUnset("SELLAFEN_FACEBOOK_GRAPH", server + "facebook/");
+			set_google_userinfo = SetUnset("SELLAFEN_GOOGLE_USERINFO", server + "google/userinfo");
 			started_server = true;
+		}
+
+		static bool SetUnset(string name, string value)
+		{
+			if (Environment.GetEnvironmentVariable(name) != null)
+				return false;
+			Environment.SetEnvironmentVariable(name, value);
+			return true;
 		}
 
 		// The Android head: the activity type marked [Activity(MainLauncher = true)], in the loaded assemblies or beside the host.
@@ -185,11 +201,12 @@ namespace SellaFen.AndroidHost
 
 		public void Run(Action action) => Run(() => { action(); return true; });
 
-		// Runs the looper until it has nothing queued.
+		// Runs the looper until it has nothing queued and the app's async work begun on it has ended (or waits on a dialog).
 		public void WaitIdle()
 		{
 			DateTime until = DateTime.UtcNow + IdleTimeout;
-			while (!Run(() => { ShowPages(); return looper.Pending == 0; }) && DateTime.UtcNow < until) { }
+			while (!Run(() => { ShowPages(); return looper.Pending == 0 && (looper.Operations == 0 || HeadlessPlatform.Dialog != null); }) && DateTime.UtcNow < until)
+				worked.Wait(10);
 		}
 
 		public string Screen()

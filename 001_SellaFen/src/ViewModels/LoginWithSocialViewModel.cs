@@ -136,7 +136,7 @@ namespace SellaFen.ViewModels
             var webClient = new WebClient();
 
             var fields = "email,first_name,last_name,name,id";
-            var graphAddress = "https://graph.facebook.com/me?fields=" + fields + "&access_token=" + accessToken;
+            var graphAddress = (Environment.GetEnvironmentVariable("SELLAFEN_FACEBOOK_GRAPH") ?? "https://graph.facebook.com/") + "me?fields=" + fields + "&access_token=" + accessToken;
 
             var serviceResponse = webClient.DownloadString(graphAddress);
             var deserializedData = JsonConvert.DeserializeObject<Dictionary<string, string>>(serviceResponse);
@@ -156,7 +156,7 @@ namespace SellaFen.ViewModels
         {
             var webClient = new WebClient();
 
-            var googleApiAddress = "https://www.googleapis.com/oauth2/v1/userinfo?alt=json&access_token=" + accessToken;
+            var googleApiAddress = (Environment.GetEnvironmentVariable("SELLAFEN_GOOGLE_USERINFO") ?? "https://www.googleapis.com/oauth2/v1/userinfo") + "?alt=json&access_token=" + accessToken;
 
             var serviceResponse = webClient.DownloadString(googleApiAddress);
             var deserializedData = JsonConvert.DeserializeObject<Dictionary<string, string>>(serviceResponse);

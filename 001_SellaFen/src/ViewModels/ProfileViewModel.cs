@@ -15,9 +15,9 @@ namespace SellaFen.ViewModels
         public ProfileFamilyViewModel profileFamilyInfoViewModel { get; set; } = new ProfileFamilyViewModel();
 
         /// <summary>
-        /// async void: callers go on at once and get onLoaded once every part is filled. On a
-        /// failure onLoaded is not called; the error goes to the shared handler, which also hides
-        /// the loading dialog.
+        /// async void: callers go on at once and get onLoaded once every part is filled, with the
+        /// loading dialog their pages show hidden. On a failure onLoaded is not called; the error
+        /// goes to the shared handler, which also hides the loading dialog.
         /// </summary>
         public async void Init(Action onLoaded)
         {
@@ -40,6 +40,7 @@ namespace SellaFen.ViewModels
                 return;
             }
 
+            DialogService.HideLoading();
             onLoaded();
         }
     }

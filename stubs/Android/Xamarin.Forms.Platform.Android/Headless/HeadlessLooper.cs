@@ -10,6 +10,7 @@ namespace Xamarin.Forms.Platform.Android
 	public sealed class HeadlessLooper : SynchronizationContext
 	{
 		readonly Queue<Action> queue = new Queue<Action>();
+		int operations;
 
 		// The thread that last ran the looper: the UI thread.
 		public Thread Thread { get; private set; }
@@ -19,6 +20,17 @@ namespace Xamarin.Forms.Platform.Android
 		public int Pending
 		{
 			get { lock (queue) return queue.Count; }
+		}
+
+		// The async void methods begun on the UI thread that have not yet ended (e.g. a page's load awaiting the backend).
+		public int Operations => Volatile.Read(ref operations);
+
+		public override void OperationStarted() => Interlocked.Increment(ref operations);
+
+		public override void OperationCompleted()
+		{
+			Interlocked.Decrement(ref operations);
+			Post(() => { });
 		}
 
 		public void Post(Action action)
