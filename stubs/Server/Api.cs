@@ -72,12 +72,15 @@ namespace SellaFen.Server
 			return email == null ? null : s.Accounts.FirstOrDefault(a => string.Equals(string.Equals(provider, "google", NoCase) ? a.Google : a.Facebook, email, NoCase));
 		}
 
-		// The names of the account registered for the token, else of any account with that email, else made from the email.
+		// The names of the account registered for the token, else of any account with that email, else of the provider's
+		// test account with that email (SELLAFEN_FACEBOOK_ACCOUNT / SELLAFEN_GOOGLE_ACCOUNT, "email,First,Last"), else made from the email.
 		static (string First, string Last) Names(Store s, string provider, string token)
 		{
 			var email = TokenEmail(provider, token);
 			var a = Social(s, provider, token) ?? s.ByLogin(email);
 			if (a != null) return (a.FirstName ?? "", a.LastName ?? "");
+			var test = Environment.GetEnvironmentVariable(string.Equals(provider, "google", NoCase) ? "SELLAFEN_GOOGLE_ACCOUNT" : "SELLAFEN_FACEBOOK_ACCOUNT")?.Split(',').Select(p => p.Trim()).ToArray();
+			if (test != null && test.Length >= 3 && string.Equals(test[0], email, NoCase)) return (test[1], test[2]);
 			var parts = email.Split('@')[0].Split('.', '_', '-').Where(p => p.Length > 0).Select(p => char.ToUpper(p[0]) + p.Substring(1)).ToList();
 			return (parts.FirstOrDefault() ?? "", string.Join(" ", parts.Skip(1)));
 		}

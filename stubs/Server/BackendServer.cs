@@ -16,8 +16,9 @@
 //   password, userId, firstName, lastName).
 // - Sign-in stand-ins: a Facebook token "fb-<email>" and a Google token "google-<email>" identify that
 //   email. GET /facebook/me?access_token=.. and GET /google/userinfo?access_token=.. answer the profile
-//   of the account registered for that token (or one made from the email when none is), standing for
-//   Facebook Graph "me" and Google's userinfo.
+//   of the account registered for that token (when none is: the test account SELLAFEN_FACEBOOK_ACCOUNT or
+//   SELLAFEN_GOOGLE_ACCOUNT with that email, else one made from the email), standing for Facebook Graph
+//   "me" and Google's userinfo.
 // - Errors: a non-200 status with {"ErrorMessage": "...", "Message": "..."} (Error_Response); the OData
 //   routes and configure/acceptTermsOfService answer {"error": {"code": n, "message": "..."}}.
 using Microsoft.AspNetCore.Hosting.Server;
@@ -28,6 +29,9 @@ namespace SellaFen.Server
 	public static class BackendServer
 	{
 		static WebApplication _app;
+
+		// The running server's data (accounts and the rest), for tests to read and prepare.
+		public static Store Store { get; private set; }
 
 		public static void Main(string[] args)
 		{
@@ -68,7 +72,7 @@ namespace SellaFen.Server
 				await gate.WaitAsync();
 				try { await next(); } finally { gate.Release(); }
 			});
-			Api.Map(app, new Store(Path.Combine(dir, "data")));
+			Api.Map(app, Store = new Store(Path.Combine(dir, "data")));
 			return app;
 		}
 	}
