@@ -1973,7 +1973,7 @@ namespace SellaFen
                         return 2450;
                     }
                 case 2450: {
-                        return 2450;
+                        return 2500;
                     }
                 default: {
                         return (lastStep + 100);

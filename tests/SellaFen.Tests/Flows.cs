@@ -1,0 +1,75 @@
+using System.Linq;
+using SellaFen.AndroidHost;
+using SellaFen.Server;
+
+namespace SellaFen.Tests
+{
+	// The steps the job tests share, taken through the app as a user does.
+	static class Flows
+	{
+		// A first start: past the intro carousel to Discover.
+		public static AndroidHostApp StartToDiscover(HostSession phone)
+		{
+			var app = phone.Start();
+			phone.WaitFor(s => s.Contains("[Next]"));
+			app.Tap("Next");
+			app.Tap("Next");
+			app.Tap("Get Started");
+			phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+			return app;
+		}
+
+		public static string MenuTo(HostSession phone, string row)
+		{
+			phone.App.Menu();
+			phone.App.Tap(row);
+			return phone.App.Screen();
+		}
+
+		// Menu "Create Account" through the sign-up form: ends on the account-created page.
+		public static void SignUp(HostSession phone, string email, string password)
+		{
+			var app = phone.App;
+			MenuTo(phone, "Create Account");
+			app.Type("First Name", "Ann");
+			app.Type("Last Name", "Lee");
+			app.Type("Email Address", email);
+			app.Type("Password", password);
+			app.Type("Confirm Password", password);
+			app.Tap("Register");
+			phone.WaitFor(s => s.StartsWith("== < Account Created =="));
+		}
+
+		// The eight student steps from the account-created page: ends on the financial detail level step.
+		public static void StudentSteps(HostSession phone)
+		{
+			var app = phone.App;
+			app.Tap("Continue");
+			app.Pick("Select User Type", "Student");
+			app.Tap("Next");
+			app.Pick("Select Gender", "Female");
+			app.Tap("Next");
+			app.Type("Address", "1 Main St");
+			app.Type("City", "Los Angeles");
+			app.Pick("State", "California");
+			app.Type("Zip Code", "90012");
+			app.Tap("Next");
+			app.Type("Search by School Name", "Westlake");
+			app.Tap("Search");
+			app.Answer("Westlake High School (Los Angeles, CA)");
+			app.Tap("Next");
+			app.Pick("Graduation Year", "2027");
+			app.Tap("Next");
+			phone.WaitFor(s => s.Contains("Step 6 of 8"));
+			app.Tap("Next");
+			app.Type("GPA", "3.6");
+			app.Type("Max GPA", "4.0");
+			app.Tap("Next");
+			app.Pick("Select Test", "ACT");
+			app.Tap("Next");
+			phone.WaitFor(s => s.Contains("== < Family Info ==") && s.Contains("Step 1 of 9"));
+		}
+
+		public static Account Account(string email) => BackendServer.Store.Accounts.Single(a => a.Email == email);
+	}
+}
