@@ -7,14 +7,16 @@ namespace SellaFen.Tests
 	// The steps the job tests share, taken through the app as a user does.
 	static class Flows
 	{
-		// A first start: past the intro carousel to Discover.
+		// A first start: past the intro carousel (shown once per process) to Discover.
 		public static AndroidHostApp StartToDiscover(HostSession phone)
 		{
 			var app = phone.Start();
-			phone.WaitFor(s => s.Contains("[Next]"));
-			app.Tap("Next");
-			app.Tap("Next");
-			app.Tap("Get Started");
+			if (phone.WaitFor(s => s.StartsWith("== popup ==") || s.StartsWith("== [menu] Discover")).StartsWith("== popup =="))
+			{
+				app.Tap("Next");
+				app.Tap("Next");
+				app.Tap("Get Started");
+			}
 			phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
 			return app;
 		}

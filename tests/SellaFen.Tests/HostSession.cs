@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using SellaFen.AndroidHost;
 
 namespace SellaFen.Tests
@@ -17,6 +18,8 @@ namespace SellaFen.Tests
         public HostSession()
         {
             Environment.SetEnvironmentVariable("SELLAFEN_PHONE_DIR", phone);
+            // A fresh phone runs the app in a new process: the intro carousel's once-per-process flag starts anew.
+            typeof(SellaFen.Forms.Views.Details.DiscoverDetailsView).GetField("_isFirstPageView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         }
 
         // Starts the app as the phone does; a later call after Stop is a later start on the same phone.
