@@ -127,6 +127,10 @@ namespace SellaFen.Server
 					a.OptInLeadgen = value is JsonValue b && b.TryGetValue(out bool optIn) ? optIn : null;
 					continue;
 				}
+				if (string.Equals(field, "RegisterType", NoCase)) {
+					a.RegisterType = value?.GetValue<string>() ?? a.RegisterType;
+					continue;
+				}
 				if (string.Equals(field, "LastRegistrationStep", NoCase) && Int(a, field) is int old && value is JsonValue v && v.TryGetValue(out double step) && step < old) continue;
 				a.Details[field] = value?.DeepClone();
 			}
