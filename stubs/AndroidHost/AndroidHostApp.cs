@@ -44,6 +44,9 @@ namespace SellaFen.AndroidHost
 			if (Environment.GetEnvironmentVariable("SELLAFEN_BACKEND") == null)
 				StartServer();
 			HeadlessPlatform.OpenedUris.Clear();
+			HeadlessPlatform.ClearDialogs();
+			looper.ForgetOperations();
+			Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 			ui_thread = new Thread(UiLoop) { IsBackground = true, Name = "main" };
 			ui_thread.Start();
 			Run(() =>

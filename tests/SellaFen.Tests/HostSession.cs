@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using SellaFen.AndroidHost;
+using SellaFen.Server;
 
 namespace SellaFen.Tests
 {
@@ -18,6 +19,11 @@ namespace SellaFen.Tests
         public HostSession()
         {
             Environment.SetEnvironmentVariable("SELLAFEN_PHONE_DIR", phone);
+            // One backend for the session, so a later start of the app finds the accounts made before.
+            string server = BackendServer.Start();
+            Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", server);
+            Environment.SetEnvironmentVariable("SELLAFEN_FACEBOOK_GRAPH", server + "facebook/");
+            Environment.SetEnvironmentVariable("SELLAFEN_GOOGLE_USERINFO", server + "google/userinfo");
             // A fresh phone runs the app in a new process: the intro carousel's once-per-process flag starts anew.
             typeof(SellaFen.Forms.Views.Details.DiscoverDetailsView).GetField("_isFirstPageView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         }
@@ -42,6 +48,9 @@ namespace SellaFen.Tests
         {
             try { Stop(); } catch (InvalidOperationException) { }
             Environment.SetEnvironmentVariable("SELLAFEN_PHONE_DIR", before);
+            BackendServer.Stop();
+            foreach (string name in new[] { "SELLAFEN_BACKEND", "SELLAFEN_FACEBOOK_GRAPH", "SELLAFEN_GOOGLE_USERINFO" })
+                Environment.SetEnvironmentVariable(name, null);
             if (Directory.Exists(phone))
                 Directory.Delete(phone, true);
         }

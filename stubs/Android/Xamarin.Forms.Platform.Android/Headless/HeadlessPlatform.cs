@@ -41,6 +41,13 @@ namespace Xamarin.Forms.Platform.Android
 			MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, "Xamarin.ShowActionSheet", (page, args) => Show(args));
 		}
 
+		// A new start of the app: the dialogs of the last run are gone with its process.
+		public static void ClearDialogs()
+		{
+			lock (dialogs)
+				dialogs.Clear();
+		}
+
 		static void Show(object dialog)
 		{
 			lock (dialogs)
