@@ -36,11 +36,6 @@ namespace SellaFen.Models
             get { return string.Format(CultureUS, "{0:C0}", StickerPrice.GetValueOrDefault()); }
         }
 
-        public string lblStickerCaption
-        {
-            get { return "sticker price"; }
-        }
-
         public int? ScholarshipGrant { get; set; }
 
         public int GiftAid { get; set; }
