@@ -1,5 +1,6 @@
 using SellaFen.Data;
 using SellaFen.Helpers;
+using SellaFen.Models;
 using System;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -80,6 +81,8 @@ namespace SellaFen.ViewModels
                 return;
             }
 
+            // The lists take the position before a zip code, so a chosen zip code replaces the position.
+            Tools.curr_coordinates = new Coordinates();
             Tools.PostalCode = ZipCode;
             ShowViewModel<DiscoverViewModel>();
         }

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using SellaFen.Data;
+using SellaFen.Forms.Views.Details;
+using SellaFen.Models;
+
+namespace SellaFen.Tests
+{
+    // The college jobs (J06, J09 to J12): each test is a new start of the app on a fresh phone, at the
+    // position it sets (SELLAFEN_POSITION), signed out until it signs up through the app.
+    public abstract class CollegeJobTest : IDisposable
+    {
+        readonly string position_before = Environment.GetEnvironmentVariable("SELLAFEN_POSITION");
+        protected readonly HostSession phone = new HostSession();
+
+        protected CollegeJobTest()
+        {
+            // A new start on a phone is a new process: nothing of an earlier session is in memory.
+            Tools.token = Tools.default_UserGuid = Tools.default_username = Tools.default_password = Tools.email = null;
+            Tools.FB_AccessToken = Tools.Google_AccessToken = Tools.Apple_AccessToken = null;
+            Tools.PostalCode = string.Empty;
+            Tools.LoggedInPostalCode = null;
+            Tools.curr_coordinates = new Coordinates();
+            Tools.LastRegistrationStep = 0;
+            Tools.SuggestedCollegeDetailResponse = Tools.StickerPriceResponse = null;
+            typeof(DiscoverDetailsView).GetField("_isFirstPageView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+        }
+
+        public void Dispose()
+        {
+            phone.Dispose();
+            Environment.SetEnvironmentVariable("SELLAFEN_POSITION", position_before);
+        }
+
+        // The first start at a position (null: none) up to Discover, past the intro carousel.
+        protected string StartOnDiscover(string position)
+        {
+            Environment.SetEnvironmentVariable("SELLAFEN_POSITION", position);
+            var app = phone.Start();
+            phone.WaitFor(s => s.Contains("[Next]"));
+            app.Tap("Next");
+            app.Tap("Next");
+            app.Tap("Get Started");
+            return phone.WaitFor(s => s.StartsWith("== [menu] Discover") && !s.Contains("== popup ==") && !s.Contains("loading:"));
+        }
+
+        // Signs up through the app (menu "Create Account") and goes back to Discover.
+        protected void SignUp(string email)
+        {
+            var app = phone.App;
+            app.Menu();
+            app.Tap("Create Account");
+            phone.WaitFor(s => s.Contains("[Register]"));
+            app.Type("First Name", "Ann");
+            app.Type("Last Name", "Lee");
+            app.Type("Email Address", email);
+            app.Type("Password", "Secret123!");
+            app.Type("Confirm Password", "Secret123!");
+            app.Tap("Register");
+            phone.WaitFor(s => s.StartsWith("== < Account Created =="));
+            app.Back();
+        }
+
+        protected string Open(string menuItem, string title)
+        {
+            phone.App.Menu();
+            phone.App.Tap(menuItem);
+            return phone.WaitFor(s => s.StartsWith("== [menu] " + title) && !s.Contains("loading:"));
+        }
+
+        // The college rows on screen: "- Name | ... | $X | caption".
+        protected static List<string[]> Rows(string screen) =>
+            screen.Split('\n').Where(l => l.StartsWith("- ") && l.Contains(" | $")).Select(l => l.Substring(2).Split(" | ")).ToList();
+
+        protected static int Money(string text) => int.Parse(Regex.Match(text, @"\$([\d,]+)").Groups[1].Value.Replace(",", ""));
+    }
+}
