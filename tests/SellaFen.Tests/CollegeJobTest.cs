@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
-using SellaFen.Data;
-using SellaFen.Forms.Views.Details;
-using SellaFen.Models;
 
 namespace SellaFen.Tests
 {
@@ -15,19 +11,6 @@ namespace SellaFen.Tests
     {
         readonly string position_before = Environment.GetEnvironmentVariable("SELLAFEN_POSITION");
         protected readonly HostSession phone = new HostSession();
-
-        protected CollegeJobTest()
-        {
-            // A new start on a phone is a new process: nothing of an earlier session is in memory.
-            Tools.token = Tools.default_UserGuid = Tools.default_username = Tools.default_password = Tools.email = null;
-            Tools.FB_AccessToken = Tools.Google_AccessToken = Tools.Apple_AccessToken = null;
-            Tools.PostalCode = string.Empty;
-            Tools.LoggedInPostalCode = null;
-            Tools.curr_coordinates = new Coordinates();
-            Tools.LastRegistrationStep = 0;
-            Tools.SuggestedCollegeDetailResponse = Tools.StickerPriceResponse = null;
-            typeof(DiscoverDetailsView).GetField("_isFirstPageView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
-        }
 
         public void Dispose()
         {

@@ -22,6 +22,7 @@ namespace SellaFen.Tests
         // Starts the app as the phone does; a later call after Stop is a later start on the same phone.
         public AndroidHostApp Start()
         {
+            AppProcess.Reset();
             App = new AndroidHostApp();
             App.Start();
             return App;
