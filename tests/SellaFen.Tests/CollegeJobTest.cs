@@ -22,29 +22,15 @@ namespace SellaFen.Tests
         protected string StartOnDiscover(string position)
         {
             Environment.SetEnvironmentVariable("SELLAFEN_POSITION", position);
-            var app = phone.Start();
-            phone.WaitFor(s => s.Contains("[Next]"));
-            app.Tap("Next");
-            app.Tap("Next");
-            app.Tap("Get Started");
+            Flows.StartToDiscover(phone);
             return phone.WaitFor(s => s.StartsWith("== [menu] Discover") && !s.Contains("== popup ==") && !s.Contains("loading:"));
         }
 
-        // Signs up through the app (menu "Create Account") and goes back to Discover.
+        // Signs up through the app (menu "Create Account") and goes back from the account-created page.
         protected void SignUp(string email)
         {
-            var app = phone.App;
-            app.Menu();
-            app.Tap("Create Account");
-            phone.WaitFor(s => s.Contains("[Register]"));
-            app.Type("First Name", "Ann");
-            app.Type("Last Name", "Lee");
-            app.Type("Email Address", email);
-            app.Type("Password", "Secret123!");
-            app.Type("Confirm Password", "Secret123!");
-            app.Tap("Register");
-            phone.WaitFor(s => s.StartsWith("== < Account Created =="));
-            app.Back();
+            Flows.SignUp(phone, email, "Secret123!");
+            phone.App.Back();
         }
 
         protected string Open(string menuItem, string title)

@@ -1,5 +1,5 @@
-// Stand-in for the app's isolated storage on Android (Forms' image cache keeps its files there):
-// a folder "files" under the phone's storage folder (SELLAFEN_PHONE_DIR), read at each use.
+// Stand-in for the app's isolated storage on Android (Forms keeps its image cache there): files in the
+// folder "files" under the phone's storage folder (SELLAFEN_PHONE_DIR), read when the store is opened.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -9,13 +9,18 @@ namespace Xamarin.Forms.Platform.Android
 {
 	class HeadlessIsolatedStorage : IIsolatedStorageFile
 	{
-		static string Full(string path)
+		readonly string root;
+
+		public HeadlessIsolatedStorage()
 		{
 			var phone_dir = Environment.GetEnvironmentVariable("SELLAFEN_PHONE_DIR");
 			if (string.IsNullOrEmpty(phone_dir))
 				phone_dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SellaFenPhone");
-			return Path.Combine(phone_dir, "files", path);
+			root = Path.Combine(phone_dir, "files");
+			Directory.CreateDirectory(root);
 		}
+
+		string Full(string path) => Path.Combine(root, path);
 
 		public Task CreateDirectoryAsync(string path)
 		{
@@ -27,10 +32,12 @@ namespace Xamarin.Forms.Platform.Android
 
 		public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
 
-		public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTime(Full(path))));
+		public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
 
-		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(new FileStream(Full(path), mode, access));
+		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) =>
+			Task.FromResult<Stream>(new FileStream(Full(path), mode, access));
 
-		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
+		public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+			Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
 	}
 }
