@@ -1,5 +1,5 @@
 // Stand-in for the phone: launches the app's MainLauncher activity as Android does (OnCreate, OnStart, OnResume
-// on the UI thread), runs the UI thread's main looper, sends Appearing and Disappearing as the Forms renderers
+// on the UI thread; the push service hands the app its device token), runs the UI thread's main looper, sends Appearing and Disappearing as the Forms renderers
 // do when the shown page changes, and turns typed commands into the touches a user would make.
 using System;
 using System.Collections;
@@ -50,6 +50,7 @@ namespace SellaFen.AndroidHost
 			{
 				activity = (global::Android.App.Activity)Activator.CreateInstance(launcher);
 				activity.PerformCreate(null);
+				global::Firebase.Messaging.FirebaseMessaging.DeliverToken(activity);
 				activity.PerformStart();
 				activity.PerformResume();
 			});
@@ -323,7 +324,15 @@ namespace SellaFen.AndroidHost
 				multiple.SelectedItems.Add(item.Row);
 		}
 
-		public void Type(string entry, string text) => Act("entry", entry, i => i.Element is InputView, item => ((InputView)item.Element).Text = text);
+		public void Type(string entry, string text)
+		{
+			if (Run(() => HeadlessPlatform.Dialog is PromptArguments))
+				Run(() => HeadlessPlatform.PromptText = text);
+			else
+				TypeInto(entry, text);
+		}
+
+		void TypeInto(string entry, string text) => Act("entry", entry, i => i.Element is InputView, item => ((InputView)item.Element).Text = text);
 
 		// Presses the keyboard's return key in an entry.
 		public void Enter(string entry) => Act("entry", entry, i => i.Element is InputView, item =>
@@ -347,7 +356,16 @@ namespace SellaFen.AndroidHost
 			p.SelectedIndex = index;
 		});
 
-		public void Date(string picker, DateTime date) => Act("date picker", picker, i => i.Element is DatePicker, item => ((DatePicker)item.Element).Date = date);
+		// As a phone does: the picker's renderer is tapped, its dialog's spinners turned to the date, then "OK" pressed.
+		public void Date(string picker, DateTime date) => Act("date picker", picker, i => i.Element is DatePicker, item =>
+		{
+			var renderer = Registrar.Registered.GetHandlerForObject<DatePickerRenderer>(item.Element, activity);
+			renderer.SetElement((DatePicker)item.Element);
+			renderer.Control.PerformClick();
+			var dialog = Com.Dramero.SpinnerDatePicker.DatePickerDialogObject.Of(global::Android.App.Dialog.ShownDialogs.Last());
+			dialog.UpdateDate(date.Year, date.Month - 1, date.Day);
+			dialog.ClickPositive();
+		});
 
 		public void Tab(string title) => Act("tab", title, i => i.Element is Page && i.Line.StartsWith("tab: "), item =>
 		{

@@ -83,6 +83,8 @@ namespace SellaFen.AndroidHost
 				Add(items, "alert: " + alert.Title + " | " + alert.Message + " " + Buttons(alert.Accept, alert.Cancel), alert);
 			if (dialog is ActionSheetArguments sheet)
 				Add(items, "action sheet: " + sheet.Title + " " + Buttons((sheet.Buttons ?? new string[0]).Concat(new[] { sheet.Destruction, sheet.Cancel }).ToArray()), sheet);
+			if (dialog is PromptArguments prompt)
+				Add(items, "prompt: " + prompt.Title + " | " + prompt.Message + " entry \"" + prompt.Placeholder + "\": " + Xamarin.Forms.Platform.Android.HeadlessPlatform.PromptText + " " + Buttons(prompt.Accept, prompt.Cancel), prompt);
 			var loading = UserDialogs.LoadingText;
 			if (loading != null)
 				Add(items, "loading: " + loading, null);

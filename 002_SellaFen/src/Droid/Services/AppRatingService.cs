@@ -70,6 +70,7 @@ namespace SellaFen.Droid.Services
                 _auditAppInstance.OnValidateUserId = new ValidateUserIndentifier();
                 _auditAppInstance.OnNegativeResponseCallback = new NegativeResponseInterceptCallback(_auditAppInstance);
                 _auditAppInstance.OnPositiveResponseCallback = new PositiveResponseInterceptCallback(_auditAppInstance, this);
+                PromptDelegate = (sender, e) => _auditAppInstance.ShowPrompt();
 
                 // Counts are loaded before the preferences helper is created; if loading throws,
                 // _auditAppPefs stays null.
@@ -213,8 +214,7 @@ namespace SellaFen.Droid.Services
         // Displays the review prompt unless the user opted out or asked to be reminded later and that date has not passed.
         public void ShowPrompt()
         {
-            // Throws NullReferenceException if PromptDelegate was never set or the constructor
-            // failed before creating _auditAppPefs.
+            // Throws NullReferenceException if the constructor failed before creating _auditAppPefs.
             if(_auditAppPefs.ShouldShowPrompt())
             {
                 PromptDelegate.Invoke(this, null);

@@ -1,6 +1,6 @@
 // Stand-in for the Xamarin.Forms Android platform layer, without Android: Install (called by Forms.Init) gives
 // Xamarin.Forms.Core its platform services, device info and system styles, keeps the addresses handed to the
-// phone, and keeps the alerts and action sheets the pages ask for until the phone's user answers them.
+// phone, and keeps the alerts, action sheets and prompts the pages ask for until the phone's user answers them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,7 +22,10 @@ namespace Xamarin.Forms.Platform.Android
 		// Set when the app asks to be closed (Application.Quit).
 		public static bool QuitRequested { get; set; }
 
-		// The alert or action sheet on top (AlertArguments or ActionSheetArguments), or null.
+		// The text typed into the prompt on top.
+		public static string PromptText { get; set; }
+
+		// The alert, action sheet or prompt on top (AlertArguments, ActionSheetArguments or PromptArguments), or null.
 		public static object Dialog
 		{
 			get { lock (dialogs) return dialogs.LastOrDefault(); }
@@ -39,6 +42,7 @@ namespace Xamarin.Forms.Platform.Android
 			DependencyService.Register<ISystemResourcesProvider, HeadlessSystemResources>();
 			MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, "Xamarin.SendAlert", (page, args) => Show(args));
 			MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, "Xamarin.ShowActionSheet", (page, args) => Show(args));
+			MessagingCenter.Subscribe<Page, PromptArguments>(subscriber, "Xamarin.SendPrompt", (page, args) => Show(args));
 		}
 
 		static void Show(object dialog)
@@ -47,7 +51,7 @@ namespace Xamarin.Forms.Platform.Android
 				dialogs.Add(dialog);
 		}
 
-		// Presses a button of the top dialog; null cancels it as the back key does (an alert answers false, an action sheet null).
+		// Presses a button of the top dialog; null cancels it as the back key does (an alert answers false, an action sheet or prompt null).
 		public static bool Answer(string button)
 		{
 			object dialog = Dialog;
@@ -65,6 +69,15 @@ namespace Xamarin.Forms.Platform.Android
 					return false;
 				Close(dialog);
 				sheet.SetResult(button);
+				return true;
+			}
+			if (dialog is PromptArguments prompt)
+			{
+				if (button != null && button != prompt.Accept && button != prompt.Cancel)
+					return false;
+				Close(dialog);
+				prompt.SetResult(button != null && button == prompt.Accept ? PromptText ?? prompt.InitialValue ?? "" : null);
+				PromptText = null;
 				return true;
 			}
 			return false;

@@ -51,6 +51,7 @@ namespace SellaFen.Forms.Views.Details {
                 this.stkSuggestedList.IsVisible = false;
             }
             else {
+                this._viewModel.SuggestedViewModel.Init();
                 this.GetSuggestedList();
             }
             this.GetNearYouList();
