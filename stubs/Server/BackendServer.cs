@@ -29,6 +29,9 @@ namespace SellaFen.Server
 	{
 		static WebApplication _app;
 
+		// The running server's data (for tests).
+		public static Store Store { get; private set; }
+
 		public static void Main(string[] args)
 		{
 			var i = Array.IndexOf(args, "--port");
@@ -68,7 +71,7 @@ namespace SellaFen.Server
 				await gate.WaitAsync();
 				try { await next(); } finally { gate.Release(); }
 			});
-			Api.Map(app, new Store(Path.Combine(dir, "data")));
+			Api.Map(app, Store = new Store(Path.Combine(dir, "data")));
 			return app;
 		}
 	}

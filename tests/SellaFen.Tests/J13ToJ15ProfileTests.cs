@@ -1,0 +1,74 @@
+using System;
+using Xunit;
+
+namespace SellaFen.Tests
+{
+    // J13 to J15: the profile's tabs load the saved answers and save changes through the server (menu "Profile").
+    public class J13ToJ15ProfileTests
+    {
+        static string OpenProfile(HostSession phone)
+        {
+            var app = SignedUpUser.SignUp(phone);
+            SignedUpUser.SaveAnswers();
+            app.Menu();
+            app.Tap("Profile");
+            return phone.WaitFor(s => s.StartsWith("== [menu] Profile ==") && s.Contains("entry \"First Name\": Ann"));
+        }
+
+        [Fact]
+        public void Account_tab_saves_the_name_and_the_birth_date_picked_in_the_spinner_dialog()
+        {
+            using (var phone = new HostSession())
+            {
+                string profile = OpenProfile(phone);
+                Assert.Contains("date \"dteBirthDate\": 2006-05-01", profile);
+                var app = phone.App;
+                app.Type("First Name", "Anna");
+                app.Date("dteBirthDate", new DateTime(2005, 3, 4));
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("Successfully Updated"));
+                Assert.Equal("Anna", SignedUpUser.Stored.FirstName);
+                Assert.StartsWith("2005-03-04", SignedUpUser.Stored.Details["StudentBirthday"].ToString());
+
+                app.Answer("Ok");
+                app.Type("First Name", "");
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("alert: Alert | Please enter FirstName"));
+                Assert.Equal("Anna", SignedUpUser.Stored.FirstName);
+            }
+        }
+
+        [Fact]
+        public void Student_tab_shows_the_saved_answers_and_saves_a_change()
+        {
+            using (var phone = new HostSession())
+            {
+                OpenProfile(phone);
+                var app = phone.App;
+                app.Tab("Student");
+                phone.WaitFor(s => s.Contains("entry \"City\": Los Angeles") && s.Contains("Westlake High School"));
+                app.Type("City", "Pasadena");
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
+                Assert.Equal("Pasadena", SignedUpUser.Stored.Details["City"].ToString());
+            }
+        }
+
+        [Fact]
+        public void Family_tab_asks_the_server_for_the_EFC_estimate_when_the_level_changes_and_saves_it()
+        {
+            using (var phone = new HostSession())
+            {
+                OpenProfile(phone);
+                var app = phone.App;
+                app.Tab("Family");
+                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && s.Contains("12,000"));
+                app.Pick("Amount", "None");
+                string estimate = phone.WaitFor(s => s.Contains("Our Estimates") && !s.Contains("Expected Family Contribution\n[]\n$0"));
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
+                Assert.Equal("0", SignedUpUser.Stored.Details["FinancialDetailLevel"].ToString());
+            }
+        }
+    }
+}
