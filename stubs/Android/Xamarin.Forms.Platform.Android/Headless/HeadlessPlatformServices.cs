@@ -61,7 +61,7 @@ namespace Xamarin.Forms.Platform.Android
 				return new MemoryStream(await client.GetByteArrayAsync(uri));
 		}
 
-		public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No isolated storage on the headless phone.");
+		public IIsolatedStorageFile GetUserStoreForApplication() => new HeadlessIsolatedStorage();
 
 		public void OpenUriAction(Uri uri)
 		{
