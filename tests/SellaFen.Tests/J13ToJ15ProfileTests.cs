@@ -35,6 +35,7 @@ namespace SellaFen.Tests
                 app.Tap("Update");
                 phone.WaitFor(s => s.Contains("alert: Alert | Please enter FirstName"));
                 Assert.Equal("Anna", SignedUpUser.Stored.FirstName);
+                app.Answer("OK");
             }
         }
 
@@ -51,6 +52,7 @@ namespace SellaFen.Tests
                 app.Tap("Update");
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("Pasadena", SignedUpUser.Stored.Details["City"].ToString());
+                app.Answer("Go Back");
             }
         }
 
@@ -68,6 +70,7 @@ namespace SellaFen.Tests
                 app.Tap("Update");
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("0", SignedUpUser.Stored.Details["FinancialDetailLevel"].ToString());
+                app.Answer("Go Back");
             }
         }
     }

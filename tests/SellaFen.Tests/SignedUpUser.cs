@@ -15,12 +15,15 @@ namespace SellaFen.Tests
         public static AndroidHostApp SignUp(HostSession phone)
         {
             var app = phone.Start();
-            phone.WaitFor(s => s.Contains("[Next]"));
-            app.Tap("Next");
-            app.Tap("Next");
-            phone.WaitFor(s => s.Contains("[Get Started]"));
-            app.Tap("Get Started");
-            phone.WaitFor(s => s.StartsWith("== [menu] Discover =="));
+            // The intro shows once per run of the test process (a static flag of the app's).
+            if (phone.WaitFor(s => s.Contains("[Next]") || s.StartsWith("== [menu] Discover")).Contains("[Next]"))
+            {
+                app.Tap("Next");
+                app.Tap("Next");
+                phone.WaitFor(s => s.Contains("[Get Started]"));
+                app.Tap("Get Started");
+                phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+            }
             app.Menu();
             app.Tap("Create Account");
             phone.WaitFor(s => s.StartsWith("== < Sign up =="));
@@ -32,7 +35,7 @@ namespace SellaFen.Tests
             app.Tap("Register");
             phone.WaitFor(s => s.StartsWith("== < Account Created =="));
             app.Back();
-            phone.WaitFor(s => s.StartsWith("== [menu] Discover =="));
+            phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
             return app;
         }
 
