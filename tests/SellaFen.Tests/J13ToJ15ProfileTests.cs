@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace SellaFen.Tests
@@ -66,7 +67,8 @@ namespace SellaFen.Tests
                 app.Tab("Family");
                 phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && s.Contains("12,000"));
                 app.Pick("Amount", "None");
-                string estimate = phone.WaitFor(s => s.Contains("Our Estimates") && !s.Contains("Expected Family Contribution\n[]\n$0"));
+                // The estimates the server answered (the estimated family contribution included) replace the zeros.
+                phone.WaitFor(s => Regex.IsMatch(s, @"Parents' Total Income\s+\[.*\]\s+\D*[1-9]") && Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*[1-9]"));
                 app.Tap("Update");
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("0", SignedUpUser.Stored.Details["FinancialDetailLevel"].ToString());

@@ -45,9 +45,15 @@ namespace SellaFen.Forms.Views.Details
         {
             _viewModel.profileStudentInfoViewModel.TooltipMajorCommand.Execute(sender);
         }
-        public void Event_FinancialDataAmountChanged(object sender, EventArgs e)
+        public async void Event_FinancialDataAmountChanged(object sender, EventArgs e)
         {
             UpdateFinancialDetailLevel();
+            await _viewModel.profileFamilyInfoViewModel.CalculateEFC();
+            lblParentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedParentIncome.GetValueOrDefault().ToString("C0");
+            lblParentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedParentAssets.GetValueOrDefault().ToString("C0");
+            lblStudentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentIncome.GetValueOrDefault().ToString("C0");
+            lblStudentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentAssets.GetValueOrDefault().ToString("C0");
+            lblExpectedFamilyContribution.Text = _viewModel.profileFamilyInfoViewModel.EstimatedEFC.GetValueOrDefault().ToString("C0");
         }
         /// <summary>
         /// The picker shows MaritalStatus text, and the matching entry supplies both the stored
