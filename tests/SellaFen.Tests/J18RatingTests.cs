@@ -1,0 +1,36 @@
+using System.Linq;
+using Xunit;
+
+namespace SellaFen.Tests
+{
+    // J18: the Android rating service prompts after enough uses (each Discover shown while signed in), and its feedback answer is sent.
+    public class J18RatingTests
+    {
+        const string Title = "Are you happy with SellaFen's Scholarship Calculator?";
+
+        [Fact]
+        public void After_enough_uses_the_prompt_shows_and_the_feedback_given_reaches_the_server()
+        {
+            using (var phone = new HostSession())
+            {
+                var app = SignedUpUser.SignUp(phone);
+                int uses = 1;
+                while (!app.Screen().Contains("action sheet: " + Title))
+                {
+                    Assert.True(uses++ < 20, "No rating prompt after 20 uses.");
+                    app.Menu();
+                    app.Tap("Discover");
+                }
+                Assert.True(uses > 13);
+                app.Answer("No, I'll send feedback");
+                phone.WaitFor(s => s.Contains("prompt: " + Title));
+                app.Type("Comments", "Please add more colleges.");
+                app.Answer("OK");
+                phone.WaitFor(s => Server.BackendServer.Store.Feedback.Count == 1);
+                var feedback = Server.BackendServer.Store.Feedback.Single();
+                Assert.Equal("Please add more colleges.", feedback["Details"].ToString());
+                Assert.Equal(SignedUpUser.Email, feedback["Email"].ToString());
+            }
+        }
+    }
+}
