@@ -67,6 +67,7 @@ namespace SellaFen.AndroidHost
 				});
 			stopping = true;
 			ui_thread.Join();
+			HeadlessPlatform.CloseAll();
 			if (started_server)
 			{
 				BackendServer.Stop();

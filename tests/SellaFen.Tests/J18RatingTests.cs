@@ -21,13 +21,16 @@ namespace SellaFen.Tests
                     app.Menu();
                     app.Tap("Discover");
                 }
-                Assert.True(uses > 13);
+                // The prompt's rule: more than 13 events counted on the phone.
+                string events = app.Run(() => Android.App.Application.Context.GetSharedPreferences("SellaFen", Android.Content.FileCreationMode.Private).GetString("CREventCount", null));
+                Assert.True(int.Parse(events) > 13, "Prompt after " + events + " events.");
                 app.Answer("No, I'll send feedback");
                 phone.WaitFor(s => s.Contains("prompt: " + Title));
                 app.Type("Comments", "Please add more colleges.");
                 app.Answer("OK");
-                phone.WaitFor(s => Server.BackendServer.Store.Feedback.Count == 1);
-                var feedback = Server.BackendServer.Store.Feedback.Single();
+                // (The AuditApp library's instance is one per process; earlier sessions of this test process leave their handlers on it.)
+                phone.WaitFor(s => Server.BackendServer.Store.Feedback.Count > 0);
+                var feedback = Server.BackendServer.Store.Feedback.First();
                 Assert.Equal("Please add more colleges.", feedback["Details"].ToString());
                 Assert.Equal(SignedUpUser.Email, feedback["Email"].ToString());
             }

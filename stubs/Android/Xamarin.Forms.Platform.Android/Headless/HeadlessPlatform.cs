@@ -83,6 +83,14 @@ namespace Xamarin.Forms.Platform.Android
 			return false;
 		}
 
+		// The app's process has ended: its dialogs go with it, unanswered.
+		public static void CloseAll()
+		{
+			lock (dialogs)
+				dialogs.Clear();
+			PromptText = null;
+		}
+
 		static void Close(object dialog)
 		{
 			lock (dialogs)
