@@ -52,6 +52,7 @@ namespace SellaFen.Forms.Views.Details {
                 this.stkSuggestedList.IsVisible = false;
             }
             else {
+                this._viewModel.SuggestedViewModel.Init();
                 this.GetSuggestedList();
             }
             this.GetNearYouList();
