@@ -1,0 +1,45 @@
+using Xunit;
+
+namespace SellaFen.Tests
+{
+	// J16: after stopping midway, "Complete Profile" in the menu opens the next unanswered step.
+	public class J16ResumeTests
+	{
+		[Fact]
+		public void Complete_Profile_opens_the_step_after_the_last_answered_one()
+		{
+			using (var phone = new HostSession())
+			{
+				var app = Flows.StartToDiscover(phone);
+				Flows.SignUp(phone, "ann@example.com", "Secret123!");
+				Flows.StudentSteps(phone);
+				app.Tap("Limited");
+				app.Tap("Next");
+				app.Pick("Select Number of People", "4");
+				app.Tap("Next");
+				app.Pick("Select number of Family Members", "1");
+				app.Tap("Next");
+				app.Pick("Select Parents Marital Status", "Married");
+				app.Tap("Next");
+				app.Pick("Select Number of Working Parents", "2");
+				app.Tap("Next");
+				app.Pick("Select Your Citizenship Status", "U.S. citizen or national");
+				app.Tap("Next");
+				phone.WaitFor(s => s.Contains("Step 7 of 9"));
+				phone.Stop();
+
+				app = phone.Start();
+				phone.WaitFor(s => s.StartsWith("== [menu] Log In =="));
+				app.Type("Email or Username", "ann@example.com");
+				app.Type("Password", "Secret123!");
+				app.Tap("[Log In]");
+				phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+				app.Menu();
+				app.Tap("Complete Profile");
+				string next = phone.WaitFor(s => s.StartsWith("== < Family Info =="));
+				Assert.Contains("Step 7 of 9", next);
+				Assert.Contains("What is the approximate total annual income of your parents?", next);
+			}
+		}
+	}
+}
