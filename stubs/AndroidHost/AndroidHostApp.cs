@@ -62,6 +62,9 @@ namespace SellaFen.AndroidHost
 
 		public void Stop()
 		{
+			// the work under way ends first (all but what waits on a dialog, which goes with the process)
+			if (Crash == null)
+				WaitIdle();
 			if (Crash == null)
 				Run(() =>
 				{

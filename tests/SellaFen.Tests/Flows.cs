@@ -68,6 +68,7 @@ namespace SellaFen.Tests
 			app.Type("Max GPA", "4.0");
 			app.Tap("Next");
 			app.Pick("Select Test", "ACT");
+			app.Pick("pkrActTestScore", "30");
 			app.Tap("Next");
 			phone.WaitFor(s => s.Contains("== < Family Info ==") && s.Contains("Step 1 of 9"));
 		}
