@@ -14,7 +14,7 @@ namespace Xamarin.Forms.Platform.Android
 		static readonly List<object> dialogs = new List<object>();
 		static bool installed;
 
-		public static HeadlessLooper MainLooper { get; } = new HeadlessLooper();
+		public static HeadlessLooper MainLooper { get; private set; } = new HeadlessLooper();
 
 		// Addresses handed to the phone (Device.OpenUri), oldest first.
 		public static List<Uri> OpenedUris { get; } = new List<Uri>();
@@ -83,12 +83,14 @@ namespace Xamarin.Forms.Platform.Android
 			return false;
 		}
 
-		// The app's process has ended: its dialogs go with it, unanswered.
+		// The app's process has ended: its dialogs go with it, unanswered, and so does its main looper with the
+		// work still waiting on it (a later start gets a new one).
 		public static void CloseAll()
 		{
 			lock (dialogs)
 				dialogs.Clear();
 			PromptText = null;
+			MainLooper = new HeadlessLooper();
 		}
 
 		static void Close(object dialog)
