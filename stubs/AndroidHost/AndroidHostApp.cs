@@ -44,8 +44,6 @@ namespace SellaFen.AndroidHost
 			if (Environment.GetEnvironmentVariable("SELLAFEN_BACKEND") == null)
 				StartServer();
 			HeadlessPlatform.OpenedUris.Clear();
-			HeadlessPlatform.ClearDialogs();
-			looper.ForgetOperations();
 			Acr.UserDialogs.UserDialogs.Instance.HideLoading();
 			ui_thread = new Thread(UiLoop) { IsBackground = true, Name = "main" };
 			ui_thread.Start();
@@ -62,9 +60,6 @@ namespace SellaFen.AndroidHost
 
 		public void Stop()
 		{
-			// the work under way ends first (all but what waits on a dialog, which goes with the process)
-			if (Crash == null)
-				WaitIdle();
 			if (Crash == null)
 				Run(() =>
 				{

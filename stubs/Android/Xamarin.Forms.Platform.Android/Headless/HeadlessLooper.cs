@@ -23,10 +23,7 @@ namespace Xamarin.Forms.Platform.Android
 		}
 
 		// The async void methods begun on the UI thread that have not yet ended (e.g. a page's load awaiting the backend).
-		public int Operations => Math.Max(0, Volatile.Read(ref operations));
-
-		// A new start of the app: the work of the last run is not waited for.
-		public void ForgetOperations() => Volatile.Write(ref operations, 0);
+		public int Operations => Volatile.Read(ref operations);
 
 		public override void OperationStarted() => Interlocked.Increment(ref operations);
 

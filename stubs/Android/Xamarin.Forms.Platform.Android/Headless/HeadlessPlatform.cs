@@ -45,13 +45,6 @@ namespace Xamarin.Forms.Platform.Android
 			MessagingCenter.Subscribe<Page, PromptArguments>(subscriber, "Xamarin.SendPrompt", (page, args) => Show(args));
 		}
 
-		// A new start of the app: the dialogs of the last run are gone with its process.
-		public static void ClearDialogs()
-		{
-			lock (dialogs)
-				dialogs.Clear();
-		}
-
 		static void Show(object dialog)
 		{
 			lock (dialogs)
