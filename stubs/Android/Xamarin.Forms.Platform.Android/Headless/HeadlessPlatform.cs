@@ -83,11 +83,11 @@ namespace Xamarin.Forms.Platform.Android
 			return false;
 		}
 
-		// The app's process has ended: its dialogs go with it, unanswered.
+		// The app's process has ended: its dialogs go with it, as if cancelled.
 		public static void CloseAll()
 		{
-			lock (dialogs)
-				dialogs.Clear();
+			while (Dialog != null)
+				Answer(null);
 			PromptText = null;
 		}
 
