@@ -83,12 +83,12 @@ namespace Xamarin.Forms.Platform.Android
 			return false;
 		}
 
-		// The app's process has ended: its dialogs go with it, unanswered, and so does its main looper with the
-		// work still waiting on it (a later start gets a new one).
+		// The app's process has ended: its dialogs go with it, as if cancelled, and so does its main looper with
+		// the work still waiting on it (a later start gets a new one).
 		public static void CloseAll()
 		{
-			lock (dialogs)
-				dialogs.Clear();
+			while (Dialog != null)
+				Answer(null);
 			PromptText = null;
 			MainLooper = new HeadlessLooper();
 		}
