@@ -469,13 +469,14 @@ namespace SellaFen.AndroidHost
 				first = rest.Substring(0, rest.IndexOf(' '));
 				second = rest.Substring(rest.IndexOf(' ') + 1);
 			}
+			string name = rest.StartsWith("\"") ? first : rest;
 			switch (verb)
 			{
-				case "tap": Tap(rest); break;
-				case "select": Select(rest); break;
-				case "tab": Tab(rest); break;
-				case "answer": Answer(rest); break;
-				case "enter": Enter(rest); break;
+				case "tap": Tap(name); break;
+				case "select": Select(name); break;
+				case "tab": Tab(name); break;
+				case "answer": Answer(name); break;
+				case "enter": Enter(name); break;
 				case "type": Type(first, second); break;
 				case "pick": Pick(first, second); break;
 				case "date": Date(first, DateTime.ParseExact(second, "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
