@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using SellaFen.AndroidHost;
 using SellaFen.Data;
 using SellaFen.Server;
@@ -14,26 +13,8 @@ namespace SellaFen.Tests
         // First start, the intro closed, menu "Create Account", the form sent; ends on Discover, signed in.
         public static AndroidHostApp SignUp(HostSession phone)
         {
-            var app = phone.Start();
-            // The intro shows once per run of the test process (a static flag of the app's).
-            if (phone.WaitFor(s => s.Contains("[Next]") || s.StartsWith("== [menu] Discover")).Contains("[Next]"))
-            {
-                app.Tap("Next");
-                app.Tap("Next");
-                phone.WaitFor(s => s.Contains("[Get Started]"));
-                app.Tap("Get Started");
-                phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
-            }
-            app.Menu();
-            app.Tap("Create Account");
-            phone.WaitFor(s => s.StartsWith("== < Sign up =="));
-            app.Type("First Name", "Ann");
-            app.Type("Last Name", "Lee");
-            app.Type("Email Address", Email);
-            app.Type("Password", "Secret123!");
-            app.Type("Confirm Password", "Secret123!");
-            app.Tap("Register");
-            phone.WaitFor(s => s.StartsWith("== < Account Created =="));
+            var app = Flows.StartToDiscover(phone);
+            Flows.SignUp(phone, Email, "Secret123!");
             app.Back();
             phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
             return app;
@@ -67,6 +48,6 @@ namespace SellaFen.Tests
             }, false, true).GetAwaiter().GetResult();
         }
 
-        public static Account Stored => BackendServer.Store.Accounts.Single(a => a.Email == Email);
+        public static Account Stored => Flows.Account(Email);
     }
 }
