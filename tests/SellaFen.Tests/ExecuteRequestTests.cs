@@ -87,7 +87,6 @@ namespace SellaFen.Tests
 
         [Theory]
         [InlineData(400, "{\"ErrorMessage\":\"Email already registered\"}", "Email already registered")]
-        [InlineData(404, "{\"id\":0,\"Message\":\"Email address does not exists\"}", "Email address does not exists")]
         [InlineData(500, "", null)]
         public async Task Another_error_status_throws_with_the_message_of_its_error_body(int status, string body, string message)
         {

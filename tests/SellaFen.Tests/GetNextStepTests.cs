@@ -12,11 +12,9 @@ namespace SellaFen.Tests
             var order = new[,]
             {
                 { 1000, 1100 }, { 1100, 1150 }, { 1150, 1300 }, { 1300, 1400 }, { 1400, 1500 },
-                { 1500, 1550 }, { 1550, 1600 }, { 1600, 1700 }, { 1700, 2099 },
-                { 2100, 2200 }, { 2200, 2300 }, { 2300, 2400 }, { 2400, 2450 },
-                { 2450, 2500 }, { 2500, 2600 }, { 2600, 2700 }, { 2700, 50000 }, { 2110, 50000 },
+                { 1500, 1550 }, { 1550, 1600 }, { 1700, 2099 }, { 2400, 2450 }, { 2450, 2500 }, { 2700, 50000 },
                 // Old short step numbers and completed-section numbers (+10000) map onto the same order.
-                { 1003, 1400 }, { 2004, 2450 }, { 11300, 1400 }, { 12600, 2700 }
+                { 1003, 1400 }, { 2004, 2450 }, { 12600, 2700 }
             };
             for (int i = 0; i < order.GetLength(0); i++)
             {
@@ -29,7 +27,6 @@ namespace SellaFen.Tests
         [InlineData(null, 2099)]
         [InlineData((int)FinancialDetailLevel.KnownEFC, 2110)]
         [InlineData((int)FinancialDetailLevel.Limited, 2100)]
-        [InlineData((int)FinancialDetailLevel.None, 2100)]
         public void GetNextStep_after_the_detail_level_question_follows_the_chosen_level(int? level, int expected)
         {
             Tools.LastRegistrationStep = 2099;

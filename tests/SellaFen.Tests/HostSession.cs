@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using SellaFen.AndroidHost;
 using SellaFen.Server;
 
@@ -24,8 +23,6 @@ namespace SellaFen.Tests
             Environment.SetEnvironmentVariable("SELLAFEN_BACKEND", server);
             Environment.SetEnvironmentVariable("SELLAFEN_FACEBOOK_GRAPH", server + "facebook/");
             Environment.SetEnvironmentVariable("SELLAFEN_GOOGLE_USERINFO", server + "google/userinfo");
-            // A fresh phone runs the app in a new process: the intro carousel's once-per-process flag starts anew.
-            typeof(SellaFen.Forms.Views.Details.DiscoverDetailsView).GetField("_isFirstPageView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         }
 
         // Starts the app as the phone does; a later call after Stop is a later start on the same phone.

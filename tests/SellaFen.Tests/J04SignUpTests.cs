@@ -25,7 +25,16 @@ namespace SellaFen.Tests
 				Flows.MenuTo(phone, "Logout");
 				Flows.MenuTo(phone, "Log In");
 				app.Tap("Register with SellaFen");
-				Assert.StartsWith("== < Sign up ==", phone.WaitFor(s => s.StartsWith("== < Sign up ==")));
+				phone.WaitFor(s => s.StartsWith("== < Sign up =="));
+				// an address with no dotted domain is refused before anything is sent
+				app.Type("First Name", "Bo");
+				app.Type("Last Name", "Lee");
+				app.Type("Email Address", "bo@example");
+				app.Type("Password", "Secret123!");
+				app.Type("Confirm Password", "Secret123!");
+				app.Tap("Register");
+				phone.WaitFor(s => s.Contains("alert:  | Email Address is not valid"));
+				Assert.DoesNotContain(BackendServer.Store.Accounts, a => a.FirstName == "Bo");
 			}
 		}
 	}

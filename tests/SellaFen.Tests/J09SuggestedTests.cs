@@ -35,20 +35,11 @@ namespace SellaFen.Tests
         {
             foreach (var order in orders)
             {
-                LaterToTheRatingPrompt();
                 phone.App.Tap("Sort");
                 phone.WaitFor(s => s.Contains("action sheet: Select sort direction"));
                 phone.App.Answer(order.Option);
-                LaterToTheRatingPrompt();
                 phone.WaitFor(s => s.StartsWith("== [menu] " + page) && !s.Contains("action sheet:") && Rows(s).Count == count && InOrder(Rows(s), order.Key, order.Descending));
             }
-        }
-
-        // After enough uses the rating prompt may come up over the list, as on a phone: the user puts it off.
-        void LaterToTheRatingPrompt()
-        {
-            if (phone.App.Screen().Contains("action sheet: Are you happy"))
-                phone.App.Answer("Remind me later");
         }
 
         [Fact]

@@ -28,7 +28,6 @@ namespace SellaFen.Tests
                 phone.WaitFor(s => s.Contains("prompt: " + Title));
                 app.Type("Comments", "Please add more colleges.");
                 app.Answer("OK");
-                // (The AuditApp library's instance is one per process; earlier sessions of this test process leave their handlers on it.)
                 phone.WaitFor(s => Server.BackendServer.Store.Feedback.Count > 0);
                 var feedback = Server.BackendServer.Store.Feedback.First();
                 Assert.Equal("Please add more colleges.", feedback["Details"].ToString());
