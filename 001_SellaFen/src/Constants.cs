@@ -19,6 +19,7 @@ namespace SellaFen
         public static string GOOGLE_CLIENT_ID_ANDROID = "YOUR_GOOGLE_CLIENT_ID_ANDROID";
         public const string OAUTH_FACEBOOK_ID = "YOUR_FACEBOOK_APP_ID";
         public const string HOCKEYAPP_ID = "YOUR_HOCKEYAPP_ID";
+        public const string MIXPANEL_TOKEN = "YOUR_MIXPANEL_TOKEN";
         public static string FIREBASE_PROJECT_ID = "YOUR_FIREBASE_PROJECT_ID";
         public static string FIREBASE_STORAGE_BUCKET = "YOUR_FIREBASE_STORAGE_BUCKET";
         public static string FIREBASE_GCM_SENDER_ID = "YOUR_FIREBASE_GCM_SENDER_ID";

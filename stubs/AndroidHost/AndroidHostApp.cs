@@ -33,7 +33,7 @@ namespace SellaFen.AndroidHost
 		global::Android.App.Activity activity;
 		bool started_server, set_facebook_graph, set_google_userinfo;
 
-		public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds(30);
+		static readonly TimeSpan IdleTimeout = TimeSpan.FromSeconds(30);
 
 		// The first exception the app let through on the UI thread (on a phone: the app closes).
 		public Exception Crash { get; private set; }
@@ -262,11 +262,9 @@ namespace SellaFen.AndroidHost
 					names.AddRange(label.FormattedText?.Spans.Select(s => s.Text) ?? Enumerable.Empty<string>());
 					break;
 				case Button button: names.Add(button.Text); break;
-				case ToolbarItem tool: names.Add(tool.Text); break;
 				case Page page: names.Add(page.Title); break;
 				case Entry entry: names.Add(entry.Placeholder); break;
 				case Editor editor: names.Add(editor.Placeholder); break;
-				case SearchBar search: names.Add(search.Placeholder); break;
 				case Picker picker: names.Add(picker.Title); break;
 				case RadioButton radio: names.Add(radio.Content?.ToString()); break;
 			}
@@ -282,20 +280,11 @@ namespace SellaFen.AndroidHost
 				case Button button:
 					((IButtonController)button).SendClicked();
 					return;
-				case ImageButton image:
-					((IButtonController)image).SendClicked();
-					return;
-				case ToolbarItem tool:
-					((IMenuItemController)tool).Activate();
-					return;
 				case RadioButton radio:
 					radio.IsChecked = true;
 					return;
 				case CheckBox check:
 					check.IsChecked = !check.IsChecked;
-					return;
-				case Switch toggle:
-					toggle.IsToggled = !toggle.IsToggled;
 					return;
 			}
 			var label = item.Element as Label;
@@ -360,7 +349,6 @@ namespace SellaFen.AndroidHost
 			{
 				case Entry e: e.SendCompleted(); break;
 				case Editor e: e.SendCompleted(); break;
-				case SearchBar e: ((ISearchBarController)e).OnSearchButtonPressed(); break;
 			}
 		});
 

@@ -17,7 +17,7 @@ namespace SellaFen.AndroidHost
 	public class ScreenItem
 	{
 		public string Line;
-		public object Element;   // a View, ToolbarItem, tab Page, or list row's Cell/View
+		public object Element;   // a View, tab Page, or list row's Cell/View
 		public object List;      // ListView or ItemsView of a row
 		public object Row;       // the row's item
 	}
@@ -52,8 +52,6 @@ namespace SellaFen.AndroidHost
 					page = navigation.CurrentPage;
 				else if (page is TabbedPage tabbed)
 					page = tabbed.CurrentPage;
-				else if (page is CarouselPage carousel)
-					page = carousel.CurrentPage;
 				else
 					page = null;
 			}
@@ -115,8 +113,6 @@ namespace SellaFen.AndroidHost
 			}
 			else
 				Add(items, "== " + menu + back + (barPage.Title ?? page.Title) + " ==", barPage);
-			foreach (ToolbarItem tool in chain.SelectMany(p => p.ToolbarItems))
-				Add(items, "(" + tool.Text + ")", tool);
 			foreach (TabbedPage tabbed in chain.OfType<TabbedPage>())
 				foreach (Page tab in tabbed.Children)
 					Add(items, "tab: " + (tab == tabbed.CurrentPage ? "*" + tab.Title + "*" : tab.Title), tab);
@@ -164,26 +160,18 @@ namespace SellaFen.AndroidHost
 					return string.IsNullOrEmpty(text) ? null : text;
 				case Button button:
 					return "[" + button.Text + "]";
-				case ImageButton image:
-					return "[image " + (image.AutomationId ?? image.StyleId ?? image.Source?.ToString()) + "]";
 				case Entry entry:
 					return "entry \"" + (entry.Placeholder ?? entry.StyleId) + "\": " + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text);
 				case Editor editor:
 					return "editor \"" + (editor.Placeholder ?? editor.StyleId) + "\": " + editor.Text;
-				case SearchBar search:
-					return "search \"" + (search.Placeholder ?? search.StyleId) + "\": " + search.Text;
 				case Picker picker:
 					return "picker \"" + (picker.Title ?? picker.StyleId) + "\": " + (picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "");
 				case DatePicker date:
 					return "date \"" + date.StyleId + "\": " + date.Date.ToString("yyyy-MM-dd");
-				case Switch toggle:
-					return "switch \"" + toggle.StyleId + "\": " + (toggle.IsToggled ? "on" : "off");
 				case CheckBox check:
 					return (check.IsChecked ? "[x] " : "[ ] ") + check.StyleId;
 				case RadioButton radio:
 					return (radio.IsChecked ? "(o) " : "( ) ") + (radio.Content ?? radio.Value);
-				case ActivityIndicator spinner:
-					return spinner.IsRunning ? "(busy)" : null;
 			}
 			if (HasCheck(element))
 			{
@@ -199,19 +187,8 @@ namespace SellaFen.AndroidHost
 		static void ReadList(ListView list, List<ScreenItem> items)
 		{
 			var templated = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
-			if (!list.IsGroupingEnabled)
-			{
-				for (int i = 0; i < templated.Count; i++)
-					AddRow(items, list, templated[i], templated[i].BindingContext);
-				return;
-			}
-			for (int g = 0; g < templated.Count; g++)
-			{
-				var group = templated.GetGroup(g);
-				Add(items, "# " + group.HeaderContent?.BindingContext, null);
-				for (int i = 0; i < group.Count; i++)
-					AddRow(items, list, group[i], group[i].BindingContext);
-			}
+			for (int i = 0; i < templated.Count; i++)
+				AddRow(items, list, templated[i], templated[i].BindingContext);
 		}
 
 		static void AddRow(List<ScreenItem> items, object list, Element row, object item)
@@ -219,17 +196,6 @@ namespace SellaFen.AndroidHost
 			var parts = new List<ScreenItem>();
 			switch (row)
 			{
-				case TextCell text:
-					parts.Add(new ScreenItem { Line = text.Text });
-					if (!string.IsNullOrEmpty(text.Detail))
-						parts.Add(new ScreenItem { Line = text.Detail });
-					break;
-				case SwitchCell toggle:
-					parts.Add(new ScreenItem { Line = toggle.Text + ": " + (toggle.On ? "on" : "off") });
-					break;
-				case EntryCell entry:
-					parts.Add(new ScreenItem { Line = entry.Label + ": " + entry.Text });
-					break;
 				case ViewCell cell:
 					if (cell.View != null)
 						Walk(cell.View, parts);

@@ -239,8 +239,6 @@ namespace SellaFen.Server
 				Social(s, "facebook", c.Request.Query["fbToken"]) is Account a ? TokenAnswer(s, a) : Error(403, "Facebook account is not registered"));
 			app.MapGet("/api/auth/getTokenByGoogleWithExpiration", (HttpContext c) =>
 				Social(s, "google", c.Request.Query["googleToken"]) is Account a ? TokenAnswer(s, a) : Error(403, "Google account is not registered"));
-			app.MapPost("/api/auth/getGuidForAppleAccount", (HttpContext c) =>
-				s.Accounts.FirstOrDefault(a => a.Apple != null && a.Apple == Arg(c, null, "userId")) is Account a ? Json(a.Guid) : Error(404, "Apple account is not registered"));
 			app.MapGet("/api/auth/getUserGuIdByFBToken", (HttpContext c) =>
 				Denied(c, s) ?? (Social(s, "facebook", c.Request.Query["fbToken"]) is Account a ? Json(a.Guid) : Error(404, "Facebook account is not registered")));
 
@@ -321,18 +319,6 @@ namespace SellaFen.Server
 				a.Google = email;
 				return Json(a.Guid);
 			});
-			// the app shows a 500 answer's JSON string as the message
-			app.MapPost("/api/account/appleRegister", (HttpContext c) => {
-				string email = Arg(c, null, "username"), userId = Arg(c, null, "userId");
-				if (string.IsNullOrWhiteSpace(email) || string.IsNullOrWhiteSpace(userId)) return Json("Email and Apple user id are required", 500);
-				if (s.ByLogin(email) != null || s.Accounts.Any(x => x.Apple == userId)) return Json("Email already registered", 500);
-				var a = s.NewAccount(Arg(c, null, "firstName"), Arg(c, null, "lastName"), email);
-				a.Apple = userId;
-				return Json(a.Guid);
-			});
-			app.MapPost("/api/account/appleSignIn", (HttpContext c) =>
-				s.Accounts.FirstOrDefault(a => a.Apple != null && a.Apple == Arg(c, null, "userId")) is Account a ? TokenAnswer(s, a)
-					: Json(new { Token = (string)null, SecondsUntilExpiration = 0 }, 404));
 
 			// ---- 3. scenario and terms
 

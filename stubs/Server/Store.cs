@@ -40,7 +40,7 @@ namespace SellaFen.Server
 		public string Guid, FirstName, LastName, Email, UserName, Password, RegisterType = "Student";
 		public bool Newsletter, UpdatedTermsOfService = true;
 		public bool? OptInLeadgen;
-		public string Facebook, Google, Apple; // the sign-in identities: the email a provider token names, the Apple user id
+		public string Facebook, Google; // the sign-in identities: the email a provider token names
 		// the scenario record, keyed by UserDetails field names
 		public Dictionary<string, JsonNode> Details = new Dictionary<string, JsonNode>(StringComparer.OrdinalIgnoreCase);
 		public HashSet<int> Favorites = new HashSet<int>();

@@ -12,12 +12,10 @@ namespace WindowsAzure.Messaging
 	{
 		static readonly List<Registration> registrations = new List<Registration> ();
 
-		readonly string notificationHubPath;
 		Registration current;
 
 		public NotificationHub (string notificationHubPath, string connectionString, Context context)
 		{
-			this.notificationHubPath = notificationHubPath;
 		}
 
 		public static IReadOnlyList<Registration> Registrations {
@@ -26,7 +24,7 @@ namespace WindowsAzure.Messaging
 
 		public Registration Register (string pnsHandle, params string[] tags)
 		{
-			var registration = new Registration (notificationHubPath, pnsHandle, tags);
+			var registration = new Registration (pnsHandle, tags);
 			lock (registrations) {
 				registrations.Add (registration);
 				current = registration;
@@ -54,14 +52,11 @@ namespace WindowsAzure.Messaging
 
 	public class Registration
 	{
-		internal Registration (string notificationHubPath, string pnsHandle, string[] tags)
+		internal Registration (string pnsHandle, string[] tags)
 		{
-			NotificationHubPath = notificationHubPath;
 			PNSHandle = pnsHandle;
 			Tags = tags.ToList ();
 		}
-
-		public string NotificationHubPath { get; }
 
 		public string PNSHandle { get; }
 

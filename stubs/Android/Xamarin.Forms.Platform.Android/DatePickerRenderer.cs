@@ -27,7 +27,7 @@ namespace Xamarin.Forms.Platform.Android
 			Element = element;
 			if (element != null)
 				element.PropertyChanged += OnElementPropertyChanged;
-			OnElementChanged (new ElementChangedEventArgs<DatePicker> (oldElement, element));
+			OnElementChanged (new ElementChangedEventArgs<DatePicker> (element));
 		}
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<DatePicker> e)

@@ -21,10 +21,6 @@ namespace Android.App
 			get { lock (shown) return shown.ToArray (); }
 		}
 
-		public bool IsShowing {
-			get { lock (shown) return shown.Contains (this); }
-		}
-
 		public void Show ()
 		{
 			lock (shown) {

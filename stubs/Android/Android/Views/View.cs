@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Views.View: its context, system UI flags, and the Click and
-// FocusChange events; PerformClick and RequestFocus are how a tap or a focus move reaches it.
+// FocusChange events; PerformClick is how a tap reaches it.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -9,8 +9,6 @@ namespace Android.Views
 	[Register ("android/view/View", DoNotGenerateAcw = true)]
 	public class View : Java.Lang.Object
 	{
-		bool focused;
-
 		public View (Context context)
 		{
 			Context = context;
@@ -33,15 +31,6 @@ namespace Android.Views
 			var handler = Click;
 			handler?.Invoke (this, EventArgs.Empty);
 			return handler != null;
-		}
-
-		public bool RequestFocus ()
-		{
-			if (!focused) {
-				focused = true;
-				FocusChange?.Invoke (this, new FocusChangeEventArgs (true));
-			}
-			return true;
 		}
 
 		public class FocusChangeEventArgs : EventArgs

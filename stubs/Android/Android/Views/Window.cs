@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's Android.Views.Window: the activity's window, with its status bar
-// color and its decor view.
+// Stand-in for Mono.Android's Android.Views.Window: the activity's window, with its decor view;
+// the status bar color is not drawn on the headless phone.
 using Android.Content;
 
 namespace Android.Views
@@ -14,15 +14,12 @@ namespace Android.Views
 			this.context = context;
 		}
 
-		public Android.Graphics.Color StatusBarColor { get; private set; }
-
 		public View DecorView {
 			get { return decor_view ?? (decor_view = new View (context)); }
 		}
 
 		public void SetStatusBarColor (Android.Graphics.Color color)
 		{
-			StatusBarColor = color;
 		}
 	}
 }

@@ -19,9 +19,6 @@ namespace Xamarin.Forms.Platform.Android
 		// Addresses handed to the phone (Device.OpenUri), oldest first.
 		public static List<Uri> OpenedUris { get; } = new List<Uri>();
 
-		// Set when the app asks to be closed (Application.Quit).
-		public static bool QuitRequested { get; set; }
-
 		// The text typed into the prompt on top.
 		public static string PromptText { get; set; }
 

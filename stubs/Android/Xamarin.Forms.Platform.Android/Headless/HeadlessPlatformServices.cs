@@ -81,7 +81,7 @@ namespace Xamarin.Forms.Platform.Android
 			}), null, interval, Timeout.InfiniteTimeSpan);
 		}
 
-		public void QuitApplication() => HeadlessPlatform.QuitRequested = true;
+		public void QuitApplication() { }
 
 		public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(40, 20));
 	}

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using SellaFen.Forms.Services;
 using Xam.Plugin.Mixpanel.Android.MPMetrics;
@@ -11,7 +10,7 @@ namespace SellaFen.Forms.Droid.Services
     /// </summary>
     public class AnalyticService : IAnalyticService
     {
-        private readonly MixpanelAPI _mixpanel = MixpanelAPI.GetInstance(Android.App.Application.Context, Environment.GetEnvironmentVariable("SELLAFEN_MIXPANEL_TOKEN") ?? "", false);
+        private readonly MixpanelAPI _mixpanel = MixpanelAPI.GetInstance(Android.App.Application.Context, Constants.MIXPANEL_TOKEN, false);
 
         public void Enable()
         {

@@ -20,12 +20,6 @@ namespace Com.Dramero.SpinnerDatePicker
 		JavaObject date_picker;
 		DateTime date;
 
-		public string CustomTitle { get; private set; }
-
-		public bool ShowTitle { get; private set; }
-
-		public bool ShowDaySpinner { get; private set; }
-
 		public DateTime MinDate { get; private set; }
 
 		public DateTime MaxDate { get; private set; }
@@ -41,13 +35,10 @@ namespace Com.Dramero.SpinnerDatePicker
 			return JavaObject.Of (dialog) as DatePickerDialogObject;
 		}
 
-		internal void Setup (JavaObject callback, JavaObject onCancel, string customTitle, bool showTitle, bool showDaySpinner, DateTime defaultDate, DateTime minDate, DateTime maxDate)
+		internal void Setup (JavaObject callback, JavaObject onCancel, DateTime defaultDate, DateTime minDate, DateTime maxDate)
 		{
 			this.callback = callback;
 			on_cancel = onCancel;
-			CustomTitle = customTitle;
-			ShowTitle = showTitle;
-			ShowDaySpinner = showDaySpinner;
 			MinDate = minDate;
 			MaxDate = maxDate;
 			date_picker = JavaVM.New (DatePickerClass);

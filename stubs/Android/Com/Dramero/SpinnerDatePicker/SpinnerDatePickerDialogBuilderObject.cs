@@ -1,6 +1,6 @@
 // Stand-in for the Java class com.dramero.spinnerdatepicker.SpinnerDatePickerDialogBuilder (the
-// Java half of the 003 binding): each setter the binding calls through JNI keeps its value and
-// returns the builder itself; build() makes the Java DatePickerDialog with those settings (see
+// Java half of the 003 binding): each setter the binding calls through JNI returns the builder
+// itself, keeping the listeners and dates; build() makes the Java DatePickerDialog with them (see
 // DatePickerDialogObject). Months are zero-based, as in Java.
 using System;
 using Java.Interop;
@@ -11,9 +11,6 @@ namespace Com.Dramero.SpinnerDatePicker
 	{
 		JavaObject callback;
 		JavaObject on_cancel;
-		string custom_title;
-		bool show_title = true;
-		bool show_day_spinner = true;
 		DateTime default_date = DateTime.Today;
 		DateTime min_date = new DateTime (1900, 1, 1);
 		DateTime max_date = new DateTime (2100, 12, 31);
@@ -24,21 +21,15 @@ namespace Com.Dramero.SpinnerDatePicker
 			case "context":
 			case "spinnerTheme":
 			case "dialogTheme":
+			case "customTitle":
+			case "showTitle":
+			case "showDaySpinner":
 				return this;
 			case "callback":
 				callback = (JavaObject) args [0];
 				return this;
 			case "onCancel":
 				on_cancel = (JavaObject) args [0];
-				return this;
-			case "customTitle":
-				custom_title = (string) ((JavaObject) args [0])?.Value;
-				return this;
-			case "showTitle":
-				show_title = (bool) args [0];
-				return this;
-			case "showDaySpinner":
-				show_day_spinner = (bool) args [0];
 				return this;
 			case "defaultDate":
 				default_date = Date (args);
@@ -51,7 +42,7 @@ namespace Com.Dramero.SpinnerDatePicker
 				return this;
 			case "build":
 				var dialog = (DatePickerDialogObject) JavaVM.New ("com/dramero/spinnerdatepicker/DatePickerDialog");
-				dialog.Setup (callback, on_cancel, custom_title, show_title, show_day_spinner, default_date, min_date, max_date);
+				dialog.Setup (callback, on_cancel, default_date, min_date, max_date);
 				return dialog;
 			}
 			return base.Invoke (name, signature, args);
