@@ -332,7 +332,7 @@ namespace SellaFen.Server
 			app.MapGet("/api/configure/acceptTermsOfService/{guid}", (string guid) => {
 				var a = s.ByGuid(guid);
 				if (a == null) return ODataError(404, "Unknown user");
-				a.UpdatedTermsOfService = true;
+				a.TermsVersion = Store.TermsVersion;
 				return Json(true);
 			});
 			app.MapGet("/api/configure/outdatedTermsOfService/{guid}", (HttpContext c, string guid) =>

@@ -30,7 +30,7 @@ namespace SellaFen.Server
 	{
 		static WebApplication _app;
 
-		// The running server's data (accounts and the rest), for tests to read and prepare.
+		// The running server's data (accounts and the rest), for tests to read.
 		public static Store Store { get; private set; }
 
 		public static void Main(string[] args)

@@ -1,6 +1,7 @@
-// Stand-in for the app's backend: its data. The static tables come from the small made-up files in
-// data/ (tab-separated, first line names the columns); accounts, tokens, scenario records,
-// favourites, feedback and device registrations live in memory only and are gone when it stops.
+// Stand-in for the app's backend: its data. The static tables and the existing accounts come from the
+// small made-up files in data/ (tab-separated, first line names the columns); new accounts, tokens,
+// scenario records, favourites, feedback and device registrations live in memory only and are gone
+// when it stops.
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
@@ -38,7 +39,9 @@ namespace SellaFen.Server
 	{
 		public int Id;
 		public string Guid, FirstName, LastName, Email, UserName, Password, RegisterType = "Student";
-		public bool Newsletter, UpdatedTermsOfService = true;
+		public bool Newsletter;
+		public int TermsVersion = Store.TermsVersion; // the version of the terms of service the user accepted
+		public bool UpdatedTermsOfService => TermsVersion == Store.TermsVersion;
 		public bool? OptInLeadgen;
 		public string Facebook, Google; // the sign-in identities: the email a provider token names
 		// the scenario record, keyed by UserDetails field names
@@ -50,6 +53,7 @@ namespace SellaFen.Server
 	public class Store
 	{
 		public const int TokenSeconds = 3600;
+		public const int TermsVersion = 2; // the current terms of service
 
 		public List<College> Colleges;
 		public List<ZipCode> Zips;
@@ -81,6 +85,12 @@ namespace SellaFen.Server
 			}).ToList();
 			PickLists = Tsv(dir, "picklists.tsv");
 			Ads = Tsv(dir, "ads.tsv");
+			foreach (var r in Tsv(dir, "accounts.tsv")) {
+				var a = NewAccount(r["FirstName"], r["LastName"], r["Email"]);
+				a.UserName = r["UserName"];
+				a.Password = r["Password"];
+				a.TermsVersion = I(r["TermsVersion"]);
+			}
 		}
 
 		static List<Dictionary<string, string>> Tsv(string dir, string file)

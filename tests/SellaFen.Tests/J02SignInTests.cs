@@ -2,17 +2,15 @@ using Xunit;
 
 namespace SellaFen.Tests
 {
-	// J02: sign-in with email or user name and password on the log-in page; J20: log out from the menu.
+	// J02: sign-in with email or user name and password on the log-in page, as the backend's existing account
+	// jordan.k (jordan.kim@example.org, password Maple2024!); J20: log out from the menu.
 	public class J02SignInTests
 	{
-		// An account made through the app's sign-up; a later start shows the log-in page.
-		static void AccountThenLogInPage(HostSession phone)
+		// A first start, then the log-in page from the menu.
+		static void LogInPage(HostSession phone)
 		{
 			Flows.StartToDiscover(phone);
-			Flows.SignUp(phone, "ann@example.com", "Secret123!");
-			phone.Stop();
-			phone.Start();
-			phone.WaitFor(s => s.StartsWith("== [menu] Log In =="));
+			Flows.MenuTo(phone, "Log In");
 		}
 
 		static string LogIn(HostSession phone, string user, string password)
@@ -28,8 +26,8 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				AccountThenLogInPage(phone);
-				string after = LogIn(phone, "ann@example.com", "Secret123!");
+				LogInPage(phone);
+				string after = LogIn(phone, "jordan.kim@example.org", "Maple2024!");
 				Assert.True(after.StartsWith("== [menu] Discover"), after);
 				Assert.StartsWith("== [menu] Discover", phone.App.Screen());
 				phone.App.Menu();
@@ -37,9 +35,8 @@ namespace SellaFen.Tests
 				phone.App.Back();
 
 				Flows.MenuTo(phone, "Logout");
-				Flows.Account("ann@example.com").UserName = "annlee";
 				Flows.MenuTo(phone, "Log In");
-				LogIn(phone, "annlee", "Secret123!");
+				LogIn(phone, "jordan.k", "Maple2024!");
 				Assert.StartsWith("== [menu] Discover", phone.WaitFor(s => s.StartsWith("== [menu] Discover")));
 				phone.App.Menu();
 				Assert.Contains("- Logout", phone.App.Screen());
@@ -51,16 +48,12 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				// signed out from the menu, so no token of the account is left on the phone
-				AccountThenLogInPage(phone);
-				LogIn(phone, "ann@example.com", "Secret123!");
-				Flows.MenuTo(phone, "Logout");
-				Flows.MenuTo(phone, "Log In");
+				LogInPage(phone);
 				Assert.Contains("alert:  | Please enter email", LogIn(phone, "", ""));
 				phone.App.Answer("OK");
-				Assert.Contains("alert:  | Please enter password", LogIn(phone, "ann@example.com", ""));
+				Assert.Contains("alert:  | Please enter password", LogIn(phone, "jordan.k", ""));
 				phone.App.Answer("OK");
-				string wrong = LogIn(phone, "ann@example.com", "wrong");
+				string wrong = LogIn(phone, "jordan.k", "wrong");
 				Assert.Contains("alert:  | Invalid username or password", wrong);
 				Assert.StartsWith("== [menu] Log In ==", wrong);
 			}
@@ -72,8 +65,8 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				AccountThenLogInPage(phone);
-				LogIn(phone, "ann@example.com", "Secret123!");
+				LogInPage(phone);
+				LogIn(phone, "jordan.k", "Maple2024!");
 				Flows.MenuTo(phone, "Logout");
 				Assert.StartsWith("== [menu] Discover", phone.App.Screen());
 				phone.App.Menu();
