@@ -273,10 +273,13 @@ namespace SellaFen.AndroidHost
 			return names.Where(n => !string.IsNullOrEmpty(n));
 		}
 
-		public void Tap(string name) => Act("thing to tap", name, i => i.Element is Element && !(i.Element is Page), item =>
+		public void Tap(string name) => Act("thing to tap", name, i => i.Element is Element && !(i.Element is Page) || i.Element is global::Android.App.Notification, item =>
 		{
 			switch (item.Element)
 			{
+				case global::Android.App.Notification notification:
+					AndroidX.Core.App.NotificationManagerCompat.Tap(notification);
+					return;
 				case Button button:
 					((IButtonController)button).SendClicked();
 					return;
@@ -427,6 +430,10 @@ namespace SellaFen.AndroidHost
 			return handled;
 		}
 
+		// The push service delivers a message to the app: its title and the link it opens.
+		public void Push(string title, string link) =>
+			Run(() => global::Firebase.Messaging.FirebaseMessaging.Deliver(new Dictionary<string, string> { ["title"] = title, ["target_url"] = link }));
+
 		// Presses a button of the alert or action sheet on screen.
 		public void Answer(string button)
 		{
@@ -439,7 +446,7 @@ namespace SellaFen.AndroidHost
 			WaitIdle();
 		}
 
-		// One typed command (tap, type, enter, pick, select, tab, menu, back, answer, date, screen); answers the screen after it.
+		// One typed command (tap, type, enter, pick, select, tab, menu, back, answer, date, push, screen); answers the screen after it.
 		public string Command(string line)
 		{
 			line = line.Trim();
@@ -468,13 +475,14 @@ namespace SellaFen.AndroidHost
 				case "type": Type(first, second); break;
 				case "pick": Pick(first, second); break;
 				case "date": Date(first, DateTime.ParseExact(second, "yyyy-MM-dd", CultureInfo.InvariantCulture)); break;
+				case "push": Push(first, second); break;
 				case "menu": Menu(); break;
 				case "back":
 					if (!Back())
 						throw new HostException("Nothing to go back to.");
 					break;
 				case "screen": break;
-				default: throw new HostException("Commands: tap, type, enter, pick, select, tab, menu, back, answer, date, screen, quit.");
+				default: throw new HostException("Commands: tap, type, enter, pick, select, tab, menu, back, answer, date, push, screen, quit.");
 			}
 			return Screen();
 		}

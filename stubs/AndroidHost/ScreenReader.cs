@@ -17,7 +17,7 @@ namespace SellaFen.AndroidHost
 	public class ScreenItem
 	{
 		public string Line;
-		public object Element;   // a View, tab Page, or list row's Cell/View
+		public object Element;   // a View, tab Page, list row's Cell/View, or notification
 		public object List;      // ListView or ItemsView of a row
 		public object Row;       // the row's item
 	}
@@ -86,6 +86,8 @@ namespace SellaFen.AndroidHost
 			var loading = UserDialogs.LoadingText;
 			if (loading != null)
 				Add(items, "loading: " + loading, null);
+			foreach (global::Android.App.Notification notification in AndroidX.Core.App.NotificationManagerCompat.Posted)
+				Add(items, "notification: " + notification.Title, notification);
 			lock (Xamarin.Forms.Platform.Android.HeadlessPlatform.OpenedUris)
 				foreach (Uri uri in Xamarin.Forms.Platform.Android.HeadlessPlatform.OpenedUris)
 					Add(items, "opened: " + uri, null);

@@ -1,5 +1,6 @@
-// Stand-in for Mono.Android's Android.App.ActivityAttribute and ServiceAttribute: the manifest
-// entries of an activity or service; the host finds the MainLauncher activity by it.
+// Stand-in for Mono.Android's Android.App.ActivityAttribute, ServiceAttribute and
+// IntentFilterAttribute: the manifest entries of an activity or service and the intents it takes;
+// the host finds the MainLauncher activity by them, the push service the app's messaging service.
 using System;
 using Android.Content.PM;
 
@@ -23,5 +24,18 @@ namespace Android.App
 	public sealed class ServiceAttribute : Attribute
 	{
 		public string Label { get; set; }
+
+		public bool Exported { get; set; }
+	}
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
+	public sealed class IntentFilterAttribute : Attribute
+	{
+		public IntentFilterAttribute (string[] actions)
+		{
+			Actions = actions;
+		}
+
+		public string[] Actions { get; }
 	}
 }

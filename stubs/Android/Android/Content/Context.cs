@@ -23,6 +23,10 @@ namespace Android.Content
 			get { return AndroidManifest.Read ().Package; }
 		}
 
+		public virtual ApplicationInfo ApplicationInfo {
+			get { return new ApplicationInfo (); }
+		}
+
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode)
 		{
 			return SharedPreferences.Open (name);

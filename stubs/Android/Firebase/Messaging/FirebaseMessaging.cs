@@ -1,15 +1,21 @@
-// Stand-in for the phone's push service (Firebase Cloud Messaging) with the app's token callback, which
-// the head lacks: the first time the app starts on a phone, the push service issues the device's token
-// (kept in the service's own preferences) and hands it to the app's callback, which stores it where the
-// app reads it (the app's "SellaFen" preferences): "resKeyAPNTokenData" for AzureNotificationService and
-// "resKeyAPNToken", the new token that GlobalMethod.CheckAndSendAPNToken registers on the next sign-in.
+// Stand-in for the phone's push service (Firebase Cloud Messaging). It finds the app's messaging
+// service as Android does, by its [Service] with the intent filter
+// "com.google.firebase.MESSAGING_EVENT": the first time the app starts on a phone it issues the
+// device's token (kept in the service's own preferences) and hands it to that service's OnNewToken;
+// Deliver hands it a push message (OnMessageReceived). Both run on the calling thread.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
 using Android.Content;
 
 namespace Firebase.Messaging
 {
 	public static class FirebaseMessaging
 	{
+		const string MessagingEvent = "com.google.firebase.MESSAGING_EVENT";
+
 		public static void DeliverToken (Context context)
 		{
 			var service = context.GetSharedPreferences ("com.google.firebase.messaging", FileCreationMode.Private);
@@ -17,15 +23,20 @@ namespace Firebase.Messaging
 				return;
 			var token = Guid.NewGuid ().ToString ("N");
 			service.Edit ().PutString ("token", token).Commit ();
-			OnNewToken (context, token);
+			AppService ()?.OnNewToken (token);
 		}
 
-		static void OnNewToken (Context context, string token)
+		public static void Deliver (IDictionary<string, string> data)
 		{
-			context.GetSharedPreferences ("SellaFen", FileCreationMode.Private).Edit ()
-				.PutString ("resKeyAPNTokenData", token)
-				.PutString ("resKeyAPNToken", token)
-				.Commit ();
+			AppService ()?.OnMessageReceived (new RemoteMessage (data));
+		}
+
+		static FirebaseMessagingService AppService ()
+		{
+			var type = AppDomain.CurrentDomain.GetAssemblies ().Where (a => !a.IsDynamic).SelectMany (a => a.GetTypes ()).FirstOrDefault (t =>
+				t.IsSubclassOf (typeof (FirebaseMessagingService)) && t.GetCustomAttribute<ServiceAttribute> () != null
+				&& t.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Actions.Contains (MessagingEvent)));
+			return type == null ? null : (FirebaseMessagingService) Activator.CreateInstance (type);
 		}
 	}
 }

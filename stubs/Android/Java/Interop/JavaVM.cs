@@ -1,6 +1,6 @@
 // Stand-in for the Java VM that Mono.Android talks to through JNI. Handles are plain numbers naming
-// JavaObject records kept here. A call from managed code on a handle is recorded on its JavaObject
-// and answered by that object's Java class when the stand-in has code for it (see
+// JavaObject records kept here. A call from managed code on a handle is recorded on its JavaObject,
+// written to the phone's log ("I/<class>: name(arguments)", a map as {key=value, ...}) and answered by that object's Java class when the stand-in has code for it (see
 // Com/Dramero/SpinnerDatePicker); otherwise a call that returns an object returns a new Java object
 // of the declared type (a string result is null), and other calls do nothing. Calls from Java into
 // managed code go through the managed peer's [Register] connector, as Java's native methods do.
@@ -185,6 +185,8 @@ namespace Java.Interop
 			var obj = Find (self);
 			var call = new JavaCall (name, signature, args.Select (a => a is JavaObject o && o.ClassName == "java/lang/String" ? o.Value : a).ToArray ());
 			obj.Record (call);
+			var class_name = obj.ClassName == "java/lang/Class" ? (string) obj.Value : obj.ClassName;
+			global::Android.Util.Log.Info (class_name.Substring (class_name.LastIndexOf ('/') + 1), name + "(" + string.Join (", ", call.Arguments.Select (Text)) + ")");
 			var result = obj.Invoke (name, signature, args);
 			var return_type = signature.Substring (signature.LastIndexOf (')') + 1);
 			if (result == Unhandled && (return_type [0] == 'L' || return_type [0] == '['))
@@ -192,6 +194,9 @@ namespace Java.Interop
 			call.Result = result == Unhandled ? null : result;
 			return result;
 		}
+
+		static string Text (object arg) => arg is JavaObject o && o.Value is System.Collections.IDictionary map
+			? "{" + string.Join (", ", map.Keys.Cast<object> ().Select (k => k + "=" + map [k])) + "}" : (arg as JavaObject)?.ClassName ?? arg?.ToString ();
 
 		static object Read (object value, string type)
 		{
