@@ -29,8 +29,9 @@ namespace SellaFen
         public Xamarin.Forms.Command ContinueCommand => new Xamarin.Forms.Command(ExecuteContinueCommand);
 
         /// <summary>
-        /// GetNextStep returns an int, so each ENextStep case is cast to int. Any value not listed
-        /// here, including an unknown one, falls through to the main screen.
+        /// GetNextStep returns an int, so each ENextStep case is cast to int. The last page's step
+        /// leads to the questionnaire's final step; any other value not listed falls through to
+        /// the main screen.
         /// </summary>
         private void ExecuteContinueCommand()
         {
@@ -97,6 +98,9 @@ namespace SellaFen
                     break;
                 case (int)ENextStep.TuitionEFC:
                     Main.ShowViewModel<ViewModels.FamilyInfoViewModel.FamilyInfoStatedContributionViewModel>();
+                    break;
+                case Constants.REGISTRATION_STEP_COMPLETE:
+                    new ViewModels.FamilyInfoViewModel().ExecuteFinalStep();
                     break;
                 default:
                     Main.ShowViewModel<ViewModels.MainViewModel>();

@@ -39,6 +39,7 @@ namespace SellaFen.Tests
             phone.App.Tap("Find");
             phone.WaitFor(s => s.StartsWith("== [menu] Discover") && s.Contains("alert:  | No matching colleges found."));
             phone.App.Answer("Ok");
+            phone.WaitFor(s => !s.Contains("alert:") && s.Contains("Find Scholarships Near You"));
 
             Open("Change Location", "Change Location");
             phone.App.Type("entZipCode", "10012");

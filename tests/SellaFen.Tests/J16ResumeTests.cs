@@ -1,3 +1,4 @@
+using SellaFen.AndroidHost;
 using Xunit;
 
 namespace SellaFen.Tests
@@ -26,20 +27,51 @@ namespace SellaFen.Tests
 				app.Pick("Select Your Citizenship Status", "U.S. citizen or national");
 				app.Tap("Next");
 				phone.WaitFor(s => s.Contains("Step 7 of 9"));
-				phone.Stop();
 
-				app = phone.Start();
-				phone.WaitFor(s => s.StartsWith("== [menu] Log In =="));
-				app.Type("Email or Username", "ann@example.com");
-				app.Type("Password", "Secret123!");
-				app.Tap("[Log In]");
-				phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
-				app.Menu();
-				app.Tap("Complete Profile");
+				ResumeOnALaterStart(phone);
 				string next = phone.WaitFor(s => s.StartsWith("== < Family Info =="));
 				Assert.Contains("Step 7 of 9", next);
 				Assert.Contains("What is the approximate total annual income of your parents?", next);
 			}
+		}
+
+		[Fact]
+		public void Complete_Profile_after_the_last_step_opens_the_opt_in_and_answering_it_completes_the_registration()
+		{
+			using (var phone = new HostSession())
+			{
+				var app = Flows.StartToDiscover(phone);
+				Flows.SignUp(phone, "ann@example.com", "Secret123!");
+				Flows.StudentSteps(phone);
+				app.Tap("Known EFC");
+				app.Tap("Next");
+				app.Type("Expected Family Contribution", "12000");
+				app.Tap("Next");
+				phone.WaitFor(s => s.StartsWith("== < Complete =="));
+
+				app = ResumeOnALaterStart(phone);
+				phone.WaitFor(s => s.StartsWith("== < Complete =="));
+				app.Tap("No thank you");
+				app.Tap("Next");
+				phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+				app.Menu();
+				Assert.DoesNotContain("[Complete Profile]", app.Screen());
+			}
+		}
+
+		// A later start: logs in again and taps "Complete Profile" in the menu.
+		static AndroidHostApp ResumeOnALaterStart(HostSession phone)
+		{
+			phone.Stop();
+			var app = phone.Start();
+			phone.WaitFor(s => s.StartsWith("== [menu] Log In =="));
+			app.Type("Email or Username", "ann@example.com");
+			app.Type("Password", "Secret123!");
+			app.Tap("[Log In]");
+			phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+			app.Menu();
+			app.Tap("Complete Profile");
+			return app;
 		}
 	}
 }

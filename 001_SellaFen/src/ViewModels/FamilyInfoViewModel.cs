@@ -158,7 +158,7 @@ namespace SellaFen.ViewModels
 		/// Only students see the lead-generation opt-in before saving. Any other user type,
 		/// including null, saves at once.
 		/// </summary>
-		protected void ExecuteFinalStep()
+		protected internal void ExecuteFinalStep()
 		{
 			if (Data.Tools.userType != null && Data.Tools.userType.Equals("Student"))
 			{

@@ -28,7 +28,7 @@ namespace SellaFen.Forms.Views.Details {
             // Subscribe before calling ChangeTab, because ChangeTab raises OnTabChanged and
             // Event_ChangeTab is what moves CurrentPage to the default tab.
             _viewModel.OnTabChanged += Event_ChangeTab;
-            _viewModel.NearYouViewModel.OnShowContentMessage += (a, message) => GlobalMethod.DialogService.Alert(message);
+            _viewModel.NearYouViewModel.OnShowContentMessage += (a, message) => GlobalMethod.DialogService.Alert(new AlertConfig { Message = message, OnAction = () => _viewModel.NearYouViewModel.ContentMessageViewModel.Command.Execute(null) });
             _viewModel.ChangeTab(_viewModel.DefaultTab);
             // Set the icons here as well, so iOS tabs have icons before any tab change happens.
             UpdateIcons(_viewModel.CurrentTab);
