@@ -325,6 +325,9 @@ namespace SellaFen
                 CrashReportingService.SendException(e);
                 DialogService.Alert(Tools.default_error_message);
             }
+
+            googleService.OnLogin -= onComplete;
+            googleService.OnError -= onFailed;
         }
 
         public static void SendFeedback() {
@@ -1681,8 +1684,6 @@ namespace SellaFen
                     await UpdateAccountInfoAndGetProfile();
 
                     SaveHistoryLoggedInEmailAccount(username);
-
-                    await SaveLastRegistrationStep(1000);
 
                     await CheckAndSendAPNToken();
                 }

@@ -121,7 +121,7 @@ namespace SellaFen.Server
 			return d;
 		}
 
-		// Present keys replace the stored values (null clears); the registration step never goes back.
+		// Present keys replace the stored values (null clears).
 		static void Merge(Account a, JsonObject body)
 		{
 			foreach (var (key, value) in body) {
@@ -134,7 +134,6 @@ namespace SellaFen.Server
 					a.RegisterType = value?.GetValue<string>() ?? a.RegisterType;
 					continue;
 				}
-				if (string.Equals(field, "LastRegistrationStep", NoCase) && Int(a, field) is int old && value is JsonValue v && v.TryGetValue(out double step) && step < old) continue;
 				a.Details[field] = value?.DeepClone();
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using SellaFen.AndroidHost;
 using Xunit;
 
 namespace SellaFen.Tests
@@ -28,6 +29,22 @@ namespace SellaFen.Tests
 					app.Tap("Register");
 					phone.WaitFor(s => s.StartsWith("== < Account Created =="));
 					Assert.Equal("Moss", Flows.Account("fay@example.com").LastName);
+					Flows.StudentSteps(phone);
+					app.Tap("None");
+					app.Tap("Next");
+					app.Tap("No thank you");
+					app.Tap("Next");
+					phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
+
+					// signed in again on a second log-in page of the run: one sign-in (no clash of two, one rating event counted), the registration still complete
+					Flows.MenuTo(phone, "Logout");
+					Flows.MenuTo(phone, "Log In");
+					int events = Events(app);
+					app.Tap(button);
+					Assert.DoesNotContain("alert:", phone.WaitFor(s => s.StartsWith("== [menu] Discover")));
+					Assert.Equal(events + 1, Events(app));
+					app.Menu();
+					Assert.DoesNotContain("[Complete Profile]", app.Screen());
 					phone.Stop();
 
 					app = phone.Start();
@@ -43,5 +60,8 @@ namespace SellaFen.Tests
 				Environment.SetEnvironmentVariable(setting, null);
 			}
 		}
+
+		static int Events(AndroidHostApp app) =>
+			int.Parse(app.Run(() => Android.App.Application.Context.GetSharedPreferences("SellaFen", Android.Content.FileCreationMode.Private).GetString("CREventCount", null)));
 	}
 }

@@ -333,6 +333,7 @@ namespace SellaFen.Forms.Views.Account
                     if (await GlobalMethod.RegisterWithGoogle(currentGoogleAccessToken))
                     {
                         await GlobalMethod.ExecuteGoogleLogin(currentGoogleAccount, currentGoogleAccessToken);
+                        await GlobalMethod.SaveLastRegistrationStep(1000);
 
                         // MainView is shown first, then AccountCreatedView, so the confirmation
                         // view comes last.
