@@ -1033,8 +1033,8 @@ namespace SellaFen
         public ICommand UpdateCommand { get { return new Command(Update); } }
         /// <summary>
         /// async void, called from UpdateCommand. All errors are handled here and the caller is
-        /// never told of them. A ValidateException from Validate goes to the general catch, so it
-        /// is only logged and reported, and no message is shown to the user.
+        /// never told of them. A ValidateException from Validate shows its message to the user,
+        /// and nothing is saved.
         /// </summary>
         private async void Update()
         {
@@ -1082,6 +1082,10 @@ namespace SellaFen
                     OkText = "Ok",
                     OnAction = () => { ShowViewModel<LoginWithSocialViewModel>(); }
                 });
+            }
+            catch (ValidateException ex)
+            {
+                DialogService.Alert(ex.Message, "Error!", "Ok");
             }
             catch (Exception ex)
             {

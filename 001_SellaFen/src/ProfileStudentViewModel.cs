@@ -258,8 +258,7 @@ namespace SellaFen
         }
         /// <summary>
         /// Saves the profile. Validate throws ValidateException on the first missing or out of
-        /// range entry; that lands in the general catch below, which logs it and reports it, and
-        /// the request is not sent.
+        /// range entry; its message is shown to the user, and the request is not sent.
         /// </summary>
         private async void Update()
         {
@@ -337,6 +336,10 @@ namespace SellaFen
                     }
                 };
                 DialogService.Alert(config);
+            }
+            catch (ValidateException ex)
+            {
+                DialogService.Alert(ex.Message, "Error!", "Ok");
             }
             catch (Exception e)
             {

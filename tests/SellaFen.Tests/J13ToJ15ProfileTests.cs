@@ -16,6 +16,16 @@ namespace SellaFen.Tests
             return phone.WaitFor(s => s.StartsWith("== [menu] Profile ==") && s.Contains("entry \"First Name\": Ann"));
         }
 
+        // Update with the typed value: the check's message shows and the stored value stays.
+        static void Refused(HostSession phone, string entry, string text, string message, string field, string stored)
+        {
+            phone.App.Type(entry, text);
+            phone.App.Tap("Update");
+            phone.WaitFor(s => s.Contains("alert: Error! | " + message));
+            Assert.Equal(stored, SignedUpUser.Stored.Details[field].ToString());
+            phone.App.Answer("Ok");
+        }
+
         [Fact]
         public void Account_tab_saves_the_name_and_the_birth_date_picked_in_the_spinner_dialog()
         {
@@ -54,6 +64,7 @@ namespace SellaFen.Tests
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("Pasadena", SignedUpUser.Stored.Details["City"].ToString());
                 app.Answer("Go Back");
+                Refused(phone, "City", "", "Please enter city.", "City", "Pasadena");
             }
         }
 
@@ -65,7 +76,11 @@ namespace SellaFen.Tests
                 OpenProfile(phone);
                 var app = phone.App;
                 app.Tab("Family");
-                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && s.Contains("12,000"));
+                // The estimates' EFC shows the figure of the level chosen: the known one, then the server's for the saved family figures.
+                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*12,000"));
+                Refused(phone, "Expected Family Contribution", "450000", "Expected family contribution cannot exceed $300,000", "KnownEFC", "12000");
+                app.Pick("Amount", "Limited");
+                phone.WaitFor(s => Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*5,250"));
                 app.Pick("Amount", "None");
                 // The estimates the server answered (the estimated family contribution included) replace the zeros.
                 phone.WaitFor(s => Regex.IsMatch(s, @"Parents' Total Income\s+\[.*\]\s+\D*[1-9]") && Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*[1-9]"));

@@ -25,21 +25,18 @@ namespace SellaFen.Tests
                 Assert.Contains(calls, c => c.Name == "trackMap" && (string)c.Arguments[0] == "SignUp");
                 Assert.Contains(calls, c => c.Name == "trackMap" && (string)c.Arguments[0] == "LOGIN");
 
-                // The family tab refuses a contribution over its limit: the ValidateException goes to the crash reporting service.
-                SignedUpUser.SaveAnswers();
+                // The server refuses a blank email on the account tab: the exception the tab catches goes to the crash reporting service.
                 app.Menu();
                 app.Tap("Profile");
-                phone.WaitFor(s => s.StartsWith("== [menu] Profile =="));
-                app.Tab("Family");
-                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC"));
+                phone.WaitFor(s => s.StartsWith("== [menu] Profile ==") && s.Contains("entry \"Email Address\": " + SignedUpUser.Email));
                 var log = new StringWriter();
                 TextWriter console = Console.Out;
                 Console.SetOut(TextWriter.Synchronized(log));
                 try
                 {
-                    app.Type("entExpectedFamilyContribution", "400000");
+                    app.Type("Email Address", " ");
                     app.Tap("Update");
-                    phone.WaitFor(s => log.ToString().Contains("E/SellaFen.CrashReport: SellaFen.Data.Exceptions.ValidateException: Expected family contribution cannot exceed $300,000"));
+                    phone.WaitFor(s => log.ToString().Contains("E/SellaFen.CrashReport: SellaFen.Data.Exceptions.RestResponseException"));
                 }
                 finally
                 {

@@ -53,7 +53,10 @@ namespace SellaFen.Forms.Views.Details
             lblParentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedParentAssets.GetValueOrDefault().ToString("C0");
             lblStudentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentIncome.GetValueOrDefault().ToString("C0");
             lblStudentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentAssets.GetValueOrDefault().ToString("C0");
-            lblExpectedFamilyContribution.Text = _viewModel.profileFamilyInfoViewModel.EstimatedEFC.GetValueOrDefault().ToString("C0");
+            short? level = _viewModel.profileFamilyInfoViewModel.FinancialDetailLevel;
+            lblExpectedFamilyContribution.Text = (level == 0 ? _viewModel.profileFamilyInfoViewModel.EstimatedEFC
+                : level == 1 ? _viewModel.profileFamilyInfoViewModel.ExpectedFamilyContribution
+                : _viewModel.profileFamilyInfoViewModel.KnownEFC).GetValueOrDefault().ToString("C0");
         }
         /// <summary>
         /// The picker shows MaritalStatus text, and the matching entry supplies both the stored
