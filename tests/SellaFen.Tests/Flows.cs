@@ -21,6 +21,15 @@ namespace SellaFen.Tests
 			return app;
 		}
 
+		// The log-in page's form sent: answers the screen after it.
+		public static string LogIn(HostSession phone, string user, string password)
+		{
+			phone.App.Type("Email or Username", user);
+			phone.App.Type("Password", password);
+			phone.App.Tap("[Log In]");
+			return phone.App.Screen();
+		}
+
 		public static string MenuTo(HostSession phone, string row)
 		{
 			phone.App.Menu();

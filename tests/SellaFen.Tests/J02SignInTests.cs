@@ -13,21 +13,13 @@ namespace SellaFen.Tests
 			Flows.MenuTo(phone, "Log In");
 		}
 
-		static string LogIn(HostSession phone, string user, string password)
-		{
-			phone.App.Type("Email or Username", user);
-			phone.App.Type("Password", password);
-			phone.App.Tap("[Log In]");
-			return phone.App.Screen();
-		}
-
 		[Fact]
 		public void Sign_in_with_email_and_with_user_name_shows_Discover_signed_in()
 		{
 			using (var phone = new HostSession())
 			{
 				LogInPage(phone);
-				string after = LogIn(phone, "jordan.kim@example.org", "Maple2024!");
+				string after = Flows.LogIn(phone, "jordan.kim@example.org", "Maple2024!");
 				Assert.True(after.StartsWith("== [menu] Discover"), after);
 				Assert.StartsWith("== [menu] Discover", phone.App.Screen());
 				phone.App.Menu();
@@ -36,7 +28,7 @@ namespace SellaFen.Tests
 
 				Flows.MenuTo(phone, "Logout");
 				Flows.MenuTo(phone, "Log In");
-				LogIn(phone, "jordan.k", "Maple2024!");
+				Flows.LogIn(phone, "jordan.k", "Maple2024!");
 				Assert.StartsWith("== [menu] Discover", phone.WaitFor(s => s.StartsWith("== [menu] Discover")));
 				phone.App.Menu();
 				Assert.Contains("- Logout", phone.App.Screen());
@@ -49,11 +41,11 @@ namespace SellaFen.Tests
 			using (var phone = new HostSession())
 			{
 				LogInPage(phone);
-				Assert.Contains("alert:  | Please enter email", LogIn(phone, "", ""));
+				Assert.Contains("alert:  | Please enter email", Flows.LogIn(phone, "", ""));
 				phone.App.Answer("OK");
-				Assert.Contains("alert:  | Please enter password", LogIn(phone, "jordan.k", ""));
+				Assert.Contains("alert:  | Please enter password", Flows.LogIn(phone, "jordan.k", ""));
 				phone.App.Answer("OK");
-				string wrong = LogIn(phone, "jordan.k", "wrong");
+				string wrong = Flows.LogIn(phone, "jordan.k", "wrong");
 				Assert.Contains("alert:  | Invalid username or password", wrong);
 				Assert.StartsWith("== [menu] Log In ==", wrong);
 			}
@@ -66,7 +58,7 @@ namespace SellaFen.Tests
 			using (var phone = new HostSession())
 			{
 				LogInPage(phone);
-				LogIn(phone, "jordan.k", "Maple2024!");
+				Flows.LogIn(phone, "jordan.k", "Maple2024!");
 				Flows.MenuTo(phone, "Logout");
 				Assert.StartsWith("== [menu] Discover", phone.App.Screen());
 				phone.App.Menu();

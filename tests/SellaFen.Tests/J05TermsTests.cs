@@ -12,9 +12,7 @@ namespace SellaFen.Tests
 		static void LogIn(HostSession phone)
 		{
 			Flows.MenuTo(phone, "Log In");
-			phone.App.Type("Email or Username", Email);
-			phone.App.Type("Password", "Harbor77!");
-			phone.App.Tap("[Log In]");
+			Flows.LogIn(phone, Email, "Harbor77!");
 		}
 
 		static HostSession SignInWithOutdatedTerms()

@@ -68,6 +68,10 @@ namespace SellaFen.Tests
             }
         }
 
+        // The "Our Estimates" expected family contribution on screen begins with the figure (a pattern).
+        static bool EstimatedEfc(string screen, string figure) =>
+            Regex.IsMatch(screen, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*" + figure);
+
         [Fact]
         public void Family_tab_asks_the_server_for_the_EFC_estimate_when_the_level_changes_and_saves_it()
         {
@@ -77,13 +81,13 @@ namespace SellaFen.Tests
                 var app = phone.App;
                 app.Tab("Family");
                 // The estimates' EFC shows the figure of the level chosen: the known one, then the server's for the saved family figures.
-                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*12,000"));
+                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC") && EstimatedEfc(s, "12,000"));
                 Refused(phone, "Expected Family Contribution", "450000", "Expected family contribution cannot exceed $300,000", "KnownEFC", "12000");
                 app.Pick("Amount", "Limited");
-                phone.WaitFor(s => Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*5,250"));
+                phone.WaitFor(s => EstimatedEfc(s, "5,250"));
                 app.Pick("Amount", "None");
                 // The estimates the server answered (the estimated family contribution included) replace the zeros.
-                phone.WaitFor(s => Regex.IsMatch(s, @"Parents' Total Income\s+\[.*\]\s+\D*[1-9]") && Regex.IsMatch(s, @"Our Estimates[\s\S]*Expected Family Contribution\s+\[.*\]\s+\D*[1-9]"));
+                phone.WaitFor(s => Regex.IsMatch(s, @"Parents' Total Income\s+\[.*\]\s+\D*[1-9]") && EstimatedEfc(s, "[1-9]"));
                 app.Tap("Update");
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("0", SignedUpUser.Stored.Details["FinancialDetailLevel"].ToString());

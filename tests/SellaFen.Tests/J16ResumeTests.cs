@@ -65,9 +65,7 @@ namespace SellaFen.Tests
 			phone.Stop();
 			var app = phone.Start();
 			phone.WaitFor(s => s.StartsWith("== [menu] Log In =="));
-			app.Type("Email or Username", "ann@example.com");
-			app.Type("Password", "Secret123!");
-			app.Tap("[Log In]");
+			Flows.LogIn(phone, "ann@example.com", "Secret123!");
 			phone.WaitFor(s => s.StartsWith("== [menu] Discover"));
 			app.Menu();
 			app.Tap("Complete Profile");

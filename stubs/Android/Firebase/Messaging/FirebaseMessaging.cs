@@ -33,7 +33,9 @@ namespace Firebase.Messaging
 
 		static FirebaseMessagingService AppService ()
 		{
-			var type = AppDomain.CurrentDomain.GetAssemblies ().Where (a => !a.IsDynamic).SelectMany (a => a.GetTypes ()).FirstOrDefault (t =>
+			// the app's assemblies: those built on this platform
+			var platform = typeof (FirebaseMessagingService).Assembly.GetName ().Name;
+			var type = AppDomain.CurrentDomain.GetAssemblies ().Where (a => a.GetReferencedAssemblies ().Any (r => r.Name == platform)).SelectMany (a => a.GetTypes ()).FirstOrDefault (t =>
 				t.IsSubclassOf (typeof (FirebaseMessagingService)) && t.GetCustomAttribute<ServiceAttribute> () != null
 				&& t.GetCustomAttributes<IntentFilterAttribute> ().Any (f => f.Actions.Contains (MessagingEvent)));
 			return type == null ? null : (FirebaseMessagingService) Activator.CreateInstance (type);

@@ -90,10 +90,8 @@ namespace AndroidX.Core.App
 
 		public void Notify (int id, Notification notification)
 		{
-			lock (posted) {
-				posted.Remove (id);
+			lock (posted)
 				posted [id] = notification;
-			}
 		}
 
 		public static void Tap (Notification notification)
