@@ -6,8 +6,8 @@ using Xunit;
 namespace SellaFen.Tests
 {
     // J19: the head's push-messaging service takes the push service's token at the first start and registers the
-    // signed-out phone; on sign-in the device registers under the user's tags; a push message posts a notification
-    // whose tap opens its target_url.
+    // signed-out phone; on sign-in the device registers under the user's tags; each push message posts its own notification
+    // whose tap opens its own target_url.
     public class J19PushTests
     {
         [Fact]
@@ -27,10 +27,15 @@ namespace SellaFen.Tests
                 phone.WaitFor(s => SignedUpUser.Stored.Devices.Contains(token));
 
                 app.Push("Aid deadlines", "https://www.sellafen.example/news/aid-deadlines");
-                phone.WaitFor(s => s.Contains("notification: Aid deadlines"));
+                app.Push("New scholarship", "https://www.sellafen.example/news/new-scholarship");
+                phone.WaitFor(s => s.Contains("notification: Aid deadlines") && s.Contains("notification: New scholarship"));
                 app.Tap("Aid deadlines");
                 string screen = phone.WaitFor(s => s.Contains("opened: https://www.sellafen.example/news/aid-deadlines"));
                 Assert.DoesNotContain("notification: Aid deadlines", screen);
+                Assert.Contains("notification: New scholarship", screen);
+                app.Tap("New scholarship");
+                screen = phone.WaitFor(s => s.Contains("opened: https://www.sellafen.example/news/new-scholarship"));
+                Assert.DoesNotContain("notification: New scholarship", screen);
             }
         }
     }

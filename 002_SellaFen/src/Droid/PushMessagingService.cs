@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Util;
@@ -19,6 +20,9 @@ namespace SellaFen.Droid
     {
         const string ChannelId = "SellaFen";
 
+        // Each message gets its own notification and pending intent; seeded by the clock, as the shade outlives the process.
+        static int notification_id = Environment.TickCount;
+
         public override async void OnNewToken(string token)
         {
             try
@@ -34,6 +38,7 @@ namespace SellaFen.Droid
 
         public override void OnMessageReceived(RemoteMessage message)
         {
+            int id = Interlocked.Increment(ref notification_id);
             var intent = new Intent(this, typeof(NotificationRedirectService));
             intent.PutExtra("target_url", message.Data["target_url"]);
 
@@ -43,9 +48,9 @@ namespace SellaFen.Droid
                 .SetSmallIcon(ApplicationInfo.Icon)
                 .SetContentTitle(message.Data["title"])
                 .SetAutoCancel(true)
-                .SetContentIntent(PendingIntent.GetService(this, 0, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable))
+                .SetContentIntent(PendingIntent.GetService(this, id, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable))
                 .Build();
-            manager.Notify(0, notification);
+            manager.Notify(id, notification);
         }
     }
 }

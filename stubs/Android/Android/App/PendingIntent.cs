@@ -1,13 +1,18 @@
 // Stand-in for Mono.Android's Android.App.PendingIntent: an intent that the phone sends for the app
-// later; GetService's starts the service it names.
+// later; GetService's starts the service it names. As on a phone, one is kept per request code and service:
+// asking again for the same gives the kept one, with the new intent's extras under UpdateCurrent.
+using System;
+using System.Collections.Generic;
 using Android.Content;
 
 namespace Android.App
 {
 	public sealed class PendingIntent : Java.Lang.Object
 	{
+		static readonly Dictionary<(int, Type), PendingIntent> kept = new Dictionary<(int, Type), PendingIntent> ();
+
 		readonly Context context;
-		readonly Intent intent;
+		Intent intent;
 
 		PendingIntent (Context context, Intent intent)
 		{
@@ -17,7 +22,13 @@ namespace Android.App
 
 		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
 		{
-			return new PendingIntent (context, intent);
+			lock (kept) {
+				if (!kept.TryGetValue ((requestCode, intent.Component), out var pending))
+					return kept [(requestCode, intent.Component)] = new PendingIntent (context, intent);
+				if (flags.HasFlag (PendingIntentFlags.UpdateCurrent))
+					pending.intent = intent;
+				return pending;
+			}
 		}
 
 		public void Send ()
