@@ -82,6 +82,23 @@ namespace SellaFen.Tests
 			phone.WaitFor(s => s.Contains("== < Family Info ==") && s.Contains("Step 1 of 9"));
 		}
 
+		// The Limited level's first five family steps (people, family members, marital status, working parents,
+		// citizenship), from the step after the level: ends on the parents' income step.
+		public static void LimitedFamilySteps(HostSession phone)
+		{
+			var app = phone.App;
+			app.Pick("Select Number of People", "4");
+			app.Tap("Next");
+			app.Pick("Select number of Family Members", "1");
+			app.Tap("Next");
+			app.Pick("Select Parents Marital Status", "Married");
+			app.Tap("Next");
+			app.Pick("Select Number of Working Parents", "2");
+			app.Tap("Next");
+			app.Pick("Select Your Citizenship Status", "U.S. citizen or national");
+			app.Tap("Next");
+		}
+
 		public static Account Account(string email) => BackendServer.Store.Accounts.Single(a => a.Email == email);
 	}
 }

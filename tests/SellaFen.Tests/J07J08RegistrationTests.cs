@@ -27,16 +27,7 @@ namespace SellaFen.Tests
 				}
 				if (level == "Limited")
 				{
-					app.Pick("Select Number of People", "4");
-					app.Tap("Next");
-					app.Pick("Select number of Family Members", "1");
-					app.Tap("Next");
-					app.Pick("Select Parents Marital Status", "Married");
-					app.Tap("Next");
-					app.Pick("Select Number of Working Parents", "2");
-					app.Tap("Next");
-					app.Pick("Select Your Citizenship Status", "U.S. citizen or national");
-					app.Tap("Next");
+					Flows.LimitedFamilySteps(phone);
 					app.Pick("pkrAnnualIncome", "$48,000 - $74,999");
 					app.Pick("pkrAssetsInfo", "Less than $10,000");
 					app.Tap("Next");

@@ -16,16 +16,7 @@ namespace SellaFen.Tests
 				Flows.StudentSteps(phone);
 				app.Tap("Limited");
 				app.Tap("Next");
-				app.Pick("Select Number of People", "4");
-				app.Tap("Next");
-				app.Pick("Select number of Family Members", "1");
-				app.Tap("Next");
-				app.Pick("Select Parents Marital Status", "Married");
-				app.Tap("Next");
-				app.Pick("Select Number of Working Parents", "2");
-				app.Tap("Next");
-				app.Pick("Select Your Citizenship Status", "U.S. citizen or national");
-				app.Tap("Next");
+				Flows.LimitedFamilySteps(phone);
 				phone.WaitFor(s => s.Contains("Step 7 of 9"));
 
 				ResumeOnALaterStart(phone);

@@ -22,9 +22,10 @@ namespace Android.App
 
 		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
 		{
+			var key = (requestCode, intent.Component);
 			lock (kept) {
-				if (!kept.TryGetValue ((requestCode, intent.Component), out var pending))
-					return kept [(requestCode, intent.Component)] = new PendingIntent (context, intent);
+				if (!kept.TryGetValue (key, out var pending))
+					return kept [key] = new PendingIntent (context, intent);
 				if (flags.HasFlag (PendingIntentFlags.UpdateCurrent))
 					pending.intent = intent;
 				return pending;
