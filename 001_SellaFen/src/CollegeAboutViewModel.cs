@@ -135,10 +135,11 @@ namespace SellaFen
 			try {
 				if (GlobalMethod.IsLoggedIn()) {
 					DialogService.ShowLoading(SellaFen.Data.Tools.DefaultLoadingDialogText);
+					var wasFav = IsFav;
 					var resp = await GetFavList();
 
 					// True means the college was added; false covers both a removal and a failed
-					// request, and both show the removed message.
+					// request, told apart by whether IsFav changed.
 					if (resp) {
 						this.ShowAddCollegeOption = false;
 						this.ShowRemoveCollegeOption = true;
@@ -156,6 +157,8 @@ namespace SellaFen
 							CancelText = "Close"
 						});
 
+					} else if (IsFav == wasFav) {
+						DialogService.Alert("Unable to update your list. Please try again.", "Error", "Close");
 					} else {
 						this.ShowAddCollegeOption = true;
 						this.ShowRemoveCollegeOption = false;
