@@ -286,7 +286,7 @@ namespace SellaFen.Forms.Views.Details
             // it.
             _stickerPriceViewModel.RefreshResults = false;
 
-            lstStickerPrice.ItemsSource = _stickerPriceViewModel.SuggestedCollegeList;
+            lstStickerPrice.ItemsSource = _stickerPriceViewModel.SuggestedCollegeListResult;
 
             // remember listview is not being refreshed
             if (_stickerPriceViewModel.SuggestedCollegeListResult?.Count > 0)
