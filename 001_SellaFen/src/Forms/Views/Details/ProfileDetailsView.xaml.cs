@@ -359,7 +359,7 @@ namespace SellaFen.Forms.Views.Details
                 pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeText;
             } else
             {
-                pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeList.FirstOrDefault(x => x.Value == "3");
+                pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeList.FirstOrDefault(x => x.Value == "3")?.Text;
             }
             // Visibility follows the view model's TestType, not the picker text.
             UpdateTestsTaken();
