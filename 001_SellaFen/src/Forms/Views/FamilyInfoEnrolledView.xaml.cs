@@ -65,12 +65,16 @@ namespace SellaFen.Forms.Views
                 // login, when _profileViewModel was never created.
                 if (GlobalMethod.IsLoggedIn())
                 {
-                    // The loading dialog opened above is hidden only inside this callback or in
-                    // the catch, so if Init never calls back the dialog stays up.
+                    // The loading dialog opened above is hidden inside this callback, in the catch
+                    // or below when signed out, so if Init never calls back the dialog stays up.
                     _profileViewModel.Init(() =>
                     {
                         AutoFillFamilyMembersInCollege();
                     });
+                }
+                else
+                {
+                    GlobalMethod.DialogService.HideLoading();
                 }
             }
             catch (Exception ex)
