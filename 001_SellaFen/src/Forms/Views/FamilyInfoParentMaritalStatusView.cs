@@ -62,10 +62,13 @@ namespace SellaFen.Forms.Views
                 GlobalMethod.DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
                 if (GlobalMethod.IsLoggedIn())
                 {
-                    // The loading dialog shown above is hidden only in the AutoFill callback or in
-                    // the catch; when the user is signed out, Init is skipped and the dialog stays
-                    // open.
+                    // The loading dialog shown above is hidden in the AutoFill callback, in the
+                    // catch, or below when the user is signed out and Init is skipped.
                     _profileViewModel.Init(AutoFillParentMaritalStatus);
+                }
+                else
+                {
+                    GlobalMethod.DialogService.HideLoading();
                 }
             }
             catch (Exception ex)
