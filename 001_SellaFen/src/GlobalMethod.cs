@@ -517,7 +517,7 @@ namespace SellaFen
 
             try {
 
-                var urlParamsString = string.Join("&", authorizedParams.Select(x => x.Key + "=" + (x.Value?.ToString())).ToArray());
+                var urlParamsString = string.Join("&", authorizedParams.Select(x => x.Key + "=" + WebUtility.UrlEncode(x.Value?.ToString())).ToArray());
                 response = await Tools.rest_client(Tools.url_endpoint + strUri + "?" + urlParamsString, method, null, null, null, null, null, inputModel, ignoreNull);
             }
             catch(Exception e)
@@ -1455,6 +1455,7 @@ namespace SellaFen
 
                         Main.ShowView<MainView>();
                         Main.ShowView<AccountCreatedView>();
+                        retVal = true;
                     }
                 }
                 if (response.status_code == 500)
