@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -161,15 +162,15 @@ namespace SellaFen
                     if (Tools.curr_coordinates.IsValid)
                     {
                         // A failed parse leaves the value at 0.
-                        Double.TryParse(Tools.curr_coordinates.latitude, out x);
-                        Double.TryParse(Tools.curr_coordinates.longitude, out y);
+                        Double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out x);
+                        Double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out y);
                     }
                     else if (!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         postalCode = Tools.PostalCode;
                     }
 
-                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={x},Lon={y})", "GET");
+                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={x.ToString(CultureInfo.InvariantCulture)},Lon={y.ToString(CultureInfo.InvariantCulture)})", "GET");
                     if (rest_response_instance != null && rest_response_instance.status_code == 200)
                     {
                         Tools.callFromService = "SuggetedViewModel";
