@@ -5,6 +5,7 @@ using SellaFen.Models.Enums;
 using SellaFen.ViewModels;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -197,18 +198,18 @@ namespace SellaFen
                     // neither, the request goes out with Zip='' and Lat=0, Lon=0.
                     if (Tools.curr_coordinates.IsValid)
                     {
-                        double.TryParse(Tools.curr_coordinates.latitude, out _lat);
-                        double.TryParse(Tools.curr_coordinates.longitude, out _long);
+                        double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out _lat);
+                        double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out _long);
                     }
                     else if (!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         _zip = Tools.PostalCode;
                     }
 
-                    // The values are interpolated with the current culture, so a decimal comma
-                    // could appear in Lat/Lon on some locales.
+                    // The values are formatted with the invariant culture, so Lat/Lon always use
+                    // a decimal point.
                     var results = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation" +
-                       $@"(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{_zip}',Lat={_lat},Lon={_long})", "GET");
+                       $@"(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{_zip}',Lat={_lat.ToString(CultureInfo.InvariantCulture)},Lon={_long.ToString(CultureInfo.InvariantCulture)})", "GET");
 
                     if (results != null && results.status_code == 200)
                     {
