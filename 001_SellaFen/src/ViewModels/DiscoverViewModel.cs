@@ -7,7 +7,7 @@ namespace SellaFen.ViewModels
 {
     /// <summary>
     /// Parent view model for the two discover tabs; it owns both child view models and derives
-    /// whether sorting is enabled from whichever tab changed last.
+    /// whether sorting is enabled from the tab that is shown.
     /// </summary>
     public class DiscoverViewModel : BaseViewModel
     {
@@ -54,17 +54,19 @@ namespace SellaFen.ViewModels
         }
 
         /// <summary>
-        /// Results events overwrite EnableSorting without checking CurrentTab, so the latest result
-        /// from either tab wins.
+        /// Results events update EnableSorting only when they come from the tab that is
+        /// currently shown.
         /// </summary>
         private void SuggestedViewModel_OnResultsChanged(object sender, EventArgs e)
         {
-            EnableSorting = SuggestedViewModel.EnableSortingMain;
+            if (CurrentTab == DiscoverTabEnum.Suggested)
+                EnableSorting = SuggestedViewModel.EnableSortingMain;
         }
 
         private void NearYouViewModel_OnResultsChanged(object sender, EventArgs e)
         {
-            EnableSorting = NearYouViewModel.EnableSortingMain;
+            if (CurrentTab == DiscoverTabEnum.NearYou)
+                EnableSorting = NearYouViewModel.EnableSortingMain;
         }
 
         private void NearYouViewModel_OnRequireLocationChanged(object sender, bool e)
