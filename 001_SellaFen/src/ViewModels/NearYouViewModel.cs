@@ -235,6 +235,7 @@ namespace SellaFen.ViewModels
         private void DisplayRequireLocation()
         {
             HasZipCode = false;
+            UserCoordinates = new Coordinates();
             HasUserCoordinates = false;
             LocationChanged(this, null);
         }
