@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -175,16 +176,16 @@ namespace SellaFen.ViewModels
                     if (Tools.curr_coordinates.IsValid)
                     {                        
                         // A coordinate that fails to parse stays 0.
-                        double.TryParse(Tools.curr_coordinates.latitude, out latitude);
-                        double.TryParse(Tools.curr_coordinates.longitude, out longitude);
+                        double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out latitude);
+                        double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out longitude);
                     }
                     else if(!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         postalcode = Tools.PostalCode;      
                     }
-                    // Doubles are formatted with the current culture, so a comma decimal separator
-                    // would end up in the OData URL.
-                    var response_user = await Tools.rest_client(string.Format("{0}ResultsReportLocation(Guid='{1}',Favorites=false,Zip='{2}',Lat={3},Lon={4})",
+                    // Doubles are formatted with the invariant culture, so the OData URL always
+                    // uses a period as the decimal separator.
+                    var response_user = await Tools.rest_client(string.Format(CultureInfo.InvariantCulture, "{0}ResultsReportLocation(Guid='{1}',Favorites=false,Zip='{2}',Lat={3},Lon={4})",
                                 Tools.url_endpoint_oData, Tools.default_UserGuid, postalcode, latitude, longitude), "GET", null, null, null, null, null, null, isExcludeSort:false);
 
                     if (response_user != null && response_user.status_code == 200)
