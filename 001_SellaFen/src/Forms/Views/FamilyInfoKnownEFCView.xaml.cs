@@ -53,6 +53,10 @@ namespace SellaFen.Forms.Views
                 {
                     _profileViewModel.Init(CallbackMethod);
                 }
+                else
+                {
+                    GlobalMethod.DialogService.HideLoading();
+                }
             }
             catch (Exception error)
             {

@@ -64,6 +64,10 @@ namespace SellaFen.Forms.Views
                     // FillParentFinancialData callback.
                     _profileViewModel.Init(FillParentFinancialData);
                 }
+                else
+                {
+                    GlobalMethod.DialogService.HideLoading();
+                }
             }
             catch (Exception e)
             {

@@ -65,6 +65,10 @@ namespace SellaFen.Forms.Views
                     // the catch below hides it if this throws.
                     _profileViewModel.Init(AutoFillNumberOfWorkingParents);
                 }
+                else
+                {
+                    GlobalMethod.DialogService.HideLoading();
+                }
             }
             catch (Exception ex)
             {

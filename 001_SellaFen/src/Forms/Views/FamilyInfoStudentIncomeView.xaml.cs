@@ -57,13 +57,17 @@ namespace SellaFen.Forms.Views
 				base.OnAppearing();
 				GlobalMethod.AnalyticService.SendCurrentScreen(nameof(FamilyInfoStudentIncomeView));
 
-				// Loading is hidden by FillStudentFinancialData or on an exception; when logged
-				// out neither runs and the dialog stays up.
+				// Loading is hidden by FillStudentFinancialData, on an exception, or below when
+				// logged out.
 				GlobalMethod.DialogService.ShowLoading(SellaFen.Data.Tools.DefaultLoadingDialogText);
 
 				if (GlobalMethod.IsLoggedIn())
 				{
 					_profileViewModel.Init(FillStudentFinancialData);
+				}
+				else
+				{
+					GlobalMethod.DialogService.HideLoading();
 				}
 			}
 			catch(Exception ex)

@@ -60,6 +60,7 @@ namespace SellaFen.Forms.Views
             }
             else
             {
+                GlobalMethod.DialogService.HideLoading();
                 Main.ShowView<LoginWithSocialView>();
             }
         }

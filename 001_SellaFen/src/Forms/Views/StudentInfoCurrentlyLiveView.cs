@@ -68,6 +68,7 @@ namespace SellaFen.Forms.Views
             }
             else
             {
+                GlobalMethod.DialogService.HideLoading();
                 Main.ShowView<LoginWithSocialView>();
             }
         }
