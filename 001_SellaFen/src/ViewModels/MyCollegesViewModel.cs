@@ -28,10 +28,10 @@ namespace SellaFen.ViewModels
             SearchCollegeViewModel = new SearchCollegeViewModel();
 
             EnableSorting = false;
-            // A child's results change updates EnableSorting even when that child's tab is not the
+            // A child's results change updates EnableSorting only when that child's tab is the
             // current one.
-            MyCollegeNetPriceViewModel.OnResultsChanged += (sender, e) => { EnableSorting = MyCollegeNetPriceViewModel.EnableSortingMain; };
-            MyCollegeStickerPriceViewModel.OnResultsChanged += (sender, e) => { EnableSorting = MyCollegeStickerPriceViewModel.EnableSortingMain; };
+            MyCollegeNetPriceViewModel.OnResultsChanged += (sender, e) => { if (CurrentTab == MyCollegesTabEnum.Scholarship) EnableSorting = MyCollegeNetPriceViewModel.EnableSortingMain; };
+            MyCollegeStickerPriceViewModel.OnResultsChanged += (sender, e) => { if (CurrentTab == MyCollegesTabEnum.StickerPrice) EnableSorting = MyCollegeStickerPriceViewModel.EnableSortingMain; };
 
 
             //Rating session count
