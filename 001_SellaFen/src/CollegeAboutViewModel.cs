@@ -272,7 +272,7 @@ namespace SellaFen
 				if (recheck) {
 					// The target college comes from shared Tools.CollegeId, not from
 					// CollegeDetail.
-					var response = await Tools.rest_client(Tools.url_endpoint + picklistName + Tools.CollegeId + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + Tools.token, "GET");
+					var response = await Tools.rest_client(Tools.url_endpoint + picklistName + Tools.CollegeId + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + WebUtility.UrlEncode(Tools.token), "GET");
 					if (response != null) {
 						if (response.status_code == 200) {
 							result = true;
