@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using SellaFen.Data;
@@ -42,18 +43,24 @@ namespace SellaFen.Tests
             }
         }
 
-        [Fact]
-        public void A_signed_in_user_with_a_saved_profile_sees_suggested_colleges_and_sorts_Discover_and_My_Colleges_six_ways()
+        // Signs up at New York's position with a saved profile and three colleges in My Colleges, then shows Discover's Suggested tab.
+        string SuggestedForASavedProfile(string email)
         {
             StartOnDiscover("40.7128,-74.0060");
-            SignUp("suggested@example.com");
+            SignUp(email);
             Assert.Equal(200, GlobalMethod.ExecuteScenario(new { StudentPermanentZipcode = "10012", StudentResidencyLocation = "NY", FinancialDetailLevel = 1, TaxExemptionCount = 4, NumInCollege = 1, ParentTotalIncome = 60000, ParentTotalAssets = 20000, LastRegistrationStep = 50000 }).Result.status_code);
             foreach (var college in new[] { 100301, 100401, 101001 })
                 Assert.Equal(200, Tools.rest_client(Tools.url_endpoint + "util/favorite/" + college + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + Tools.token, "GET").Result.status_code);
 
             Open("Discover", "Discover");
             phone.App.Tab("Suggested");
-            string suggested = phone.WaitFor(s => s.Contains("tab: *Suggested*") && Rows(s).Count > 0);
+            return phone.WaitFor(s => s.Contains("tab: *Suggested*") && Rows(s).Count > 0);
+        }
+
+        [Fact]
+        public void A_signed_in_user_with_a_saved_profile_sees_suggested_colleges_and_sorts_Discover_and_My_Colleges_six_ways()
+        {
+            string suggested = SuggestedForASavedProfile("suggested@example.com");
             Assert.All(Rows(suggested), r => { Assert.StartsWith("Est. net price: $", r[1]); Assert.Equal("Est. scholarship", r.Last()); });
             Assert.True(InOrder(Rows(suggested), orders[0].Key, false));
             SortsBothWays("Discover", Rows(suggested).Count);
@@ -61,6 +68,25 @@ namespace SellaFen.Tests
             Open("My Colleges", "My Colleges");
             phone.WaitFor(s => Rows(s).Count == 3);
             SortsBothWays("My Colleges", 3);
+        }
+
+        [Fact]
+        public void On_a_phone_whose_language_writes_a_decimal_comma_the_suggested_colleges_and_My_Colleges_are_measured_from_its_position()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                string suggested = SuggestedForASavedProfile("comma@example.com");
+                Assert.Equal("82 miles away", Rows(suggested).Single(r => r[0] == "Keystone University")[2]);
+
+                var mine = Open("My Colleges", "My Colleges");
+                Assert.Equal("82 miles away", Rows(mine).Single(r => r[0] == "Keystone University")[2]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
