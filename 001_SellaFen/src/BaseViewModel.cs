@@ -581,7 +581,7 @@ namespace SellaFen
             {
                 throw new NoResponseException();
             }
-            else if (response.status_code != 200)
+            else if (response.status_code != Tools.successfull_api)
             {
                 // Any non-200 status throws RestResponseException carrying the parsed error.
                 var errorResponse = Tools.deserialize_json<Error_Response>(response.response_body);

@@ -274,7 +274,7 @@ namespace SellaFen
 					// CollegeDetail.
 					var response = await Tools.rest_client(Tools.url_endpoint + picklistName + Tools.CollegeId + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + WebUtility.UrlEncode(Tools.token), "GET");
 					if (response != null) {
-						if (response.status_code == 200) {
+						if (response.status_code == Tools.successfull_api) {
 							result = true;
 						}
 					}

@@ -545,7 +545,7 @@ namespace SellaFen
             }
             
             Tools.RetryAuthorizationCount = 0;
-            if (response.status_code != 200)
+            if (response.status_code != Tools.successfull_api)
             {
                 if (!string.IsNullOrEmpty(response.response_body))
                 {
@@ -603,7 +603,7 @@ namespace SellaFen
                 throw new NoResponseException("Empty Response");
             }
 
-            if (response.status_code != 200) {
+            if (response.status_code != Tools.successfull_api) {
                 var respObj = Tools.deserialize_json<ErrorResponse>(response.response_body);
                 if (respObj != null && respObj.error != null) {
                     throw new RestResponseException(response, respObj.error.message);
@@ -648,7 +648,7 @@ namespace SellaFen
 
             if (string.IsNullOrEmpty(Tools.PostalCode.Trim()) && isCoordinates && Tools.curr_coordinates.IsValid) {
                 var response = await Tools.rest_client("http://api.geonames.org/findNearbyPostalCodesJSON?formatted=true&lat=" + Tools.curr_coordinates.latitude + "&lng=" + Tools.curr_coordinates.longitude + "&maxRows=1&lang=en&username=YOUR_GEONAMES_USERNAME&", "GET");
-                if (response.status_code == 200) {
+                if (response.status_code == Tools.successfull_api) {
                     zipInformation = JsonConvert.DeserializeObject<RootObjectPostalCode>(response.response_body);
                     if (zipInformation != null && zipInformation.postalCodes != null && zipInformation.postalCodes.Count > 0) {
                         return zipInformation.postalCodes[0].postalCode;

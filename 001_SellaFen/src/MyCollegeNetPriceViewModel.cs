@@ -171,7 +171,7 @@ namespace SellaFen
                     }
 
                     var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={x.ToString(CultureInfo.InvariantCulture)},Lon={y.ToString(CultureInfo.InvariantCulture)})", "GET");
-                    if (rest_response_instance != null && rest_response_instance.status_code == 200)
+                    if (rest_response_instance != null && rest_response_instance.status_code == Tools.successfull_api)
                     {
                         Tools.callFromService = "SuggetedViewModel";
                         var results_suggested_college = Tools.deserialize_json<RootObjectSuggestedCollege>(rest_response_instance.response_body);

@@ -211,7 +211,7 @@ namespace SellaFen
                     var results = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation" +
                        $@"(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{_zip}',Lat={_lat.ToString(CultureInfo.InvariantCulture)},Lon={_long.ToString(CultureInfo.InvariantCulture)})", "GET");
 
-                    if (results != null && results.status_code == 200)
+                    if (results != null && results.status_code == Tools.successfull_api)
                     {
                         Tools.callFromService = "SuggetedViewModel";
                         var responseUserDetail = Tools.deserialize_json<RootObjectSuggestedCollege>(results.response_body);

@@ -357,7 +357,7 @@ namespace SellaFen
                     throw new Data.Exceptions.NoResponseException("Empty response received.");
                 }
 
-                if (response.status_code != 200)
+                if (response.status_code != Tools.successfull_api)
                 {
                     // Non-200 responses are thrown so the catch shows them through
                     // ExceptionHandler.

@@ -1014,7 +1014,7 @@ namespace SellaFen
                 var response = await Data.Tools.rest_client(Data.Tools.url_endpoint + picklistName + Data.Tools.default_UserGuid, "GET");
                 if (response != null)
                 {
-                    if (response.status_code == 200)
+                    if (response.status_code == Data.Tools.successfull_api)
                     {
                         strResponse = response.response_body;
                         return strResponse;                        
@@ -1265,7 +1265,7 @@ namespace SellaFen
                     throw new NoResponseException("Received invalid response");
                 }
 
-                if (response.status_code == 200)
+                if (response.status_code == Data.Tools.successfull_api)
                 {
                     strResponse = response.response_body;
                     return strResponse;

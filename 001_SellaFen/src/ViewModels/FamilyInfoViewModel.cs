@@ -65,7 +65,7 @@ namespace SellaFen.ViewModels
 					throw new NoResponseException("Received invalid response");
 				}
 
-				if (restResponse.status_code == 200)
+				if (restResponse.status_code == Data.Tools.successfull_api)
 				{
 					return restResponse.response_body;
 				}
@@ -264,7 +264,7 @@ namespace SellaFen.ViewModels
 					// Only a 200 counts as success. Any other status is read as an
 					// Error_Status_Response and its StatusMsg is shown; a null response gets a
 					// generic alert.
-					if (response.status_code == 200)
+					if (response.status_code == Data.Tools.successfull_api)
 					{
 						GlobalMethod.UpdateLastRegistration(50000);
 						SendRegistrationAnalytics("Registration Successful", registrationData);

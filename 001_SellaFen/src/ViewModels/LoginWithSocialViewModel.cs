@@ -311,7 +311,7 @@ namespace SellaFen.ViewModels
 
                 if (loginResponse != null)
                 {
-                    if (loginResponse.status_code == 200)
+                    if (loginResponse.status_code == Tools.successfull_api)
                     {
                         strResponse = loginResponse.response_body;
                     }

@@ -59,7 +59,7 @@ namespace SellaFen.ViewModels
                     // it must be a valid function name with no separators.
                     var response_user = await Tools.rest_client(Tools.url_endpoint_oData + picklistName + "(Guid='" + Tools.default_UserGuid + "',Favorites=false)?$filter=CollegeId eq " + Tools.CollegeId.ToString(), "GET", null);
 
-                    if (response_user != null && response_user.status_code == 200)
+                    if (response_user != null && response_user.status_code == Tools.successfull_api)
                     {
                         strResponse = response_user.response_body;
                         // The loading dialog is hidden only on success; other paths leave it to

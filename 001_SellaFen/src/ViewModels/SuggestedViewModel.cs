@@ -188,7 +188,7 @@ namespace SellaFen.ViewModels
                     var response_user = await Tools.rest_client(string.Format(CultureInfo.InvariantCulture, "{0}ResultsReportLocation(Guid='{1}',Favorites=false,Zip='{2}',Lat={3},Lon={4})",
                                 Tools.url_endpoint_oData, Tools.default_UserGuid, postalcode, latitude, longitude), "GET", null, null, null, null, null, null, isExcludeSort:false);
 
-                    if (response_user != null && response_user.status_code == 200)
+                    if (response_user != null && response_user.status_code == Tools.successfull_api)
                     {
                         strResponse = response_user.response_body;
                     }

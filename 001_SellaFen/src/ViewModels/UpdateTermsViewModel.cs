@@ -91,7 +91,7 @@ namespace SellaFen.ViewModels
 
                     // When the error body holds a message, that message is used; otherwise a
                     // generic RestResponseException is thrown.
-                    if (response.status_code != 200)
+                    if (response.status_code != Tools.successfull_api)
                     {
                         var errorResponse = Tools.deserialize_json<ErrorResponse>(response.response_body);
 
