@@ -151,7 +151,7 @@ namespace SellaFen
 				// reversing these would try to log in an unregistered account.
 				await GlobalMethod.ExecuteFacebookLogin (_accountInfo.Token);
 
-                await GlobalMethod.SaveLastRegistrationStep(1000);
+                await GlobalMethod.SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
 
                 DialogService.HideLoading();
                 this.ShowViewModel<AccountCreatedViewModel>();

@@ -1449,7 +1449,7 @@ namespace SellaFen
 
                         SaveHistoryLoggedInEmailAccount(userName);
 
-                        await SaveLastRegistrationStep(1000);
+                        await SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
 
                         await CheckAndSendAPNToken();
 
@@ -1889,32 +1889,32 @@ namespace SellaFen
 
         public static bool IsRegistrationStepCompleted() {
             int lastStep = GetLastRegistrationStep();
-            return (lastStep <= 0 || 50000 == lastStep);
+            return (lastStep <= 0 || Constants.REGISTRATION_STEP_COMPLETE == lastStep);
         }
 
         public static int GetCompleteStep(int completeSet) {
             int lastStep = GetLastRegistrationStep();
             int compStep = lastStep;
-            if (lastStep > 0 && lastStep != 50000) {
+            if (lastStep > 0 && lastStep != Constants.REGISTRATION_STEP_COMPLETE) {
                 if (lastStep > 10000) {
                     lastStep = lastStep - 10000;
                 }
 
                 switch (completeSet) {
-                    case 12000:
-                        if (lastStep == 2700 || lastStep == 50000) {
-                            compStep = 50000;
-                        } else if (lastStep > 1700 && lastStep < 2700) {
+                    case Constants.REGISTRATION_STEP_COMPLETE_STUDENT:
+                        if (lastStep == Constants.REGISTRATION_STEP_LAST_FAMILY || lastStep == Constants.REGISTRATION_STEP_COMPLETE) {
+                            compStep = Constants.REGISTRATION_STEP_COMPLETE;
+                        } else if (lastStep > Constants.REGISTRATION_STEP_LAST_STUDENT && lastStep < Constants.REGISTRATION_STEP_LAST_FAMILY) {
                             compStep = lastStep + 10000;
                         } else {
-                            compStep = 1700;
+                            compStep = Constants.REGISTRATION_STEP_LAST_STUDENT;
                         }
                         break;
-                    case 13000:
-                        if (lastStep < 1700) {
+                    case Constants.REGISTRATION_STEP_COMPLETE_FAMILY:
+                        if (lastStep < Constants.REGISTRATION_STEP_LAST_STUDENT) {
                             compStep = lastStep + 10000;
                         } else {
-                            compStep = 50000;
+                            compStep = Constants.REGISTRATION_STEP_COMPLETE;
                         }
                         break;
                     default:
@@ -1938,44 +1938,44 @@ namespace SellaFen
             }
 
             switch (lastStep) {
-                case 1700: return 2099;
-                case 2099: {
+                case Constants.REGISTRATION_STEP_LAST_STUDENT: return Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL;
+                case Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL: {
                         if (Tools.financialDetailLevel != null && Tools.financialDetailLevel == (int)FinancialDetailLevel.KnownEFC) {
-                            return 2110;
+                            return Constants.REGISTRATION_STEP_KNOWNEFC;
                         } else if (Tools.financialDetailLevel != null && (Tools.financialDetailLevel == (int)FinancialDetailLevel.Limited
                             || Tools.financialDetailLevel == (int)FinancialDetailLevel.None)) {
-                            return 2100;
+                            return Constants.REGISTRATION_STEP_FAMILYCOUNT;
                         } else {
-                            return 2099;
+                            return Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL;
                         }
                     }
-                case 2110:
-                case 2700: {
-                        return 50000;
+                case Constants.REGISTRATION_STEP_KNOWNEFC:
+                case Constants.REGISTRATION_STEP_LAST_FAMILY: {
+                        return Constants.REGISTRATION_STEP_COMPLETE;
                     }
-                case 1000: {
-                        return 1100;
+                case Constants.REGISTRATION_STEP_START: {
+                        return Constants.REGISTRATION_STEP_USERTYPE;
                     }
-                case 1100: {
-                        return 1150;
+                case Constants.REGISTRATION_STEP_USERTYPE: {
+                        return Constants.REGISTRATION_STEP_GENDER;
                     }
-                case 1150: {
-                        return 1300;
+                case Constants.REGISTRATION_STEP_GENDER: {
+                        return Constants.REGISTRATION_STEP_RESIDENCY;
                     }
-                case 1300: {
-                        return 1400;
+                case Constants.REGISTRATION_STEP_RESIDENCY: {
+                        return Constants.REGISTRATION_STEP_HIGHSCHOOL;
                     }
-                case 1500: {
-                        return 1550;
+                case Constants.REGISTRATION_STEP_GRADYEAR: {
+                        return Constants.REGISTRATION_STEP_MAJOR;
                     }
-                case 1550: {
-                        return 1600;
+                case Constants.REGISTRATION_STEP_MAJOR: {
+                        return Constants.REGISTRATION_STEP_GPA;
                     }
-                case 2400: {
-                        return 2450;
+                case Constants.REGISTRATION_STEP_WORKINGPARENTS: {
+                        return Constants.REGISTRATION_STEP_CITIZENSHIP;
                     }
-                case 2450: {
-                        return 2500;
+                case Constants.REGISTRATION_STEP_CITIZENSHIP: {
+                        return Constants.REGISTRATION_STEP_PARENTINCOME;
                     }
                 default: {
                         return (lastStep + 100);
@@ -2195,7 +2195,7 @@ namespace SellaFen
 
                 await ExecuteFacebookLogin(accountInfo.Token);
 
-                await SaveLastRegistrationStep(1000);
+                await SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
                 Main.ShowView<MainView>();
                 Main.ShowView<AccountCreatedView>();
                 DialogService.HideLoading();

@@ -1117,7 +1117,7 @@ namespace SellaFen
                     Citizenship = Citizenship,
                     FinancialDetailLevel = FinancialDetailLevel,
 
-                    step = GlobalMethod.GetCompleteStep(13000)
+                    step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
             else if (FinancialDetailLevel == 3)
@@ -1131,7 +1131,7 @@ namespace SellaFen
                     FinancialDetailLevel = FinancialDetailLevel,
                     KnownEFC = KnownEFC,
 
-                    step = GlobalMethod.GetCompleteStep(13000)
+                    step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
             else if (FinancialDetailLevel == 2)
@@ -1143,7 +1143,7 @@ namespace SellaFen
                     ParentMaritalStatusCode = ParentMaritalStatusCode,
                     NumberofWorkingParents = NumberOfWorkingParents,
 
-                    step = GlobalMethod.GetCompleteStep(13000)
+                    step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
             else if (FinancialDetailLevel == 1)
@@ -1163,7 +1163,7 @@ namespace SellaFen
 
                     FamilyStatedMaximumPossibleContribution = FamilyStatedMaximumPossibleContribution == -1 ? this.ExpectedFamilyContribution : FamilyStatedMaximumPossibleContribution,
 
-                    step = GlobalMethod.GetCompleteStep(13000)
+                    step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
 

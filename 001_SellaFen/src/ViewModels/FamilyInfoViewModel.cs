@@ -248,14 +248,14 @@ namespace SellaFen.ViewModels
 			DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 			try
 			{
-				// 50000 is the step number recorded here and also passed to UpdateLastRegistration
+				// The complete step is recorded here and also passed to UpdateLastRegistration
 				// after a 200, so the two must stay equal.
 				var registrationData = new StudentInfomationQuestionModel
 				{
 					OptInLeadGen = Data.Tools.optInLeadGen,
 					StudentIsDependent = true
 					,
-					LastRegistrationStep = 50000
+					LastRegistrationStep = Constants.REGISTRATION_STEP_COMPLETE
 				};
 				Data.Tools.callFromService = "RegistrationView";
 				var response = await GlobalMethod.ExecuteScenario(registrationData);
@@ -266,7 +266,7 @@ namespace SellaFen.ViewModels
 					// generic alert.
 					if (response.status_code == Data.Tools.successfull_api)
 					{
-						GlobalMethod.UpdateLastRegistration(50000);
+						GlobalMethod.UpdateLastRegistration(Constants.REGISTRATION_STEP_COMPLETE);
 						SendRegistrationAnalytics("Registration Successful", registrationData);
 						GlobalMethod.SendAppsFlyerEvent();
 						ShowViewModel<MainViewModel>();
@@ -480,7 +480,7 @@ namespace SellaFen.ViewModels
 						// The anonymous object's member names become the saved field names, so
 						// renaming Data.Tools.financialDetailLevel changes what is sent. 2099 is
 						// given both in the payload and as the step argument.
-						await SavePartial(new { Data.Tools.financialDetailLevel, LastRegistrationStep = 2099 }, 2099);
+						await SavePartial(new { Data.Tools.financialDetailLevel, LastRegistrationStep = Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL }, Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FINANCIALDETAILLEVEL");
 						if (Data.Tools.financialDetailLevel.HasValue)
 						{
@@ -605,7 +605,7 @@ namespace SellaFen.ViewModels
 					try
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
-						await SavePartial(new { this.KnownEFC, LastRegistrationStep = 2110 }, 2110);
+						await SavePartial(new { this.KnownEFC, LastRegistrationStep = Constants.REGISTRATION_STEP_KNOWNEFC }, Constants.REGISTRATION_STEP_KNOWNEFC);
 						// Known EFC skips all household questions and goes straight to completion.
 						ExecuteFinalStep();
 					}
@@ -743,7 +743,7 @@ namespace SellaFen.ViewModels
 						// Changing household size clears the stored college count, because the
 						// enrolled step checks it against this total.
 						Data.Tools.numInCollege = null;
-						await SavePartial(new { Data.Tools.taxExemptionCount, LastRegistrationStep = 2100 }, 2100);
+						await SavePartial(new { Data.Tools.taxExemptionCount, LastRegistrationStep = Constants.REGISTRATION_STEP_FAMILYCOUNT }, Constants.REGISTRATION_STEP_FAMILYCOUNT);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FAMILYCOUNT");
 						if (Data.Tools.taxExemptionCount.HasValue)
 						{
@@ -892,7 +892,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.numInCollege = this.NumInCollege;
-						await SavePartial(new { Data.Tools.numInCollege, LastRegistrationStep = 2200 }, 2200);
+						await SavePartial(new { Data.Tools.numInCollege, LastRegistrationStep = Constants.REGISTRATION_STEP_FRESHMENCOUNT }, Constants.REGISTRATION_STEP_FRESHMENCOUNT);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_ENROLLEDCOUNT");
 						if (Data.Tools.numInCollege.HasValue)
 						{
@@ -1031,7 +1031,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.parentMaritalStatusCode = this.ParentMaritalStatus;
-						await SavePartial(new { Data.Tools.parentMaritalStatusCode, LastRegistrationStep = 2300 }, 2300);
+						await SavePartial(new { Data.Tools.parentMaritalStatusCode, LastRegistrationStep = Constants.REGISTRATION_STEP_MARITALSTATUS }, Constants.REGISTRATION_STEP_MARITALSTATUS);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_MARITALSTATUS");
 						if (Data.Tools.parentMaritalStatusCode.HasValue)
 						{
@@ -1184,7 +1184,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.numberofWorkingParents = this.NumberOfWorkingParents;
-						await SavePartial(new { Data.Tools.numberofWorkingParents, LastRegistrationStep = 2400 }, 2400);
+						await SavePartial(new { Data.Tools.numberofWorkingParents, LastRegistrationStep = Constants.REGISTRATION_STEP_WORKINGPARENTS }, Constants.REGISTRATION_STEP_WORKINGPARENTS);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_WORKINGPARENTS");
 						if (Data.Tools.numberofWorkingParents.HasValue)
 						{
@@ -1371,7 +1371,7 @@ namespace SellaFen.ViewModels
 						// updated even if the save fails.
 						Data.Tools.userCitizenship = this.Citizenship.Value;
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
-						await SavePartial(new { Data.Tools.userCitizenship, LastRegistrationStep = 2450 }, 2450);
+						await SavePartial(new { Data.Tools.userCitizenship, LastRegistrationStep = Constants.REGISTRATION_STEP_CITIZENSHIP }, Constants.REGISTRATION_STEP_CITIZENSHIP);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_CITIZENSHIP");
 						if (Data.Tools.userCitizenship.HasValue)
 						{
@@ -1657,7 +1657,7 @@ namespace SellaFen.ViewModels
 						// is the source of the saved payload.
 						Data.Tools.parentTotalIncome = Convert.ToInt32(this.ParentTotalIncome.Value);
 						Data.Tools.parentTotalAssets = Convert.ToInt32(this.ParentTotalAssets.Value);
-						await SavePartial(new { Data.Tools.parentTotalIncome, Data.Tools.parentTotalAssets, LastRegistrationStep = 2500 }, 2500);
+						await SavePartial(new { Data.Tools.parentTotalIncome, Data.Tools.parentTotalAssets, LastRegistrationStep = Constants.REGISTRATION_STEP_PARENTINCOME }, Constants.REGISTRATION_STEP_PARENTINCOME);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_PARENTINCOME");
 						if (Data.Tools.parentTotalIncome.HasValue)
 						{
@@ -1924,7 +1924,7 @@ namespace SellaFen.ViewModels
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.studentTotalIncome = this.StudentTotalIncome;
 						Data.Tools.studentTotalAssets = this.StudentTotalAssets;
-						await SavePartial(new { Data.Tools.studentTotalIncome, Data.Tools.studentTotalAssets, LastRegistrationStep = 2600 }, 2600);
+						await SavePartial(new { Data.Tools.studentTotalIncome, Data.Tools.studentTotalAssets, LastRegistrationStep = Constants.REGISTRATION_STEP_STUDENTINCOME }, Constants.REGISTRATION_STEP_STUDENTINCOME);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_STUDENTINCOME");
 						if (Data.Tools.studentTotalIncome.HasValue)
 						{
@@ -2086,7 +2086,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.familyStatedMaximumPossibleContribution = this.FamilyStatedMaximumPossibleContribution;
-						await SavePartial(new { Data.Tools.familyStatedMaximumPossibleContribution, LastRegistrationStep = 2700 }, 2700);
+						await SavePartial(new { Data.Tools.familyStatedMaximumPossibleContribution, LastRegistrationStep = Constants.REGISTRATION_STEP_CONTRIBUTION }, Constants.REGISTRATION_STEP_CONTRIBUTION);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FAMILYCONTRIBUTION");
 						if (Data.Tools.familyStatedMaximumPossibleContribution.HasValue)
 						{

@@ -95,7 +95,7 @@ namespace SellaFen.ViewModels
 
                 GlobalMethod.SaveHistoryLoggedInEmailAccount(username);
 
-                await GlobalMethod.SaveLastRegistrationStep(1000);
+                await GlobalMethod.SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
                 await GlobalMethod.CheckAndSendAPNToken();
             }
             return successed;

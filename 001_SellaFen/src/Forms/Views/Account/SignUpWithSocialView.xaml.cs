@@ -333,7 +333,7 @@ namespace SellaFen.Forms.Views.Account
                     if (await GlobalMethod.RegisterWithGoogle(currentGoogleAccessToken))
                     {
                         await GlobalMethod.ExecuteGoogleLogin(currentGoogleAccount, currentGoogleAccessToken);
-                        await GlobalMethod.SaveLastRegistrationStep(1000);
+                        await GlobalMethod.SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
 
                         // MainView is shown first, then AccountCreatedView, so the confirmation
                         // view comes last.
