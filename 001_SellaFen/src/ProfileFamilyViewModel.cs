@@ -676,7 +676,7 @@ namespace SellaFen
             get
             {
                 // This is also true when no level is set, because null != 2.
-                return FinancialDetailLevel != 2;
+                return FinancialDetailLevel != Constants.INT_FINANCIALDETAIL_LEVEL_FULL;
             }
         }
 
@@ -686,7 +686,7 @@ namespace SellaFen
             {
                 if (FinancialDetailLevel.HasValue)
                 {
-                    return FinancialDetailLevel.Value == 2;
+                    return FinancialDetailLevel.Value == Constants.INT_FINANCIALDETAIL_LEVEL_FULL;
                 }
 
                 return false;
@@ -699,7 +699,7 @@ namespace SellaFen
             {
                 // This and the next three properties use .Value, so they throw while no level is
                 // set. Bindings must not read them until FinancialDetailLevel has a value.
-                return FinancialDetailLevel.Value != 3;
+                return FinancialDetailLevel.Value != Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC;
             }
         }
 
@@ -707,7 +707,7 @@ namespace SellaFen
         {
             get
             {
-                return FinancialDetailLevel.Value == 1;
+                return FinancialDetailLevel.Value == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED;
             }
         }
 
@@ -715,7 +715,7 @@ namespace SellaFen
         {
             get
             {
-                return FinancialDetailLevel.Value == 3;
+                return FinancialDetailLevel.Value == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC;
             }
         }
 
@@ -723,7 +723,7 @@ namespace SellaFen
         {
             get
             {
-                return FinancialDetailLevel.Value == 0;
+                return FinancialDetailLevel.Value == Constants.INT_FINANCIALDETAIL_LEVEL_NONE;
             }
         }
 
@@ -1106,7 +1106,7 @@ namespace SellaFen
         /// </summary>
         object CreateUpdateProfileParam()
         {
-            if (FinancialDetailLevel == 0)
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
             {
                 return new
                 {
@@ -1120,7 +1120,7 @@ namespace SellaFen
                     step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
-            else if (FinancialDetailLevel == 3)
+            else if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
             {
                 return new
                 {
@@ -1134,7 +1134,7 @@ namespace SellaFen
                     step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
-            else if (FinancialDetailLevel == 2)
+            else if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_FULL)
             {
                 return new
                 {
@@ -1146,7 +1146,7 @@ namespace SellaFen
                     step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
             }
-            else if (FinancialDetailLevel == 1)
+            else if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
             {
                 return new 
                 {
@@ -1582,11 +1582,11 @@ namespace SellaFen
         /// </summary>
         public async Task CalculateEFC()
         {
-            if (FinancialDetailLevel != 0 && FinancialDetailLevel != 1) return;
+            if (FinancialDetailLevel != Constants.INT_FINANCIALDETAIL_LEVEL_NONE && FinancialDetailLevel != Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED) return;
 
-            if (FinancialDetailLevel == 0 && !IsFinancialDataValidForAutoEFCCalculation) return;
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE && !IsFinancialDataValidForAutoEFCCalculation) return;
 
-            if (FinancialDetailLevel == 1 && !IsFinancialDataValidForQuickEFCCalculation) return;
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED && !IsFinancialDataValidForQuickEFCCalculation) return;
 
             try
             {
@@ -1596,7 +1596,7 @@ namespace SellaFen
                 param.ParentMaritalStatusCode = this.ParentMaritalStatusCode;
                 param.NumberofWorkingParents = this.NumberOfWorkingParents;
                 param.FinancialDetailLevel = this.FinancialDetailLevel;
-                if (FinancialDetailLevel == 1)
+                if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
                 {
                     param.ParentTotalIncome = this.ParentTotalIncome;
                     param.ParentTotalAssets = this.ParentTotalAssets;
@@ -1612,7 +1612,7 @@ namespace SellaFen
                     // The level is read again after the await. If the user changed the level while
                     // the request was running, the result goes to the new level's fields or is
                     // dropped.
-                    if (FinancialDetailLevel == 0)
+                    if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
                     {
                         this.EstimatedParentIncome = efcResult.ParentTotalIncome;
                         this.EstimatedParentAssets = efcResult.ParentTotalAssets;
@@ -1620,7 +1620,7 @@ namespace SellaFen
                         this.EstimatedStudentAssets = efcResult.StudentTotalAssets;
                         this.EstimatedEFC = efcResult.CalcExpectedFamilyContributionFm;
                     }
-                    else if (FinancialDetailLevel == 1)
+                    else if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
                     {
                         this.ExpectedFamilyContribution = efcResult.CalcExpectedFamilyContributionFm;
                     }
@@ -1665,7 +1665,7 @@ namespace SellaFen
             }
 
             // KnownEFC is only compared at level 3. At other levels a change to it is not counted.
-            if (FinancialDetailLevel == 3)
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
             {
                 if (UserDetails.KnownEFC != KnownEFC)
                 {
@@ -1788,7 +1788,7 @@ namespace SellaFen
         /// </summary>
         void Validate()
         {
-            if (FinancialDetailLevel == 1 || FinancialDetailLevel == 0)
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED || FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
             {
                 if (TaxExemptionCount == null)
                 {
@@ -1811,7 +1811,7 @@ namespace SellaFen
                 }
             }
 
-            if (FinancialDetailLevel == 3)
+            if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
             {
                 if (KnownEFC == null)
                 {
@@ -1824,7 +1824,7 @@ namespace SellaFen
                     throw new ValidateException("Expected family contribution cannot exceed $300,000");
                 }
             }
-            else if (FinancialDetailLevel == 1)
+            else if (FinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
             {
                 if (StudentTotalIncome == null)
                 {

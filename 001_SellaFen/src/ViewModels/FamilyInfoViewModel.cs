@@ -35,7 +35,7 @@ namespace SellaFen.ViewModels
 				}
 				else
 				{
-					CurrentFinancialDetailLevel = 1;
+					CurrentFinancialDetailLevel = Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED;
 				}
 			}
 		}
@@ -126,11 +126,11 @@ namespace SellaFen.ViewModels
 			// sequence.
 			if (referredViewModel is FamilyInfoViewModel.FinancialDetailLevelViewModel)
 			{
-				if (Data.Tools.financialDetailLevel == 3)
+				if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 				{
 					ShowViewModel<FamilyInfoViewModel.FamilyInfoKnownEFCViewModel>();
 				}
-				else if (Data.Tools.financialDetailLevel == 0)
+				else if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 				{
 					ExecuteFinalStep();
 				}
@@ -142,7 +142,7 @@ namespace SellaFen.ViewModels
 			}
 			else if (referredViewModel is FamilyInfoViewModel.FamilyInfoCitizenshipViewModel)
 			{
-				if (Data.Tools.financialDetailLevel == 0)
+				if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 				{
 					ExecuteFinalStep();
 				}
@@ -192,7 +192,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 1)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -200,7 +200,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 1)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -208,7 +208,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 0)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -216,7 +216,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 0)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -224,7 +224,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 3)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -232,7 +232,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 3)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -355,7 +355,7 @@ namespace SellaFen.ViewModels
 				}
 				else
 				{
-					this.FinancialDetailLevel = 1;
+					this.FinancialDetailLevel = Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED;
 				}
 			}
 			#endregion

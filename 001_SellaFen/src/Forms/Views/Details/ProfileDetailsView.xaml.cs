@@ -54,8 +54,8 @@ namespace SellaFen.Forms.Views.Details
             lblStudentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentIncome.GetValueOrDefault().ToString("C0");
             lblStudentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentAssets.GetValueOrDefault().ToString("C0");
             short? level = _viewModel.profileFamilyInfoViewModel.FinancialDetailLevel;
-            lblExpectedFamilyContribution.Text = (level == 0 ? _viewModel.profileFamilyInfoViewModel.EstimatedEFC
-                : level == 1 ? _viewModel.profileFamilyInfoViewModel.ExpectedFamilyContribution
+            lblExpectedFamilyContribution.Text = (level == Constants.INT_FINANCIALDETAIL_LEVEL_NONE ? _viewModel.profileFamilyInfoViewModel.EstimatedEFC
+                : level == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED ? _viewModel.profileFamilyInfoViewModel.ExpectedFamilyContribution
                 : _viewModel.profileFamilyInfoViewModel.KnownEFC).GetValueOrDefault().ToString("C0");
         }
         /// <summary>
@@ -515,7 +515,7 @@ namespace SellaFen.Forms.Views.Details
                 // the selection even if parsing its Value fails later.
                 _viewModel.profileFamilyInfoViewModel.FinancialDetailLevelItem = selectListItem;
 
-                if (int.Parse(selectListItem.Value) == 0)
+                if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = false;
                     stkNumberOfFamilyMembersInCollege.IsVisible = false;
@@ -527,7 +527,7 @@ namespace SellaFen.Forms.Views.Details
                     stkOutOfPocketCosts.IsVisible = false;
                     stkExpectedFamilyContribution.IsVisible = false;
                 }
-                else if (int.Parse(selectListItem.Value) == 3)
+                else if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = false;
                     stkNumberOfFamilyMembersInCollege.IsVisible = false;
@@ -539,7 +539,7 @@ namespace SellaFen.Forms.Views.Details
                     stkOutOfPocketCosts.IsVisible = false;
                     stkExpectedFamilyContribution.IsVisible = true;
                 }
-                else if (int.Parse(selectListItem.Value) == 1 || int.Parse(selectListItem.Value) == 2)
+                else if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED || int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_FULL)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = true;
                     stkNumberOfFamilyMembersInCollege.IsVisible = true;
