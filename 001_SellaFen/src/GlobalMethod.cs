@@ -885,7 +885,7 @@ namespace SellaFen
 
                 var response = await ExecuteRequest<SelectListCollection>("util/pickList/Contribution", true);
                 if (response != null && response.values != null && response.values.Count > 0) {
-                    response.values.Insert(0, new SelectListItem() { Value = ((int)-1).ToString(), Text = "I don't know. Estimate for me" });
+                    response.values.Insert(0, new SelectListItem() { Value = Constants.AUTOESTIMATE_VALUE.ToString(), Text = "I don't know. Estimate for me" });
                     return response.values;
                 }
             }
@@ -1020,7 +1020,7 @@ namespace SellaFen
                 var response = await ExecuteRequest<RootObjectSATScore>("util/pickList/SAT", true);
                 if (response != null && response.values != null && response.values.Count > 0) {
                     int intVal;
-                    var filterReponse = response.values.Where(m => int.TryParse(m.Value, out intVal) && intVal <= 1600);
+                    var filterReponse = response.values.Where(m => int.TryParse(m.Value, out intVal) && intVal <= Constants.SATSCORE_1600_LIMIT);
                     response.values = new ObservableCollection<SATScore>(filterReponse);
                     return response.values;
                 }

@@ -305,7 +305,7 @@ namespace SellaFen
                 // -1 means the user has not chosen an amount, and it is stored as null. So this
                 // property never holds -1, and the -1 check in CreateUpdateProfileParam never
                 // matches.
-                _familyStatedMaximumPossibleContribution = (value == -1) ? null : value;
+                _familyStatedMaximumPossibleContribution = (value == Constants.AUTOESTIMATE_VALUE) ? null : value;
             }
         }
 
@@ -1161,7 +1161,7 @@ namespace SellaFen
                     StudentTotalAssets = StudentTotalAssets,
                     FinancialDetailLevel = FinancialDetailLevel,
 
-                    FamilyStatedMaximumPossibleContribution = FamilyStatedMaximumPossibleContribution == -1 ? this.ExpectedFamilyContribution : FamilyStatedMaximumPossibleContribution,
+                    FamilyStatedMaximumPossibleContribution = FamilyStatedMaximumPossibleContribution == Constants.AUTOESTIMATE_VALUE ? this.ExpectedFamilyContribution : FamilyStatedMaximumPossibleContribution,
 
                     step = GlobalMethod.GetCompleteStep(Constants.REGISTRATION_STEP_COMPLETE_FAMILY)
                 };
@@ -1819,7 +1819,7 @@ namespace SellaFen
                 }
 
                 // The upper limit is $300,000. Zero and negative values pass this check.
-                if (KnownEFC > 300000)
+                if (KnownEFC > Constants.KNOWNEFC_MAX)
                 {
                     throw new ValidateException("Expected family contribution cannot exceed $300,000");
                 }

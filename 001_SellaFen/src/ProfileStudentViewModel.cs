@@ -434,7 +434,7 @@ namespace SellaFen
                         throw new ValidateException("GPA Unweighted is required.");
                     }
 
-                    var gpaMaxAllowed = GlobalMethod.GPAMaxAllowed(4D);
+                    var gpaMaxAllowed = GlobalMethod.GPAMaxAllowed(Constants.GPA_UNWEIGHTED_MAX);
                     if (GpaUnweighted > gpaMaxAllowed)
                     {
                         throw new ValidateException(string.Format("GPA Unweighted must not exceed {0}", gpaMaxAllowed));

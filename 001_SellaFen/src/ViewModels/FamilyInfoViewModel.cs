@@ -596,7 +596,7 @@ namespace SellaFen.ViewModels
 
 					// Values are capped at 300,000 inclusive; 300000 passes and 300001 is refused.
 					// Negative values are not checked here.
-					if (this.KnownEFC > 300000)
+					if (this.KnownEFC > Constants.KNOWNEFC_MAX)
 					{
 						DialogService.Alert("Expected family contribution cannot exceed $300,000");
 						return;

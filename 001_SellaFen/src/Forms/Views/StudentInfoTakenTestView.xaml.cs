@@ -191,21 +191,21 @@ namespace SellaFen.Forms.Views
             if (_profileViewModel.profileStudentInfoViewModel.TestTypeText != null)
             {
                 pkrTestsTaken.SelectedItem = _profileViewModel.profileStudentInfoViewModel.TestTypeText;
-                var _selectedTestTtpe = _profileViewModel.profileStudentInfoViewModel.TestType;
+                var selectedTestType = _profileViewModel.profileStudentInfoViewModel.TestType;
                 // The visibility here is keyed on the numeric TestType, while
                 // Event_TestsTakenSelected keys on the item text; the two mappings have to be kept
                 // in step.
-                if (_selectedTestTtpe == 0)
+                if (selectedTestType == Constants.INT_TESTSCORETYPE_ACT)
                 {
                     stkActControls.IsVisible = true;
                     stkSatControls.IsVisible = false;
                 }
-                else if (_selectedTestTtpe == 1)
+                else if (selectedTestType == Constants.INT_TESTSCORETYPE_SAT)
                 {
                     stkActControls.IsVisible = false;
                     stkSatControls.IsVisible = true;
                 }
-                else if (_selectedTestTtpe == 2)
+                else if (selectedTestType == Constants.INT_TESTSCORETYPE_BOTH)
                 {
                     stkActControls.IsVisible = true;
                     stkSatControls.IsVisible = true;

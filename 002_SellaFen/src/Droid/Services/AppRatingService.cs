@@ -37,7 +37,7 @@ namespace SellaFen.Droid.Services
 
         // Set the desired number of events,
         //     Set these to desired values to change the number of events required for each prompt .
-        private int _eventLimits  = 13;
+        private int _eventLimits  = Constants.RATING_EVENTLIMIT;
         // Set the desired number of days the app has been used,
         private int _usageLimits = 4;
         // Set the desired number of events used,

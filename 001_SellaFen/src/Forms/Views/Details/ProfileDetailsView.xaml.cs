@@ -365,7 +365,7 @@ namespace SellaFen.Forms.Views.Details
             UpdateTestsTaken();
 
             // A missing GpaType counts as 0 here and checks the weighted option.
-            if(_viewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == 0)
+            if(_viewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == Constants.INT_GPATYPE_WEIGHTED)
             {
                 rdoGpaWeighted.IsChecked = true;
             } else
@@ -458,7 +458,7 @@ namespace SellaFen.Forms.Views.Details
         /// </summary>
         private void UpdateGpaType()
         {
-            if (_viewModel.profileStudentInfoViewModel.GpaType == 0)
+            if (_viewModel.profileStudentInfoViewModel.GpaType == Constants.INT_GPATYPE_WEIGHTED)
             {
                 stkGpaUnweighted.IsVisible = false;
                 stkGpaWeighted.IsVisible = true;
@@ -479,17 +479,17 @@ namespace SellaFen.Forms.Views.Details
         private void UpdateTestsTaken()
         {
             int? selectedTestTaken = _viewModel.profileStudentInfoViewModel.TestType;
-            if (selectedTestTaken == 0)
+            if (selectedTestTaken == Constants.INT_TESTSCORETYPE_ACT)
             {
                 stkActScore.IsVisible = true;
                 stkSatScore.IsVisible = false;
             }
-            else if (selectedTestTaken == 1)
+            else if (selectedTestTaken == Constants.INT_TESTSCORETYPE_SAT)
             {
                 stkActScore.IsVisible = false;
                 stkSatScore.IsVisible = true;
             }
-            else if (selectedTestTaken == 2)
+            else if (selectedTestTaken == Constants.INT_TESTSCORETYPE_BOTH)
             {
                 stkActScore.IsVisible = true;
                 stkSatScore.IsVisible = true;
