@@ -139,8 +139,8 @@ namespace SellaFen.ViewModels {
                 Tools.callFromService = "PostRequest";
                 searchText = GlobalMethod.CleanRequestParameter(searchText);
 
-                // Odd names are kept as they stand; the request wraps the cleaned search text.
-                var request = new bb<string>(searchText);
+                // The request wraps the cleaned search text.
+                var request = new NameRequest<string>(searchText);
                 var ret_val = await GlobalMethod.ExecuteRequestOData<RootObjectSearchSchoolName>("FindCollegesByName", request, true, false);
                 if (ret_val == null) {
                     throw new RestResponseException(null, "No results found.");

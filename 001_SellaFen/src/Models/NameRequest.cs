@@ -3,11 +3,11 @@ namespace SellaFen.Models
     /// <summary>
     /// A one-field request body: { "Name": value }.
     /// </summary>
-    public class bb<T>
+    public class NameRequest<T>
     {
         public T Name { get; set; }
 
-        public bb(T name)
+        public NameRequest(T name)
         {
             Name = name;
         }
