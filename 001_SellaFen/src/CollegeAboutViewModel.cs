@@ -136,7 +136,7 @@ namespace SellaFen
 				if (GlobalMethod.IsLoggedIn()) {
 					DialogService.ShowLoading(SellaFen.Data.Tools.DefaultLoadingDialogText);
 					var wasFav = IsFav;
-					var resp = await GetFavList();
+					var resp = await ToggleFavorite();
 
 					// True means the college was added; false covers both a removal and a failed
 					// request, told apart by whether IsFav changed.
@@ -195,7 +195,7 @@ namespace SellaFen
 		/// Method to update IsFav
 		/// </summary>
 		/// <returns>true if SUCCESSFULLY ADDED</returns>
-		public async System.Threading.Tasks.Task<bool> GetFavList()
+		public async System.Threading.Tasks.Task<bool> ToggleFavorite()
 		{			
 			var favResult = false;
 
@@ -308,11 +308,11 @@ namespace SellaFen
 		{
 			get
 			{
-				return new Command(EventAcceptanceOddPopupCommandAsync);
+				return new Command(EventAcceptanceOddPopupCommand);
 			}
 		}
 
-		private void EventAcceptanceOddPopupCommandAsync()
+		private void EventAcceptanceOddPopupCommand()
 		{
 			// Falls back to "this college" when no detail or display name is loaded.
 			DialogService.Alert("This rating is estimated based on how your test score & high school grades compare to students attending " + (CollegeDetail?.CollegeDisplayName ?? "this college") + ". We do not provide a specific chance of acceptance because many factors affect admission chances such as your extracurricular activities, interviews, application essays and the recruitment goals of each college.", "Acceptance Odds", "Close");

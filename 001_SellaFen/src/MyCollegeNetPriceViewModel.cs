@@ -155,22 +155,22 @@ namespace SellaFen
                 if (isTokenValid == true)
                 {
                     var postalCode = string.Empty;
-                    var x = 0.0;
-                    var y = 0.0;
+                    var latitude = 0.0;
+                    var longitude = 0.0;
                     // Device coordinates take precedence over the postal code. With neither, Zip
                     // is empty and Lat/Lon stay 0.
                     if (Tools.curr_coordinates.IsValid)
                     {
                         // A failed parse leaves the value at 0.
-                        Double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out x);
-                        Double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out y);
+                        Double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out latitude);
+                        Double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out longitude);
                     }
                     else if (!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         postalCode = Tools.PostalCode;
                     }
 
-                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={x.ToString(CultureInfo.InvariantCulture)},Lon={y.ToString(CultureInfo.InvariantCulture)})", "GET");
+                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={latitude.ToString(CultureInfo.InvariantCulture)},Lon={longitude.ToString(CultureInfo.InvariantCulture)})", "GET");
                     if (rest_response_instance != null && rest_response_instance.status_code == Tools.successfull_api)
                     {
                         Tools.callFromService = "SuggetedViewModel";

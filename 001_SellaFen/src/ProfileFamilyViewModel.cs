@@ -1271,8 +1271,8 @@ namespace SellaFen
                     return strResponse;
                 }
 
-                var ejdata = Data.Tools.deserialize_json<Error_Response>(response.response_body);
-                throw new RestResponseException(response, ejdata.Error);
+                var errorResponse = Data.Tools.deserialize_json<Error_Response>(response.response_body);
+                throw new RestResponseException(response, errorResponse.Error);
             }
             catch(Exception ex)
             {

@@ -383,7 +383,7 @@ namespace SellaFen
             }
             // When the birth date is today or later, the alert is shown and Validate returns
             // normally instead of throwing, so Update goes on to save.
-            if (IsDateBeforeOrToday(StudentBirthday.Value))
+            if (IsTodayOrLater(StudentBirthday.Value))
             {
                 DialogService.Alert("Birthdate should not be future date!!", myOkText: "OK");
                 return;
@@ -1373,9 +1373,9 @@ namespace SellaFen
         }
         /// <summary>
         /// Returns true for today or any later date, which is the case Validate treats as an
-        /// invalid birth date; the name reads the other way round.
+        /// invalid birth date.
         /// </summary>
-        public bool IsDateBeforeOrToday(DateTime inputDate)
+        public bool IsTodayOrLater(DateTime inputDate)
         {
             return DateTime.Today <= inputDate;
         }

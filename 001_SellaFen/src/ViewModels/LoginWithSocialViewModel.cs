@@ -66,9 +66,9 @@ namespace SellaFen.ViewModels
         {
 
             
-            bool b = await GlobalMethod.SetLocationCoordinates();
+            bool hasLocation = await GlobalMethod.SetLocationCoordinates();
 
-            if (b == true)
+            if (hasLocation == true)
             {
                 if (Tools.curr_coordinates.IsValid == false)
                 {

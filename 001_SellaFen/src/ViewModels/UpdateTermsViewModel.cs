@@ -103,9 +103,9 @@ namespace SellaFen.ViewModels
                         throw new RestResponseException(response);
                     }
 
-                    var obj = await GlobalMethod.ExecuteRequest<bool>($"configure/outdatedTermsOfService/{Tools.default_UserGuid}", true);
+                    var termsStillOutdated = await GlobalMethod.ExecuteRequest<bool>($"configure/outdatedTermsOfService/{Tools.default_UserGuid}", true);
 
-                    if (obj)
+                    if (termsStillOutdated)
                     {
                         DialogService.HideLoading();
                         DialogService.Alert("Error encountered during of processing. Please try again again later.");
