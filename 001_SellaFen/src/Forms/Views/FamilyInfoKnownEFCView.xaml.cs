@@ -51,7 +51,7 @@ namespace SellaFen.Forms.Views
                 GlobalMethod.DialogService.ShowLoading(SellaFen.Data.Tools.DefaultLoadingDialogText);
                 if (GlobalMethod.IsLoggedIn())
                 {
-                    _profileViewModel.Init(CallbackMethod);
+                    _profileViewModel.Init(AutoFillKnownEFC);
                 }
                 else
                 {
@@ -95,7 +95,7 @@ namespace SellaFen.Forms.Views
         }
 
         #endregion
-        private void CallbackMethod()
+        private void AutoFillKnownEFC()
         {
             // Runs as the Init callback, so the field is filled only after the profile has loaded;
             // a null contribution leaves whatever the user already typed.

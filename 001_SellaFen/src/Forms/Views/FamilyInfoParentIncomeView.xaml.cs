@@ -158,17 +158,17 @@ namespace SellaFen.Forms.Views
                         // A Value that is not an integer makes int.Parse throw; the catch then
                         // reports it and leaves the picker unselected, while the asset picker is
                         // still filled because it has its own try block.
-                        int value = int.Parse(parentIncome.Value);
-                        int value2 = 0;
+                        int currentValue = int.Parse(parentIncome.Value);
+                        int lastValue = 0;
                         if (i != 0)
                         {
-                            value2 = int.Parse(_viewModel.ParentIncomes[i-1].Value);
+                            lastValue = int.Parse(_viewModel.ParentIncomes[i-1].Value);
                         }
                         // The first band has no lower bound, so zero or negative saved income
                         // lands here. Example: bounds 30000 and 60000, income 45000 skips the
                         // first entry and matches the second, since 45000 <= 60000 and 45000 >
                         // 30000.
-                        if (i == 0 && income <= value)
+                        if (i == 0 && income <= currentValue)
                         {
                             // Setting SelectedItem raises SelectedIndexChanged, so
                             // Event_AnnualIncomeChanged stores the matching ParentIncome and may
@@ -184,7 +184,7 @@ namespace SellaFen.Forms.Views
                             pkrAnnualIncome.SelectedItem = parentIncome.Text;
                             break;
                         }
-                        if (income <= value && income > value2)
+                        if (income <= currentValue && income > lastValue)
                         {
                             pkrAnnualIncome.SelectedItem = parentIncome.Text;
                             break;
@@ -206,13 +206,13 @@ namespace SellaFen.Forms.Views
                     int i = 0;
                     foreach (var parentAsset in _viewModel.AssetSelectList)
                     {
-                        int value = int.Parse(parentAsset.Value);
-                        int value2 = 0;
+                        int currentValue = int.Parse(parentAsset.Value);
+                        int lastValue = 0;
                         if (i != 0)
                         {
-                            value2 = int.Parse(_viewModel.AssetSelectList[i-1].Value);
+                            lastValue = int.Parse(_viewModel.AssetSelectList[i-1].Value);
                         }
-                        if (i == 0 && asset <= value)
+                        if (i == 0 && asset <= currentValue)
                         {
                             pkrAssetsInfo.SelectedItem = parentAsset.Text;
                             break;
@@ -222,7 +222,7 @@ namespace SellaFen.Forms.Views
                             pkrAssetsInfo.SelectedItem = parentAsset.Text;
                             break;
                         }
-                        if (asset <= value && asset > value2)
+                        if (asset <= currentValue && asset > lastValue)
                         {
                             pkrAssetsInfo.SelectedItem = parentAsset.Text;
                             break;

@@ -88,7 +88,7 @@ namespace SellaFen.Forms.Views
             _viewModel.TooltipPopupCommand.Execute(sender);
         }
 
-        public void Event_NumberOfFamilyMembersChanged(object sender, EventArgs e)
+        public void Event_MaritalStatusChanged(object sender, EventArgs e)
         {
             var selectedText = pkrMaritalStatusChanged.SelectedItem as string;
             // The match is by display text; with no match the status becomes null, yet Next is

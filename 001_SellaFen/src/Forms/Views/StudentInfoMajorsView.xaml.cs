@@ -264,9 +264,9 @@ namespace SellaFen.Forms.Views
             // without a duplicate check, so this runs only once, from Init.
             if (getSelectedMajor != null && getSelectedMajor.Count > 0)
             {
-                foreach (var written in getSelectedMajor)
+                foreach (var major in getSelectedMajor)
                 {
-                    _getSelectedMajorList.Add(written);
+                    _getSelectedMajorList.Add(major);
                 }
             }
         }

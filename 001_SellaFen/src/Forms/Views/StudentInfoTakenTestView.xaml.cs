@@ -39,7 +39,7 @@ namespace SellaFen.Forms.Views
                 lblTakenTestsCaption.Text = _viewModel.CaptionTest;
                 lblActTestScoreCaption.Text = _viewModel.CaptionTestACT;
                 lblSatTestScoreCaption.Text = _viewModel.CaptionTestSAT;
-                // Sets the same caption as line 43 again.
+                // Sets the same caption as above again.
                 lblTakenTestsCaption.Text = _viewModel.CaptionTest;
 
                 // Only works when the app's main page is a NavigationPage; anything else throws

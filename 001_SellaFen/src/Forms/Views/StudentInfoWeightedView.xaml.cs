@@ -154,12 +154,12 @@ namespace SellaFen.Forms.Views
             GlobalMethod.DialogService.HideLoading();
             // GpaType 0 is treated as weighted; a missing GpaType also counts as 0, so it lands in
             // the weighted branch.
-            var GpaWeighted = _profileViewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == Constants.INT_GPATYPE_WEIGHTED;
+            var isWeighted = _profileViewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == Constants.INT_GPATYPE_WEIGHTED;
             // Max GPA is filled before the radio buttons change, so the validity check their
             // CheckedChanged handler runs already sees it when Weighted gets checked. A missing
             // value shows as "0", which counts as filled.
             entMaxGpa.Text = _profileViewModel.profileStudentInfoViewModel.GpaMaxWeighted.GetValueOrDefault().ToString();
-            if (GpaWeighted)
+            if (isWeighted)
             {
                 // Setting IsChecked raises Event_RadioButtonChecked, which shows or hides the max
                 // GPA row and the Next button.
