@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using SellaFen.Data;
@@ -110,12 +109,12 @@ namespace SellaFen.Forms.Views
 
         public void Event_FinancialDetailChanged(Object sender, EventArgs e){
             try{
-                RadioButton checkboxResult = sender as RadioButton;
+                RadioButton radioButton = sender as RadioButton;
 
                 // CheckedChanged fires for the button being cleared as well as the one being
                 // checked; only the checked one updates the selection.
-                if(checkboxResult.IsChecked){
-                    var selectedText = checkboxResult.Value;
+                if(radioButton.IsChecked){
+                    var selectedText = radioButton.Value;
 
                     // Options are matched by display text, so two levels with the same Text
                     // resolve to the first; no match leaves the item null while Next still shows.
@@ -140,7 +139,7 @@ namespace SellaFen.Forms.Views
                 // The info button is always added to the grid after the radio button, so child 0
                 // of its parent grid is the option it belongs to; reordering the Children.Add
                 // calls breaks this lookup.
-                RadioButton radioButtonOption = (((sender as Button).Parent as Grid).Children as IList<View>)[0] as RadioButton;
+                RadioButton radioButtonOption = ((sender as Button).Parent as Grid).Children[0] as RadioButton;
                 string infoText = _viewModel.GetInfoForDetailLevelString(radioButtonOption.Value as string);
                 GlobalMethod.DialogService.Alert(infoText);
             }
@@ -167,7 +166,7 @@ namespace SellaFen.Forms.Views
                 // Every child of stkOptions is built by the constructor as a grid whose first
                 // child is the option's radio button; adding any other view to stkOptions makes
                 // this cast yield null.
-                RadioButton radioButtonOption = ((child as Grid).Children as IList<View>)[0] as RadioButton;
+                RadioButton radioButtonOption = (child as Grid).Children[0] as RadioButton;
                 if(selectedDetailLevelText.Equals((string) radioButtonOption.Value)){
                     // Setting IsChecked raises CheckedChanged, so the view model item is set and
                     // Next is shown just as for a user tap. Only the first matching text is

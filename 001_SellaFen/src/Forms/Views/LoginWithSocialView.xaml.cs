@@ -12,7 +12,7 @@ namespace SellaFen.Forms.Views
 
             // Recolors the app-wide main page's bar and does not restore it; skipped unless
             // MainPage is a NavigationPage.
-            if ((Application.Current.MainPage as NavigationPage) is NavigationPage page)
+            if (Application.Current.MainPage is NavigationPage page)
             {
                 page.BarBackgroundColor = Color.White;
                 page.BarTextColor = Color.Black;

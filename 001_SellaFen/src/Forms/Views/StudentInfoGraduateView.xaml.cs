@@ -91,8 +91,7 @@ namespace SellaFen.Forms.Views
         {
             // Matches the picked text back to its GradYears entry; if no item is selected or
             // nothing matches, GradYear is set to null before NextCommand runs.
-            var GradYear = _viewModel.GradYears.FirstOrDefault(x => x.Text == (string)pkrGraduateInfo.SelectedItem);
-            _viewModel.GradYear = GradYear;
+            _viewModel.GradYear = _viewModel.GradYears.FirstOrDefault(x => x.Text == (string)pkrGraduateInfo.SelectedItem);
             _viewModel.NextCommand.Execute(sender);
         }
 
