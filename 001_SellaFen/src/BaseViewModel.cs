@@ -320,9 +320,7 @@ namespace SellaFen
             if (!this.NavbarButtons.Any())
                 this.AddDefaultNavButtons();
             this.RemoveContextualNavButtons();
-            var currentModel = model;
-
-            this.AddContextualNavButtons(currentModel.GetContextualNavButtons());
+            this.AddContextualNavButtons(model.GetContextualNavButtons());
         }
         #endregion 
 

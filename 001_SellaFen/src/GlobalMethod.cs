@@ -425,8 +425,7 @@ namespace SellaFen
                 throw new InvalidTokenException("No valid active token");
             }
 
-            var response = await Tools.rest_client(Tools.url_endpoint + "configure/scenario/" + Tools.default_UserGuid, "POST", null, null, null, null, null, inputModel, ignoreNull);
-            return response;
+            return await Tools.rest_client(Tools.url_endpoint + "configure/scenario/" + Tools.default_UserGuid, "POST", null, null, null, null, null, inputModel, ignoreNull);
         }
 
         public static Advertisement GetAdvertisement(string advertisementId) {
@@ -726,7 +725,7 @@ namespace SellaFen
         public async static Task<ObservableCollection<SearchMajors>> SearchMajors(string strSearch, string AddedMajors) {
             var inputModel = new { Name = strSearch, AddedMajors = AddedMajors };
             Tools.callFromService = "PostRequest";
-            string route = string.Format("{0}", "util/FindMajors");
+            string route = "util/FindMajors";
             var results = new ObservableCollection<SearchMajors>();
             var result = await ExecuteRequest<RootObjectSearchMajors>(route, inputModel, true, true);
             if (result != null && result.values != null && result.values.Count > 0) {
@@ -737,7 +736,7 @@ namespace SellaFen
         }
 
         public async static Task<ObservableCollection<SearchMajors>> GetMajors(string strSearch) {
-            string route = string.Format("{0}", "util/FindMajorsByCipCodes");
+            string route = "util/FindMajorsByCipCodes";
             var results = new ObservableCollection<SearchMajors>();
 
             if (!string.IsNullOrEmpty(strSearch)) {
@@ -1037,8 +1036,6 @@ namespace SellaFen
         }
 
         public async static Task<RootObjectNearYouCollege> GetNearCollegesForUser(string userGuid, string latitude, string longitude) {
-            var colleges = new RootObjectNearYouCollege();
-
             var authenticationUpdate = await UpdateAuthorizationToken();
             if (!authenticationUpdate) {
                 throw new UnauthorizedAccessException("Authentication failed!");
@@ -1048,8 +1045,6 @@ namespace SellaFen
         }
 
         public async static Task<RootObjectNearYouCollege> GetNearCollegesForUser(string userGuid, string zipCode) {
-            var colleges = new RootObjectNearYouCollege();
-
             var authenticationUpdate = await UpdateAuthorizationToken();
             if (!authenticationUpdate) {
                 throw new UnauthorizedAccessException("Authentication failed!");
@@ -1436,8 +1431,6 @@ namespace SellaFen
             try
             {
                 Tools.callFromService = "AppleLoginService";
-
-                var uLogin = new UserLogin();
 
                 var response = await Tools.rest_client(Tools.url_endpoint + "account/appleRegister", "POST",
                 email, null, userName, firstName, lastName, null);

@@ -384,7 +384,7 @@ namespace SellaFen
                 // Shown when no amount is stored, or when the stored amount is not in
                 // ContributionSelectList. FillUserDetails snaps the saved amount to the closest
                 // list value so that it can be found here.
-                return string.Format("I don't know. Estimate for me");
+                return "I don't know. Estimate for me";
             }
         }
 
@@ -626,7 +626,7 @@ namespace SellaFen
                 {
                     // Setting the level starts a new estimate, as the FinancialDetailLevel setter
                     // shows.
-                    FinancialDetailLevel = (short)Convert.ToInt16(_financialDetailLevelItem.Value);
+                    FinancialDetailLevel = Convert.ToInt16(_financialDetailLevelItem.Value);
                 }
             }
         }

@@ -1555,8 +1555,7 @@ namespace SellaFen
                         if (!string.IsNullOrEmpty(state))
                         {
                             this.StateOfResidency = state;
-                            string stateName = await this.GetResidencyStateName(this.StateOfResidency);
-                            this.StateOfResidencyText = stateName;
+                            this.StateOfResidencyText = await this.GetResidencyStateName(this.StateOfResidency);
                         }
                     }
                     catch (Exception ex)

@@ -185,7 +185,7 @@ namespace SellaFen.Models
         {
             get
             {
-                return string.Format("{0:n0}", Convert.ToInt32(TotalNumberStudents));
+                return string.Format("{0:n0}", TotalNumberStudents);
             }
         }
 
@@ -193,7 +193,7 @@ namespace SellaFen.Models
         {
             get
             {
-                return string.Format("{0:n0}", Convert.ToInt32(NumberUndergraduateStudents));
+                return string.Format("{0:n0}", NumberUndergraduateStudents);
             }
         }
 
@@ -201,7 +201,7 @@ namespace SellaFen.Models
         {
             get
             {
-                return string.Format("{0:n0}", Convert.ToInt32(NumberGraduateStudents));
+                return string.Format("{0:n0}", NumberGraduateStudents);
             }
         }
 

@@ -86,7 +86,6 @@ namespace SellaFen.Services
             catch (Exception ex)
             {
                 LogHelper.Log(ex.StackTrace);
-                string errorMessage = ex.Message;
             }
             return false;
         }

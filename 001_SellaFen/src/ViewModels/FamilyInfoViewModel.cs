@@ -1655,8 +1655,8 @@ namespace SellaFen.ViewModels
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						// The values are already int; this copies them to the shared store, which
 						// is the source of the saved payload.
-						Data.Tools.parentTotalIncome = Convert.ToInt32(this.ParentTotalIncome.Value);
-						Data.Tools.parentTotalAssets = Convert.ToInt32(this.ParentTotalAssets.Value);
+						Data.Tools.parentTotalIncome = this.ParentTotalIncome.Value;
+						Data.Tools.parentTotalAssets = this.ParentTotalAssets.Value;
 						await SavePartial(new { Data.Tools.parentTotalIncome, Data.Tools.parentTotalAssets, LastRegistrationStep = Constants.REGISTRATION_STEP_PARENTINCOME }, Constants.REGISTRATION_STEP_PARENTINCOME);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_PARENTINCOME");
 						if (Data.Tools.parentTotalIncome.HasValue)

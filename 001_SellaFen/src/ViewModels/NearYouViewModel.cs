@@ -464,8 +464,7 @@ namespace SellaFen.ViewModels
                     if (!IsLoggedIn)
                     {
                         nearCollege.GiftAid = nearCollege.AverageScholarshipGrant;
-                        var captionText = "Typical scholarship";
-                        nearCollege.lblScholarshipCaption = captionText;
+                        nearCollege.lblScholarshipCaption = "Typical scholarship";
                     }
                     else
                     {

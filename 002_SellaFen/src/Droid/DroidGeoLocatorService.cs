@@ -152,8 +152,6 @@ namespace SellaFen.Droid
                     // returned.
                     if (!_locator.IsListening)
                     {
-                        TimeSpan time = new TimeSpan(0, 5, 0);
-
                         // Uses the cached last fix rather than a fresh reading, so the result may
                         // be stale or null on a device with no history.
                         Position position = await _locator.GetLastKnownLocationAsync();
@@ -185,7 +183,6 @@ namespace SellaFen.Droid
                 // Every failure, including the not-enabled exception thrown above, ends here and
                 // returns false, so callers never see it.
                 LogHelper.Log(ex.StackTrace);
-                String message = ex.Message;
                 return false;
             }
         }
