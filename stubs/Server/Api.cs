@@ -214,7 +214,7 @@ namespace SellaFen.Server
 
 		public static void Map(WebApplication app, Store s)
 		{
-			// ---- 1. auth and tokens
+			// ---- auth and tokens
 
 			app.MapPost("/api/auth/headerTokenWithExpiration", async (HttpContext c) => {
 				var b = await Body(c);
@@ -241,7 +241,7 @@ namespace SellaFen.Server
 			app.MapGet("/api/auth/getUserGuIdByFBToken", (HttpContext c) =>
 				Denied(c, s) ?? (Social(s, "facebook", c.Request.Query["fbToken"]) is Account a ? Json(a.Guid) : Error(404, "Facebook account is not registered")));
 
-			// ---- 2. accounts
+			// ---- accounts
 
 			app.MapPost("/api/account/register", async (HttpContext c) => {
 				var b = await Body(c);
@@ -319,7 +319,7 @@ namespace SellaFen.Server
 				return Json(a.Guid);
 			});
 
-			// ---- 3. scenario and terms
+			// ---- scenario and terms
 
 			app.MapPost("/api/configure/scenario/{guid}", async (HttpContext c, string guid) => {
 				var a = s.ByGuid(guid);
@@ -337,7 +337,7 @@ namespace SellaFen.Server
 			app.MapGet("/api/configure/outdatedTermsOfService/{guid}", (HttpContext c, string guid) =>
 				Denied(c, s) ?? (s.ByGuid(guid) is Account a ? Json(!a.UpdatedTermsOfService) : Error(404, "Unknown user")));
 
-			// ---- 4. pick lists and lookups
+			// ---- pick lists and lookups
 
 			app.MapGet("/api/util/pickList/{name}", (HttpContext c, string name) => {
 				if (Denied(c, s) is IResult denied) return denied;
@@ -361,7 +361,7 @@ namespace SellaFen.Server
 				Denied(c, s) ?? (s.Zips.Where(z => string.Equals(z.State, state, NoCase)).OrderByDescending(z => z.Largest).FirstOrDefault() is ZipCode z
 					? Json(z.Zip) : Error(404, "No zip code known for " + state)));
 
-			// ---- 5. college details, favourites, ads
+			// ---- college details, favourites, ads
 
 			app.MapGet("/api/reports/details/{id}", (HttpContext c, int id) => {
 				var college = s.Colleges.FirstOrDefault(x => x.Id == id);
@@ -393,7 +393,7 @@ namespace SellaFen.Server
 				}).ToList()
 			}));
 
-			// ---- 7. feedback, 8. device registration
+			// ---- feedback, device registration
 
 			app.MapPost("/api/feedback/app", async (HttpContext c) => {
 				var b = await Body(c);
@@ -411,7 +411,7 @@ namespace SellaFen.Server
 				return Json("OK");
 			});
 
-			// ---- 6. OData-style queries: Name(Key=value,...) in the path
+			// ---- OData-style queries: Name(Key=value,...) in the path
 
 			app.MapMethods("/odata/{**call}", new[] { "GET", "POST" }, async (HttpContext c) => {
 				var (name, args) = ParseCall(c.Request.Path.Value.Substring("/odata/".Length));
@@ -467,7 +467,7 @@ namespace SellaFen.Server
 				return ODataError(404, "Unknown function " + name);
 			});
 
-			// ---- 9. the sign-in providers' profile lookups (stand-ins for Facebook Graph "me" and Google userinfo)
+			// ---- the sign-in providers' profile lookups (stand-ins for Facebook Graph "me" and Google userinfo)
 
 			app.MapGet("/facebook/me", (HttpContext c) => {
 				string token = c.Request.Query["access_token"], email = TokenEmail("facebook", token);

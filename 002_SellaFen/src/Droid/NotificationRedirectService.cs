@@ -24,11 +24,11 @@ namespace SellaFen.Droid
                 // A missing extra gives null, which makes Parse throw; the catch below only logs
                 // it.
                 var url = Android.Net.Uri.Parse(targetUrl);
-                var intentA = new Intent(Intent.ActionView, url);
+                var viewIntent = new Intent(Intent.ActionView, url);
 
                 // NewTask is needed to start an activity from a service context.
-                intentA.AddFlags(ActivityFlags.NewTask);
-                StartActivity(intentA);
+                viewIntent.AddFlags(ActivityFlags.NewTask);
+                StartActivity(viewIntent);
             }
             catch (Exception ex)
             {

@@ -10,12 +10,12 @@ namespace SellaFen.Droid.Services
         {
             var context = Application.Context;
             var uri = Android.Net.Uri.Parse(url);
-            var myAction = new Intent(Intent.ActionView, uri);
+            var viewIntent = new Intent(Intent.ActionView, uri);
             // NewTask is required because the application context, not an activity, starts the
             // activity.
-            myAction.AddFlags(ActivityFlags.NewTask);
+            viewIntent.AddFlags(ActivityFlags.NewTask);
 
-            context.StartActivity(myAction);
+            context.StartActivity(viewIntent);
         }
     }
 }

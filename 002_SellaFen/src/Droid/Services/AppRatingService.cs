@@ -66,7 +66,7 @@ namespace SellaFen.Droid.Services
                 _auditAppInstance.RemindLaterButtonText = "Remind me later";
                 _auditAppInstance.PositiveButtonText = "Yes, Rate in play store";
                 _auditAppInstance.UserCommentsHint = "Comments or Suggestions.";
-                _auditAppInstance.UserResponded+=_auditAppInterceptInst_UserResponded;
+                _auditAppInstance.UserResponded+=_auditAppInstance_UserResponded;
                 _auditAppInstance.OnValidateUserId = new ValidateUserIndentifier();
                 _auditAppInstance.OnNegativeResponseCallback = new NegativeResponseInterceptCallback(_auditAppInstance);
                 _auditAppInstance.OnPositiveResponseCallback = new PositiveResponseInterceptCallback(_auditAppInstance, this);
@@ -115,7 +115,7 @@ namespace SellaFen.Droid.Services
         /// async void: exceptions after the first await cannot reach the caller, hence the local
         /// catch.
         /// </summary>
-        private async void _auditAppInterceptInst_UserResponded(object sender, UserSuggestionEventArgs e)
+        private async void _auditAppInstance_UserResponded(object sender, UserSuggestionEventArgs e)
         {
             try{
                 if (GlobalMethod.IsLoggedIn())

@@ -18,11 +18,11 @@ namespace Firebase.Messaging
 
 		public static void DeliverToken (Context context)
 		{
-			var service = context.GetSharedPreferences ("com.google.firebase.messaging", FileCreationMode.Private);
-			if (service.GetString ("token", null) != null)
+			var preferences = context.GetSharedPreferences ("com.google.firebase.messaging", FileCreationMode.Private);
+			if (preferences.GetString ("token", null) != null)
 				return;
 			var token = Guid.NewGuid ().ToString ("N");
-			service.Edit ().PutString ("token", token).Commit ();
+			preferences.Edit ().PutString ("token", token).Commit ();
 			AppService ()?.OnNewToken (token);
 		}
 

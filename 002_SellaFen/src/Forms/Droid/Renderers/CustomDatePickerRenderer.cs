@@ -81,10 +81,10 @@ namespace SellaFen.Forms.Droid.Renderers
 
         private void ShowDatePicker()
         {
-            var currentDate = Element.Date.Year;
+            var currentYear = Element.Date.Year;
             var currentMonth = Element.Date.Month;
             var currentDay = Element.Date.Day;
-            CreateDatePicker(currentDate, currentMonth, currentDay);
+            CreateDatePicker(currentYear, currentMonth, currentDay);
             _dialog.Show();
         }
       
