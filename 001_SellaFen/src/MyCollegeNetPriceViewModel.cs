@@ -60,9 +60,9 @@ namespace SellaFen
                 ShowEmptyMessage = false;
                 HideContentMessage();
                     
-                // GetUserDetail also fills SuggestedCollegeList, but the list is deserialized
+                // GetCollegeResults also fills SuggestedCollegeList, but the list is deserialized
                 // again here from the stored response so it matches what is cached in Tools.
-                Tools.StickerPriceResponse = await GetUserDetail();
+                Tools.StickerPriceResponse = await GetCollegeResults();
 
                 var results_sticker_price = Tools.deserialize_json<RootObjectSuggestedCollege>(Tools.StickerPriceResponse);
                 SuggestedCollegeList = results_sticker_price.value;
@@ -142,7 +142,7 @@ namespace SellaFen
         /// Returns the raw response body, or an empty string when the token cannot be refreshed or
         /// the status is not 200. Exceptions are logged and rethrown.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             var strResponse = string.Empty;
             // Tools.callFromService is shared state. It is restored in finally so this call leaves

@@ -46,7 +46,7 @@ namespace SellaFen
             get
             {
                 // True if either a postal code is stored or the device location is known;
-                // GetUserDetail prefers coordinates and falls back to the postal code.
+                // GetCollegeResults prefers coordinates and falls back to the postal code.
                 return !String.IsNullOrEmpty(Tools.PostalCode) || GlobalMethod.HasUserLocation();
             }
         }
@@ -85,9 +85,9 @@ namespace SellaFen
                 ShowEmptyMessage = false;
                 HideContentMessage();
 
-                // GetUserDetail already fills SuggestedCollegeList; the body is parsed a second
+                // GetCollegeResults already fills SuggestedCollegeList; the body is parsed a second
                 // time here so the cached response and the shared list hold the same data.
-                Tools.StickerPriceResponse = await GetUserDetail();
+                Tools.StickerPriceResponse = await GetCollegeResults();
                 RootObjectSuggestedCollege response = Tools.deserialize_json<RootObjectSuggestedCollege>(Tools.StickerPriceResponse);
                 SuggestedCollegeList = response.value;
                 Constants.m_SuggestedCollegeList = response.value;
@@ -182,7 +182,7 @@ namespace SellaFen
         /// Fetches the favourites report for the current user. Returns the raw JSON body on HTTP
         /// 200 and an empty string otherwise, including when the token refresh fails.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             var strResponse = string.Empty;
             try

@@ -359,7 +359,7 @@ namespace SellaFen.ViewModels
                 DialogService.ShowLoading(Tools.DefaultLoadingDialogText);
                 EnableSortingMain = false;
                 HideContentMessage();
-                var results = await GetUserDetail();
+                var results = await GetCollegeResults();
                 if (results != null)
                 {
                     // Assigning NearYouCollegeList also replaces NearYouCollegeListResult, so any
@@ -509,7 +509,7 @@ namespace SellaFen.ViewModels
         /// Returns null when neither coordinates nor a zip code is set, and LoadNearYouCollegeList
         /// then returns false without showing a message.
         /// </summary>
-        public async Task<RootObjectNearYouCollege> GetUserDetail()
+        public async Task<RootObjectNearYouCollege> GetCollegeResults()
         {
             if (GlobalMethod.IsLoggedIn())
             {

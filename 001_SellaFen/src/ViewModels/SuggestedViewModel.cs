@@ -104,7 +104,7 @@ namespace SellaFen.ViewModels
                 EnableSortingMain = false;
                 HideContentMessage();
 
-                var result = await GetUserDetail();
+                var result = await GetCollegeResults();
                  
                 if (!string.IsNullOrEmpty(result))
                 {
@@ -162,7 +162,7 @@ namespace SellaFen.ViewModels
         /// Uses coordinates when they are valid, otherwise the postal code. Parts that are not sent
         /// default to an empty Zip and zero Lat/Lon. Exceptions are rethrown to the caller.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             string strResponse = string.Empty;
             
