@@ -320,9 +320,7 @@ namespace SellaFen
             if (!this.NavbarButtons.Any())
                 this.AddDefaultNavButtons();
             this.RemoveContextualNavButtons();
-            var currentModel = model;
-
-            this.AddContextualNavButtons(currentModel.GetContextualNavButtons());
+            this.AddContextualNavButtons(model.GetContextualNavButtons());
         }
         #endregion 
 
@@ -581,7 +579,7 @@ namespace SellaFen
             {
                 throw new NoResponseException();
             }
-            else if (response.status_code != 200)
+            else if (response.status_code != Tools.successfull_api)
             {
                 // Any non-200 status throws RestResponseException carrying the parsed error.
                 var errorResponse = Tools.deserialize_json<Error_Response>(response.response_body);

@@ -135,10 +135,11 @@ namespace SellaFen
 			try {
 				if (GlobalMethod.IsLoggedIn()) {
 					DialogService.ShowLoading(SellaFen.Data.Tools.DefaultLoadingDialogText);
-					var resp = await GetFavList();
+					var wasFav = IsFav;
+					var resp = await ToggleFavorite();
 
 					// True means the college was added; false covers both a removal and a failed
-					// request, and both show the removed message.
+					// request, told apart by whether IsFav changed.
 					if (resp) {
 						this.ShowAddCollegeOption = false;
 						this.ShowRemoveCollegeOption = true;
@@ -156,6 +157,8 @@ namespace SellaFen
 							CancelText = "Close"
 						});
 
+					} else if (IsFav == wasFav) {
+						DialogService.Alert("Unable to update your list. Please try again.", "Error", "Close");
 					} else {
 						this.ShowAddCollegeOption = true;
 						this.ShowRemoveCollegeOption = false;
@@ -192,7 +195,7 @@ namespace SellaFen
 		/// Method to update IsFav
 		/// </summary>
 		/// <returns>true if SUCCESSFULLY ADDED</returns>
-		public async System.Threading.Tasks.Task<bool> GetFavList()
+		public async System.Threading.Tasks.Task<bool> ToggleFavorite()
 		{			
 			var favResult = false;
 
@@ -269,9 +272,9 @@ namespace SellaFen
 				if (recheck) {
 					// The target college comes from shared Tools.CollegeId, not from
 					// CollegeDetail.
-					var response = await Tools.rest_client(Tools.url_endpoint + picklistName + Tools.CollegeId + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + Tools.token, "GET");
+					var response = await Tools.rest_client(Tools.url_endpoint + picklistName + Tools.CollegeId + "?userGuid=" + Tools.default_UserGuid + "&authorization=" + WebUtility.UrlEncode(Tools.token), "GET");
 					if (response != null) {
-						if (response.status_code == 200) {
+						if (response.status_code == Tools.successfull_api) {
 							result = true;
 						}
 					}
@@ -305,11 +308,11 @@ namespace SellaFen
 		{
 			get
 			{
-				return new Command(EventAcceptanceOddPopupCommandAsync);
+				return new Command(EventAcceptanceOddPopupCommand);
 			}
 		}
 
-		private void EventAcceptanceOddPopupCommandAsync()
+		private void EventAcceptanceOddPopupCommand()
 		{
 			// Falls back to "this college" when no detail or display name is loaded.
 			DialogService.Alert("This rating is estimated based on how your test score & high school grades compare to students attending " + (CollegeDetail?.CollegeDisplayName ?? "this college") + ". We do not provide a specific chance of acceptance because many factors affect admission chances such as your extracurricular activities, interviews, application essays and the recruitment goals of each college.", "Acceptance Odds", "Close");

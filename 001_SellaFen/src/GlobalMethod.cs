@@ -425,8 +425,7 @@ namespace SellaFen
                 throw new InvalidTokenException("No valid active token");
             }
 
-            var response = await Tools.rest_client(Tools.url_endpoint + "configure/scenario/" + Tools.default_UserGuid, "POST", null, null, null, null, null, inputModel, ignoreNull);
-            return response;
+            return await Tools.rest_client(Tools.url_endpoint + "configure/scenario/" + Tools.default_UserGuid, "POST", null, null, null, null, null, inputModel, ignoreNull);
         }
 
         public static Advertisement GetAdvertisement(string advertisementId) {
@@ -517,7 +516,7 @@ namespace SellaFen
 
             try {
 
-                var urlParamsString = string.Join("&", authorizedParams.Select(x => x.Key + "=" + (x.Value?.ToString())).ToArray());
+                var urlParamsString = string.Join("&", authorizedParams.Select(x => x.Key + "=" + WebUtility.UrlEncode(x.Value?.ToString())).ToArray());
                 response = await Tools.rest_client(Tools.url_endpoint + strUri + "?" + urlParamsString, method, null, null, null, null, null, inputModel, ignoreNull);
             }
             catch(Exception e)
@@ -545,7 +544,7 @@ namespace SellaFen
             }
             
             Tools.RetryAuthorizationCount = 0;
-            if (response.status_code != 200)
+            if (response.status_code != Tools.successfull_api)
             {
                 if (!string.IsNullOrEmpty(response.response_body))
                 {
@@ -603,7 +602,7 @@ namespace SellaFen
                 throw new NoResponseException("Empty Response");
             }
 
-            if (response.status_code != 200) {
+            if (response.status_code != Tools.successfull_api) {
                 var respObj = Tools.deserialize_json<ErrorResponse>(response.response_body);
                 if (respObj != null && respObj.error != null) {
                     throw new RestResponseException(response, respObj.error.message);
@@ -648,7 +647,7 @@ namespace SellaFen
 
             if (string.IsNullOrEmpty(Tools.PostalCode.Trim()) && isCoordinates && Tools.curr_coordinates.IsValid) {
                 var response = await Tools.rest_client("http://api.geonames.org/findNearbyPostalCodesJSON?formatted=true&lat=" + Tools.curr_coordinates.latitude + "&lng=" + Tools.curr_coordinates.longitude + "&maxRows=1&lang=en&username=YOUR_GEONAMES_USERNAME&", "GET");
-                if (response.status_code == 200) {
+                if (response.status_code == Tools.successfull_api) {
                     zipInformation = JsonConvert.DeserializeObject<RootObjectPostalCode>(response.response_body);
                     if (zipInformation != null && zipInformation.postalCodes != null && zipInformation.postalCodes.Count > 0) {
                         return zipInformation.postalCodes[0].postalCode;
@@ -726,7 +725,7 @@ namespace SellaFen
         public async static Task<ObservableCollection<SearchMajors>> SearchMajors(string strSearch, string AddedMajors) {
             var inputModel = new { Name = strSearch, AddedMajors = AddedMajors };
             Tools.callFromService = "PostRequest";
-            string route = string.Format("{0}", "util/FindMajors");
+            string route = "util/FindMajors";
             var results = new ObservableCollection<SearchMajors>();
             var result = await ExecuteRequest<RootObjectSearchMajors>(route, inputModel, true, true);
             if (result != null && result.values != null && result.values.Count > 0) {
@@ -737,7 +736,7 @@ namespace SellaFen
         }
 
         public async static Task<ObservableCollection<SearchMajors>> GetMajors(string strSearch) {
-            string route = string.Format("{0}", "util/FindMajorsByCipCodes");
+            string route = "util/FindMajorsByCipCodes";
             var results = new ObservableCollection<SearchMajors>();
 
             if (!string.IsNullOrEmpty(strSearch)) {
@@ -885,7 +884,7 @@ namespace SellaFen
 
                 var response = await ExecuteRequest<SelectListCollection>("util/pickList/Contribution", true);
                 if (response != null && response.values != null && response.values.Count > 0) {
-                    response.values.Insert(0, new SelectListItem() { Value = ((int)-1).ToString(), Text = "I don't know. Estimate for me" });
+                    response.values.Insert(0, new SelectListItem() { Value = Constants.AUTOESTIMATE_VALUE.ToString(), Text = "I don't know. Estimate for me" });
                     return response.values;
                 }
             }
@@ -1020,7 +1019,7 @@ namespace SellaFen
                 var response = await ExecuteRequest<RootObjectSATScore>("util/pickList/SAT", true);
                 if (response != null && response.values != null && response.values.Count > 0) {
                     int intVal;
-                    var filterReponse = response.values.Where(m => int.TryParse(m.Value, out intVal) && intVal <= 1600);
+                    var filterReponse = response.values.Where(m => int.TryParse(m.Value, out intVal) && intVal <= Constants.SATSCORE_1600_LIMIT);
                     response.values = new ObservableCollection<SATScore>(filterReponse);
                     return response.values;
                 }
@@ -1037,8 +1036,6 @@ namespace SellaFen
         }
 
         public async static Task<RootObjectNearYouCollege> GetNearCollegesForUser(string userGuid, string latitude, string longitude) {
-            var colleges = new RootObjectNearYouCollege();
-
             var authenticationUpdate = await UpdateAuthorizationToken();
             if (!authenticationUpdate) {
                 throw new UnauthorizedAccessException("Authentication failed!");
@@ -1048,8 +1045,6 @@ namespace SellaFen
         }
 
         public async static Task<RootObjectNearYouCollege> GetNearCollegesForUser(string userGuid, string zipCode) {
-            var colleges = new RootObjectNearYouCollege();
-
             var authenticationUpdate = await UpdateAuthorizationToken();
             if (!authenticationUpdate) {
                 throw new UnauthorizedAccessException("Authentication failed!");
@@ -1437,8 +1432,6 @@ namespace SellaFen
             {
                 Tools.callFromService = "AppleLoginService";
 
-                var uLogin = new UserLogin();
-
                 var response = await Tools.rest_client(Tools.url_endpoint + "account/appleRegister", "POST",
                 email, null, userName, firstName, lastName, null);
                 if (response.status_code == Tools.successfull_api)
@@ -1449,12 +1442,13 @@ namespace SellaFen
 
                         SaveHistoryLoggedInEmailAccount(userName);
 
-                        await SaveLastRegistrationStep(1000);
+                        await SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
 
                         await CheckAndSendAPNToken();
 
                         Main.ShowView<MainView>();
                         Main.ShowView<AccountCreatedView>();
+                        retVal = true;
                     }
                 }
                 if (response.status_code == 500)
@@ -1888,32 +1882,32 @@ namespace SellaFen
 
         public static bool IsRegistrationStepCompleted() {
             int lastStep = GetLastRegistrationStep();
-            return (lastStep <= 0 || 50000 == lastStep);
+            return (lastStep <= 0 || Constants.REGISTRATION_STEP_COMPLETE == lastStep);
         }
 
         public static int GetCompleteStep(int completeSet) {
             int lastStep = GetLastRegistrationStep();
             int compStep = lastStep;
-            if (lastStep > 0 && lastStep != 50000) {
+            if (lastStep > 0 && lastStep != Constants.REGISTRATION_STEP_COMPLETE) {
                 if (lastStep > 10000) {
                     lastStep = lastStep - 10000;
                 }
 
                 switch (completeSet) {
-                    case 12000:
-                        if (lastStep == 2700 || lastStep == 50000) {
-                            compStep = 50000;
-                        } else if (lastStep > 1700 && lastStep < 2700) {
+                    case Constants.REGISTRATION_STEP_COMPLETE_STUDENT:
+                        if (lastStep == Constants.REGISTRATION_STEP_LAST_FAMILY || lastStep == Constants.REGISTRATION_STEP_COMPLETE) {
+                            compStep = Constants.REGISTRATION_STEP_COMPLETE;
+                        } else if (lastStep > Constants.REGISTRATION_STEP_LAST_STUDENT && lastStep < Constants.REGISTRATION_STEP_LAST_FAMILY) {
                             compStep = lastStep + 10000;
                         } else {
-                            compStep = 1700;
+                            compStep = Constants.REGISTRATION_STEP_LAST_STUDENT;
                         }
                         break;
-                    case 13000:
-                        if (lastStep < 1700) {
+                    case Constants.REGISTRATION_STEP_COMPLETE_FAMILY:
+                        if (lastStep < Constants.REGISTRATION_STEP_LAST_STUDENT) {
                             compStep = lastStep + 10000;
                         } else {
-                            compStep = 50000;
+                            compStep = Constants.REGISTRATION_STEP_COMPLETE;
                         }
                         break;
                     default:
@@ -1937,44 +1931,44 @@ namespace SellaFen
             }
 
             switch (lastStep) {
-                case 1700: return 2099;
-                case 2099: {
+                case Constants.REGISTRATION_STEP_LAST_STUDENT: return Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL;
+                case Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL: {
                         if (Tools.financialDetailLevel != null && Tools.financialDetailLevel == (int)FinancialDetailLevel.KnownEFC) {
-                            return 2110;
+                            return Constants.REGISTRATION_STEP_KNOWNEFC;
                         } else if (Tools.financialDetailLevel != null && (Tools.financialDetailLevel == (int)FinancialDetailLevel.Limited
                             || Tools.financialDetailLevel == (int)FinancialDetailLevel.None)) {
-                            return 2100;
+                            return Constants.REGISTRATION_STEP_FAMILYCOUNT;
                         } else {
-                            return 2099;
+                            return Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL;
                         }
                     }
-                case 2110:
-                case 2700: {
-                        return 50000;
+                case Constants.REGISTRATION_STEP_KNOWNEFC:
+                case Constants.REGISTRATION_STEP_LAST_FAMILY: {
+                        return Constants.REGISTRATION_STEP_COMPLETE;
                     }
-                case 1000: {
-                        return 1100;
+                case Constants.REGISTRATION_STEP_START: {
+                        return Constants.REGISTRATION_STEP_USERTYPE;
                     }
-                case 1100: {
-                        return 1150;
+                case Constants.REGISTRATION_STEP_USERTYPE: {
+                        return Constants.REGISTRATION_STEP_GENDER;
                     }
-                case 1150: {
-                        return 1300;
+                case Constants.REGISTRATION_STEP_GENDER: {
+                        return Constants.REGISTRATION_STEP_RESIDENCY;
                     }
-                case 1300: {
-                        return 1400;
+                case Constants.REGISTRATION_STEP_RESIDENCY: {
+                        return Constants.REGISTRATION_STEP_HIGHSCHOOL;
                     }
-                case 1500: {
-                        return 1550;
+                case Constants.REGISTRATION_STEP_GRADYEAR: {
+                        return Constants.REGISTRATION_STEP_MAJOR;
                     }
-                case 1550: {
-                        return 1600;
+                case Constants.REGISTRATION_STEP_MAJOR: {
+                        return Constants.REGISTRATION_STEP_GPA;
                     }
-                case 2400: {
-                        return 2450;
+                case Constants.REGISTRATION_STEP_WORKINGPARENTS: {
+                        return Constants.REGISTRATION_STEP_CITIZENSHIP;
                     }
-                case 2450: {
-                        return 2500;
+                case Constants.REGISTRATION_STEP_CITIZENSHIP: {
+                        return Constants.REGISTRATION_STEP_PARENTINCOME;
                     }
                 default: {
                         return (lastStep + 100);
@@ -2194,7 +2188,7 @@ namespace SellaFen
 
                 await ExecuteFacebookLogin(accountInfo.Token);
 
-                await SaveLastRegistrationStep(1000);
+                await SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
                 Main.ShowView<MainView>();
                 Main.ShowView<AccountCreatedView>();
                 DialogService.HideLoading();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -59,9 +60,9 @@ namespace SellaFen
                 ShowEmptyMessage = false;
                 HideContentMessage();
                     
-                // GetUserDetail also fills SuggestedCollegeList, but the list is deserialized
+                // GetCollegeResults also fills SuggestedCollegeList, but the list is deserialized
                 // again here from the stored response so it matches what is cached in Tools.
-                Tools.StickerPriceResponse = await GetUserDetail();
+                Tools.StickerPriceResponse = await GetCollegeResults();
 
                 var results_sticker_price = Tools.deserialize_json<RootObjectSuggestedCollege>(Tools.StickerPriceResponse);
                 SuggestedCollegeList = results_sticker_price.value;
@@ -141,7 +142,7 @@ namespace SellaFen
         /// Returns the raw response body, or an empty string when the token cannot be refreshed or
         /// the status is not 200. Exceptions are logged and rethrown.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             var strResponse = string.Empty;
             // Tools.callFromService is shared state. It is restored in finally so this call leaves
@@ -154,23 +155,23 @@ namespace SellaFen
                 if (isTokenValid == true)
                 {
                     var postalCode = string.Empty;
-                    var x = 0.0;
-                    var y = 0.0;
+                    var latitude = 0.0;
+                    var longitude = 0.0;
                     // Device coordinates take precedence over the postal code. With neither, Zip
                     // is empty and Lat/Lon stay 0.
                     if (Tools.curr_coordinates.IsValid)
                     {
                         // A failed parse leaves the value at 0.
-                        Double.TryParse(Tools.curr_coordinates.latitude, out x);
-                        Double.TryParse(Tools.curr_coordinates.longitude, out y);
+                        Double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out latitude);
+                        Double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out longitude);
                     }
                     else if (!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         postalCode = Tools.PostalCode;
                     }
 
-                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={x},Lon={y})", "GET");
-                    if (rest_response_instance != null && rest_response_instance.status_code == 200)
+                    var rest_response_instance = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{postalCode}',Lat={latitude.ToString(CultureInfo.InvariantCulture)},Lon={longitude.ToString(CultureInfo.InvariantCulture)})", "GET");
+                    if (rest_response_instance != null && rest_response_instance.status_code == Tools.successfull_api)
                     {
                         Tools.callFromService = "SuggetedViewModel";
                         var results_suggested_college = Tools.deserialize_json<RootObjectSuggestedCollege>(rest_response_instance.response_body);

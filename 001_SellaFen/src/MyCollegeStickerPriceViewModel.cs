@@ -5,6 +5,7 @@ using SellaFen.Models.Enums;
 using SellaFen.ViewModels;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -45,7 +46,7 @@ namespace SellaFen
             get
             {
                 // True if either a postal code is stored or the device location is known;
-                // GetUserDetail prefers coordinates and falls back to the postal code.
+                // GetCollegeResults prefers coordinates and falls back to the postal code.
                 return !String.IsNullOrEmpty(Tools.PostalCode) || GlobalMethod.HasUserLocation();
             }
         }
@@ -84,9 +85,9 @@ namespace SellaFen
                 ShowEmptyMessage = false;
                 HideContentMessage();
 
-                // GetUserDetail already fills SuggestedCollegeList; the body is parsed a second
+                // GetCollegeResults already fills SuggestedCollegeList; the body is parsed a second
                 // time here so the cached response and the shared list hold the same data.
-                Tools.StickerPriceResponse = await GetUserDetail();
+                Tools.StickerPriceResponse = await GetCollegeResults();
                 RootObjectSuggestedCollege response = Tools.deserialize_json<RootObjectSuggestedCollege>(Tools.StickerPriceResponse);
                 SuggestedCollegeList = response.value;
                 Constants.m_SuggestedCollegeList = response.value;
@@ -181,7 +182,7 @@ namespace SellaFen
         /// Fetches the favourites report for the current user. Returns the raw JSON body on HTTP
         /// 200 and an empty string otherwise, including when the token refresh fails.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             var strResponse = string.Empty;
             try
@@ -197,20 +198,20 @@ namespace SellaFen
                     // neither, the request goes out with Zip='' and Lat=0, Lon=0.
                     if (Tools.curr_coordinates.IsValid)
                     {
-                        double.TryParse(Tools.curr_coordinates.latitude, out _lat);
-                        double.TryParse(Tools.curr_coordinates.longitude, out _long);
+                        double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out _lat);
+                        double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out _long);
                     }
                     else if (!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         _zip = Tools.PostalCode;
                     }
 
-                    // The values are interpolated with the current culture, so a decimal comma
-                    // could appear in Lat/Lon on some locales.
+                    // The values are formatted with the invariant culture, so Lat/Lon always use
+                    // a decimal point.
                     var results = await Tools.rest_client($"{Tools.url_endpoint_oData}ResultsReportLocation" +
-                       $@"(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{_zip}',Lat={_lat},Lon={_long})", "GET");
+                       $@"(Guid='{Tools.default_UserGuid}',Favorites=true,Zip='{_zip}',Lat={_lat.ToString(CultureInfo.InvariantCulture)},Lon={_long.ToString(CultureInfo.InvariantCulture)})", "GET");
 
-                    if (results != null && results.status_code == 200)
+                    if (results != null && results.status_code == Tools.successfull_api)
                     {
                         Tools.callFromService = "SuggetedViewModel";
                         var responseUserDetail = Tools.deserialize_json<RootObjectSuggestedCollege>(results.response_body);

@@ -383,7 +383,7 @@ namespace SellaFen
             }
             // When the birth date is today or later, the alert is shown and Validate returns
             // normally instead of throwing, so Update goes on to save.
-            if (IsDateBeforeOrToday(StudentBirthday.Value))
+            if (IsTodayOrLater(StudentBirthday.Value))
             {
                 DialogService.Alert("Birthdate should not be future date!!", myOkText: "OK");
                 return;
@@ -434,7 +434,7 @@ namespace SellaFen
                         throw new ValidateException("GPA Unweighted is required.");
                     }
 
-                    var gpaMaxAllowed = GlobalMethod.GPAMaxAllowed(4D);
+                    var gpaMaxAllowed = GlobalMethod.GPAMaxAllowed(Constants.GPA_UNWEIGHTED_MAX);
                     if (GpaUnweighted > gpaMaxAllowed)
                     {
                         throw new ValidateException(string.Format("GPA Unweighted must not exceed {0}", gpaMaxAllowed));
@@ -1373,9 +1373,9 @@ namespace SellaFen
         }
         /// <summary>
         /// Returns true for today or any later date, which is the case Validate treats as an
-        /// invalid birth date; the name reads the other way round.
+        /// invalid birth date.
         /// </summary>
-        public bool IsDateBeforeOrToday(DateTime inputDate)
+        public bool IsTodayOrLater(DateTime inputDate)
         {
             return DateTime.Today <= inputDate;
         }
@@ -1555,8 +1555,7 @@ namespace SellaFen
                         if (!string.IsNullOrEmpty(state))
                         {
                             this.StateOfResidency = state;
-                            string stateName = await this.GetResidencyStateName(this.StateOfResidency);
-                            this.StateOfResidencyText = stateName;
+                            this.StateOfResidencyText = await this.GetResidencyStateName(this.StateOfResidency);
                         }
                     }
                     catch (Exception ex)

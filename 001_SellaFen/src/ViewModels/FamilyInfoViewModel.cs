@@ -35,7 +35,7 @@ namespace SellaFen.ViewModels
 				}
 				else
 				{
-					CurrentFinancialDetailLevel = 1;
+					CurrentFinancialDetailLevel = Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED;
 				}
 			}
 		}
@@ -65,7 +65,7 @@ namespace SellaFen.ViewModels
 					throw new NoResponseException("Received invalid response");
 				}
 
-				if (restResponse.status_code == 200)
+				if (restResponse.status_code == Data.Tools.successfull_api)
 				{
 					return restResponse.response_body;
 				}
@@ -126,11 +126,11 @@ namespace SellaFen.ViewModels
 			// sequence.
 			if (referredViewModel is FamilyInfoViewModel.FinancialDetailLevelViewModel)
 			{
-				if (Data.Tools.financialDetailLevel == 3)
+				if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 				{
 					ShowViewModel<FamilyInfoViewModel.FamilyInfoKnownEFCViewModel>();
 				}
-				else if (Data.Tools.financialDetailLevel == 0)
+				else if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 				{
 					ExecuteFinalStep();
 				}
@@ -142,7 +142,7 @@ namespace SellaFen.ViewModels
 			}
 			else if (referredViewModel is FamilyInfoViewModel.FamilyInfoCitizenshipViewModel)
 			{
-				if (Data.Tools.financialDetailLevel == 0)
+				if (Data.Tools.financialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 				{
 					ExecuteFinalStep();
 				}
@@ -192,7 +192,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 1)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -200,7 +200,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 1)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -208,7 +208,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 0)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -216,7 +216,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 0)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -224,7 +224,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 3)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 					&& !"Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -232,7 +232,7 @@ namespace SellaFen.ViewModels
 		{
 			get
 			{
-				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == 3)
+				return (this.CurrentFinancialDetailLevel.HasValue && this.CurrentFinancialDetailLevel == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
 					&& "Student".Equals(Data.Tools.userType);
 			}
 		}
@@ -248,14 +248,14 @@ namespace SellaFen.ViewModels
 			DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 			try
 			{
-				// 50000 is the step number recorded here and also passed to UpdateLastRegistration
+				// The complete step is recorded here and also passed to UpdateLastRegistration
 				// after a 200, so the two must stay equal.
 				var registrationData = new StudentInfomationQuestionModel
 				{
 					OptInLeadGen = Data.Tools.optInLeadGen,
 					StudentIsDependent = true
 					,
-					LastRegistrationStep = 50000
+					LastRegistrationStep = Constants.REGISTRATION_STEP_COMPLETE
 				};
 				Data.Tools.callFromService = "RegistrationView";
 				var response = await GlobalMethod.ExecuteScenario(registrationData);
@@ -264,9 +264,9 @@ namespace SellaFen.ViewModels
 					// Only a 200 counts as success. Any other status is read as an
 					// Error_Status_Response and its StatusMsg is shown; a null response gets a
 					// generic alert.
-					if (response.status_code == 200)
+					if (response.status_code == Data.Tools.successfull_api)
 					{
-						GlobalMethod.UpdateLastRegistration(50000);
+						GlobalMethod.UpdateLastRegistration(Constants.REGISTRATION_STEP_COMPLETE);
 						SendRegistrationAnalytics("Registration Successful", registrationData);
 						GlobalMethod.SendAppsFlyerEvent();
 						ShowViewModel<MainViewModel>();
@@ -355,7 +355,7 @@ namespace SellaFen.ViewModels
 				}
 				else
 				{
-					this.FinancialDetailLevel = 1;
+					this.FinancialDetailLevel = Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED;
 				}
 			}
 			#endregion
@@ -480,7 +480,7 @@ namespace SellaFen.ViewModels
 						// The anonymous object's member names become the saved field names, so
 						// renaming Data.Tools.financialDetailLevel changes what is sent. 2099 is
 						// given both in the payload and as the step argument.
-						await SavePartial(new { Data.Tools.financialDetailLevel, LastRegistrationStep = 2099 }, 2099);
+						await SavePartial(new { Data.Tools.financialDetailLevel, LastRegistrationStep = Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL }, Constants.REGISTRATION_STEP_FINANCIALDETAILLEVEL);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FINANCIALDETAILLEVEL");
 						if (Data.Tools.financialDetailLevel.HasValue)
 						{
@@ -596,7 +596,7 @@ namespace SellaFen.ViewModels
 
 					// Values are capped at 300,000 inclusive; 300000 passes and 300001 is refused.
 					// Negative values are not checked here.
-					if (this.KnownEFC > 300000)
+					if (this.KnownEFC > Constants.KNOWNEFC_MAX)
 					{
 						DialogService.Alert("Expected family contribution cannot exceed $300,000");
 						return;
@@ -605,7 +605,7 @@ namespace SellaFen.ViewModels
 					try
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
-						await SavePartial(new { this.KnownEFC, LastRegistrationStep = 2110 }, 2110);
+						await SavePartial(new { this.KnownEFC, LastRegistrationStep = Constants.REGISTRATION_STEP_KNOWNEFC }, Constants.REGISTRATION_STEP_KNOWNEFC);
 						// Known EFC skips all household questions and goes straight to completion.
 						ExecuteFinalStep();
 					}
@@ -743,7 +743,7 @@ namespace SellaFen.ViewModels
 						// Changing household size clears the stored college count, because the
 						// enrolled step checks it against this total.
 						Data.Tools.numInCollege = null;
-						await SavePartial(new { Data.Tools.taxExemptionCount, LastRegistrationStep = 2100 }, 2100);
+						await SavePartial(new { Data.Tools.taxExemptionCount, LastRegistrationStep = Constants.REGISTRATION_STEP_FAMILYCOUNT }, Constants.REGISTRATION_STEP_FAMILYCOUNT);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FAMILYCOUNT");
 						if (Data.Tools.taxExemptionCount.HasValue)
 						{
@@ -892,7 +892,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.numInCollege = this.NumInCollege;
-						await SavePartial(new { Data.Tools.numInCollege, LastRegistrationStep = 2200 }, 2200);
+						await SavePartial(new { Data.Tools.numInCollege, LastRegistrationStep = Constants.REGISTRATION_STEP_FRESHMENCOUNT }, Constants.REGISTRATION_STEP_FRESHMENCOUNT);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_ENROLLEDCOUNT");
 						if (Data.Tools.numInCollege.HasValue)
 						{
@@ -1031,7 +1031,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.parentMaritalStatusCode = this.ParentMaritalStatus;
-						await SavePartial(new { Data.Tools.parentMaritalStatusCode, LastRegistrationStep = 2300 }, 2300);
+						await SavePartial(new { Data.Tools.parentMaritalStatusCode, LastRegistrationStep = Constants.REGISTRATION_STEP_MARITALSTATUS }, Constants.REGISTRATION_STEP_MARITALSTATUS);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_MARITALSTATUS");
 						if (Data.Tools.parentMaritalStatusCode.HasValue)
 						{
@@ -1184,7 +1184,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.numberofWorkingParents = this.NumberOfWorkingParents;
-						await SavePartial(new { Data.Tools.numberofWorkingParents, LastRegistrationStep = 2400 }, 2400);
+						await SavePartial(new { Data.Tools.numberofWorkingParents, LastRegistrationStep = Constants.REGISTRATION_STEP_WORKINGPARENTS }, Constants.REGISTRATION_STEP_WORKINGPARENTS);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_WORKINGPARENTS");
 						if (Data.Tools.numberofWorkingParents.HasValue)
 						{
@@ -1371,7 +1371,7 @@ namespace SellaFen.ViewModels
 						// updated even if the save fails.
 						Data.Tools.userCitizenship = this.Citizenship.Value;
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
-						await SavePartial(new { Data.Tools.userCitizenship, LastRegistrationStep = 2450 }, 2450);
+						await SavePartial(new { Data.Tools.userCitizenship, LastRegistrationStep = Constants.REGISTRATION_STEP_CITIZENSHIP }, Constants.REGISTRATION_STEP_CITIZENSHIP);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_CITIZENSHIP");
 						if (Data.Tools.userCitizenship.HasValue)
 						{
@@ -1655,9 +1655,9 @@ namespace SellaFen.ViewModels
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						// The values are already int; this copies them to the shared store, which
 						// is the source of the saved payload.
-						Data.Tools.parentTotalIncome = Convert.ToInt32(this.ParentTotalIncome.Value);
-						Data.Tools.parentTotalAssets = Convert.ToInt32(this.ParentTotalAssets.Value);
-						await SavePartial(new { Data.Tools.parentTotalIncome, Data.Tools.parentTotalAssets, LastRegistrationStep = 2500 }, 2500);
+						Data.Tools.parentTotalIncome = this.ParentTotalIncome.Value;
+						Data.Tools.parentTotalAssets = this.ParentTotalAssets.Value;
+						await SavePartial(new { Data.Tools.parentTotalIncome, Data.Tools.parentTotalAssets, LastRegistrationStep = Constants.REGISTRATION_STEP_PARENTINCOME }, Constants.REGISTRATION_STEP_PARENTINCOME);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_PARENTINCOME");
 						if (Data.Tools.parentTotalIncome.HasValue)
 						{
@@ -1924,7 +1924,7 @@ namespace SellaFen.ViewModels
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.studentTotalIncome = this.StudentTotalIncome;
 						Data.Tools.studentTotalAssets = this.StudentTotalAssets;
-						await SavePartial(new { Data.Tools.studentTotalIncome, Data.Tools.studentTotalAssets, LastRegistrationStep = 2600 }, 2600);
+						await SavePartial(new { Data.Tools.studentTotalIncome, Data.Tools.studentTotalAssets, LastRegistrationStep = Constants.REGISTRATION_STEP_STUDENTINCOME }, Constants.REGISTRATION_STEP_STUDENTINCOME);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_STUDENTINCOME");
 						if (Data.Tools.studentTotalIncome.HasValue)
 						{
@@ -2086,7 +2086,7 @@ namespace SellaFen.ViewModels
 					{
 						DialogService.ShowLoading(Data.Tools.DefaultLoadingDialogText);
 						Data.Tools.familyStatedMaximumPossibleContribution = this.FamilyStatedMaximumPossibleContribution;
-						await SavePartial(new { Data.Tools.familyStatedMaximumPossibleContribution, LastRegistrationStep = 2700 }, 2700);
+						await SavePartial(new { Data.Tools.familyStatedMaximumPossibleContribution, LastRegistrationStep = Constants.REGISTRATION_STEP_CONTRIBUTION }, Constants.REGISTRATION_STEP_CONTRIBUTION);
 						GlobalMethod.AnalyticService.LogEvent("STEP_REGISTRATION_FAMILYCONTRIBUTION");
 						if (Data.Tools.familyStatedMaximumPossibleContribution.HasValue)
 						{

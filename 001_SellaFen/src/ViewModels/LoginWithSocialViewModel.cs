@@ -66,9 +66,9 @@ namespace SellaFen.ViewModels
         {
 
             
-            bool b = await GlobalMethod.SetLocationCoordinates();
+            bool hasLocation = await GlobalMethod.SetLocationCoordinates();
 
-            if (b == true)
+            if (hasLocation == true)
             {
                 if (Tools.curr_coordinates.IsValid == false)
                 {
@@ -95,7 +95,7 @@ namespace SellaFen.ViewModels
 
                 GlobalMethod.SaveHistoryLoggedInEmailAccount(username);
 
-                await GlobalMethod.SaveLastRegistrationStep(1000);
+                await GlobalMethod.SaveLastRegistrationStep(Constants.REGISTRATION_STEP_START);
                 await GlobalMethod.CheckAndSendAPNToken();
             }
             return successed;
@@ -311,7 +311,7 @@ namespace SellaFen.ViewModels
 
                 if (loginResponse != null)
                 {
-                    if (loginResponse.status_code == 200)
+                    if (loginResponse.status_code == Tools.successfull_api)
                     {
                         strResponse = loginResponse.response_body;
                     }

@@ -235,6 +235,7 @@ namespace SellaFen.ViewModels
         private void DisplayRequireLocation()
         {
             HasZipCode = false;
+            UserCoordinates = new Coordinates();
             HasUserCoordinates = false;
             LocationChanged(this, null);
         }
@@ -358,7 +359,7 @@ namespace SellaFen.ViewModels
                 DialogService.ShowLoading(Tools.DefaultLoadingDialogText);
                 EnableSortingMain = false;
                 HideContentMessage();
-                var results = await GetUserDetail();
+                var results = await GetCollegeResults();
                 if (results != null)
                 {
                     // Assigning NearYouCollegeList also replaces NearYouCollegeListResult, so any
@@ -463,8 +464,7 @@ namespace SellaFen.ViewModels
                     if (!IsLoggedIn)
                     {
                         nearCollege.GiftAid = nearCollege.AverageScholarshipGrant;
-                        var captionText = "Typical scholarship";
-                        nearCollege.lblScholarshipCaption = captionText;
+                        nearCollege.lblScholarshipCaption = "Typical scholarship";
                     }
                     else
                     {
@@ -509,7 +509,7 @@ namespace SellaFen.ViewModels
         /// Returns null when neither coordinates nor a zip code is set, and LoadNearYouCollegeList
         /// then returns false without showing a message.
         /// </summary>
-        public async Task<RootObjectNearYouCollege> GetUserDetail()
+        public async Task<RootObjectNearYouCollege> GetCollegeResults()
         {
             if (GlobalMethod.IsLoggedIn())
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -103,7 +104,7 @@ namespace SellaFen.ViewModels
                 EnableSortingMain = false;
                 HideContentMessage();
 
-                var result = await GetUserDetail();
+                var result = await GetCollegeResults();
                  
                 if (!string.IsNullOrEmpty(result))
                 {
@@ -161,7 +162,7 @@ namespace SellaFen.ViewModels
         /// Uses coordinates when they are valid, otherwise the postal code. Parts that are not sent
         /// default to an empty Zip and zero Lat/Lon. Exceptions are rethrown to the caller.
         /// </summary>
-        public async Task<string> GetUserDetail()
+        public async Task<string> GetCollegeResults()
         {
             string strResponse = string.Empty;
             
@@ -175,19 +176,19 @@ namespace SellaFen.ViewModels
                     if (Tools.curr_coordinates.IsValid)
                     {                        
                         // A coordinate that fails to parse stays 0.
-                        double.TryParse(Tools.curr_coordinates.latitude, out latitude);
-                        double.TryParse(Tools.curr_coordinates.longitude, out longitude);
+                        double.TryParse(Tools.curr_coordinates.latitude, NumberStyles.Float, CultureInfo.InvariantCulture, out latitude);
+                        double.TryParse(Tools.curr_coordinates.longitude, NumberStyles.Float, CultureInfo.InvariantCulture, out longitude);
                     }
                     else if(!string.IsNullOrEmpty(Tools.PostalCode))
                     {
                         postalcode = Tools.PostalCode;      
                     }
-                    // Doubles are formatted with the current culture, so a comma decimal separator
-                    // would end up in the OData URL.
-                    var response_user = await Tools.rest_client(string.Format("{0}ResultsReportLocation(Guid='{1}',Favorites=false,Zip='{2}',Lat={3},Lon={4})",
+                    // Doubles are formatted with the invariant culture, so the OData URL always
+                    // uses a period as the decimal separator.
+                    var response_user = await Tools.rest_client(string.Format(CultureInfo.InvariantCulture, "{0}ResultsReportLocation(Guid='{1}',Favorites=false,Zip='{2}',Lat={3},Lon={4})",
                                 Tools.url_endpoint_oData, Tools.default_UserGuid, postalcode, latitude, longitude), "GET", null, null, null, null, null, null, isExcludeSort:false);
 
-                    if (response_user != null && response_user.status_code == 200)
+                    if (response_user != null && response_user.status_code == Tools.successfull_api)
                     {
                         strResponse = response_user.response_body;
                     }

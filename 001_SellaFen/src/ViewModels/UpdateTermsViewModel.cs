@@ -91,7 +91,7 @@ namespace SellaFen.ViewModels
 
                     // When the error body holds a message, that message is used; otherwise a
                     // generic RestResponseException is thrown.
-                    if (response.status_code != 200)
+                    if (response.status_code != Tools.successfull_api)
                     {
                         var errorResponse = Tools.deserialize_json<ErrorResponse>(response.response_body);
 
@@ -103,9 +103,9 @@ namespace SellaFen.ViewModels
                         throw new RestResponseException(response);
                     }
 
-                    var obj = await GlobalMethod.ExecuteRequest<bool>($"configure/outdatedTermsOfService/{Tools.default_UserGuid}", true);
+                    var termsStillOutdated = await GlobalMethod.ExecuteRequest<bool>($"configure/outdatedTermsOfService/{Tools.default_UserGuid}", true);
 
-                    if (obj)
+                    if (termsStillOutdated)
                     {
                         DialogService.HideLoading();
                         DialogService.Alert("Error encountered during of processing. Please try again again later.");

@@ -54,8 +54,8 @@ namespace SellaFen.Forms.Views.Details
             lblStudentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentIncome.GetValueOrDefault().ToString("C0");
             lblStudentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentAssets.GetValueOrDefault().ToString("C0");
             short? level = _viewModel.profileFamilyInfoViewModel.FinancialDetailLevel;
-            lblExpectedFamilyContribution.Text = (level == 0 ? _viewModel.profileFamilyInfoViewModel.EstimatedEFC
-                : level == 1 ? _viewModel.profileFamilyInfoViewModel.ExpectedFamilyContribution
+            lblExpectedFamilyContribution.Text = (level == Constants.INT_FINANCIALDETAIL_LEVEL_NONE ? _viewModel.profileFamilyInfoViewModel.EstimatedEFC
+                : level == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED ? _viewModel.profileFamilyInfoViewModel.ExpectedFamilyContribution
                 : _viewModel.profileFamilyInfoViewModel.KnownEFC).GetValueOrDefault().ToString("C0");
         }
         /// <summary>
@@ -359,13 +359,13 @@ namespace SellaFen.Forms.Views.Details
                 pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeText;
             } else
             {
-                pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeList.FirstOrDefault(x => x.Value == "3");
+                pkrTestsTaken.SelectedItem = _viewModel.profileStudentInfoViewModel.TestTypeList.FirstOrDefault(x => x.Value == "3")?.Text;
             }
             // Visibility follows the view model's TestType, not the picker text.
             UpdateTestsTaken();
 
             // A missing GpaType counts as 0 here and checks the weighted option.
-            if(_viewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == 0)
+            if(_viewModel.profileStudentInfoViewModel.GpaType.GetValueOrDefault() == Constants.INT_GPATYPE_WEIGHTED)
             {
                 rdoGpaWeighted.IsChecked = true;
             } else
@@ -458,7 +458,7 @@ namespace SellaFen.Forms.Views.Details
         /// </summary>
         private void UpdateGpaType()
         {
-            if (_viewModel.profileStudentInfoViewModel.GpaType == 0)
+            if (_viewModel.profileStudentInfoViewModel.GpaType == Constants.INT_GPATYPE_WEIGHTED)
             {
                 stkGpaUnweighted.IsVisible = false;
                 stkGpaWeighted.IsVisible = true;
@@ -479,17 +479,17 @@ namespace SellaFen.Forms.Views.Details
         private void UpdateTestsTaken()
         {
             int? selectedTestTaken = _viewModel.profileStudentInfoViewModel.TestType;
-            if (selectedTestTaken == 0)
+            if (selectedTestTaken == Constants.INT_TESTSCORETYPE_ACT)
             {
                 stkActScore.IsVisible = true;
                 stkSatScore.IsVisible = false;
             }
-            else if (selectedTestTaken == 1)
+            else if (selectedTestTaken == Constants.INT_TESTSCORETYPE_SAT)
             {
                 stkActScore.IsVisible = false;
                 stkSatScore.IsVisible = true;
             }
-            else if (selectedTestTaken == 2)
+            else if (selectedTestTaken == Constants.INT_TESTSCORETYPE_BOTH)
             {
                 stkActScore.IsVisible = true;
                 stkSatScore.IsVisible = true;
@@ -515,7 +515,7 @@ namespace SellaFen.Forms.Views.Details
                 // the selection even if parsing its Value fails later.
                 _viewModel.profileFamilyInfoViewModel.FinancialDetailLevelItem = selectListItem;
 
-                if (int.Parse(selectListItem.Value) == 0)
+                if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_NONE)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = false;
                     stkNumberOfFamilyMembersInCollege.IsVisible = false;
@@ -527,7 +527,7 @@ namespace SellaFen.Forms.Views.Details
                     stkOutOfPocketCosts.IsVisible = false;
                     stkExpectedFamilyContribution.IsVisible = false;
                 }
-                else if (int.Parse(selectListItem.Value) == 3)
+                else if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_KNOWNEFC)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = false;
                     stkNumberOfFamilyMembersInCollege.IsVisible = false;
@@ -539,7 +539,7 @@ namespace SellaFen.Forms.Views.Details
                     stkOutOfPocketCosts.IsVisible = false;
                     stkExpectedFamilyContribution.IsVisible = true;
                 }
-                else if (int.Parse(selectListItem.Value) == 1 || int.Parse(selectListItem.Value) == 2)
+                else if (int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_LIMITED || int.Parse(selectListItem.Value) == Constants.INT_FINANCIALDETAIL_LEVEL_FULL)
                 {
                     stkNumberOfPeopleInFamily.IsVisible = true;
                     stkNumberOfFamilyMembersInCollege.IsVisible = true;
