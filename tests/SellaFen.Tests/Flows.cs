@@ -82,6 +82,17 @@ namespace SellaFen.Tests
 			phone.WaitFor(s => s.Contains("== < Family Info ==") && s.Contains("Step 1 of 9"));
 		}
 
+		// A first start, a sign-up and the eight student steps, then the financial detail level: ends on the level's first step.
+		public static AndroidHostApp SignUpToFamilyInfo(HostSession phone, string email, string level)
+		{
+			var app = StartToDiscover(phone);
+			SignUp(phone, email, "Secret123!");
+			StudentSteps(phone);
+			app.Tap(level);
+			app.Tap("Next");
+			return app;
+		}
+
 		// The Limited level's first five family steps (people, family members, marital status, working parents,
 		// citizenship), from the step after the level: ends on the parents' income step.
 		public static void LimitedFamilySteps(HostSession phone)

@@ -15,11 +15,7 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				var app = Flows.StartToDiscover(phone);
-				Flows.SignUp(phone, "ann@example.com", "Secret123!");
-				Flows.StudentSteps(phone);
-				app.Tap(level);
-				app.Tap("Next");
+				var app = Flows.SignUpToFamilyInfo(phone, "ann@example.com", level);
 				if (level == "Known EFC")
 				{
 					app.Type("Expected Family Contribution", "12000");
@@ -57,11 +53,7 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				var app = Flows.StartToDiscover(phone);
-				Flows.SignUp(phone, "ann@example.com", "Secret123!");
-				Flows.StudentSteps(phone);
-				app.Tap("Known EFC");
-				app.Tap("Next");
+				var app = Flows.SignUpToFamilyInfo(phone, "ann@example.com", "Known EFC");
 				phone.WaitFor(s => s.Contains("Expected Family Contribution"));
 				app.Tap("Next");
 				Assert.Contains("alert:  | EFC was invalid.", phone.App.Screen());

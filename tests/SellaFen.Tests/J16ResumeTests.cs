@@ -11,11 +11,7 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				var app = Flows.StartToDiscover(phone);
-				Flows.SignUp(phone, "ann@example.com", "Secret123!");
-				Flows.StudentSteps(phone);
-				app.Tap("Limited");
-				app.Tap("Next");
+				Flows.SignUpToFamilyInfo(phone, "ann@example.com", "Limited");
 				Flows.LimitedFamilySteps(phone);
 				phone.WaitFor(s => s.Contains("Step 7 of 9"));
 
@@ -31,11 +27,7 @@ namespace SellaFen.Tests
 		{
 			using (var phone = new HostSession())
 			{
-				var app = Flows.StartToDiscover(phone);
-				Flows.SignUp(phone, "ann@example.com", "Secret123!");
-				Flows.StudentSteps(phone);
-				app.Tap("Known EFC");
-				app.Tap("Next");
+				var app = Flows.SignUpToFamilyInfo(phone, "ann@example.com", "Known EFC");
 				app.Type("Expected Family Contribution", "12000");
 				app.Tap("Next");
 				phone.WaitFor(s => s.StartsWith("== < Complete =="));
