@@ -49,6 +49,20 @@ namespace SellaFen.Tests
 		}
 
 		[Fact]
+		public void Going_back_to_the_GPA_step_shows_the_GPA_saved_there()
+		{
+			using (var phone = new HostSession())
+			{
+				var app = Flows.StartToDiscover(phone);
+				Flows.SignUp(phone, "ann@example.com", "Secret123!");
+				Flows.StudentSteps(phone);
+				app.Back();
+				app.Back();
+				phone.WaitFor(s => s.Contains("(o) Weighted") && s.Contains("entry \"GPA\": 3.6"));
+			}
+		}
+
+		[Fact]
 		public void An_empty_answer_shows_the_steps_message()
 		{
 			using (var phone = new HostSession())

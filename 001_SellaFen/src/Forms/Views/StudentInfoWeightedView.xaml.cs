@@ -165,13 +165,13 @@ namespace SellaFen.Forms.Views
                 // GPA row and the Next button.
                 rdoWeightedGpaSelection.IsChecked = true;
                 rdoUnweightedGpaSelection.IsChecked = false;
-                entUnweightedGpa.Text = _profileViewModel.profileStudentInfoViewModel.GpaUnweighted.GetValueOrDefault().ToString();
+                entUnweightedGpa.Text = _profileViewModel.profileStudentInfoViewModel.GpaWeighted.GetValueOrDefault().ToString();
             }
             else
             {
                 rdoWeightedGpaSelection.IsChecked = false;
                 rdoUnweightedGpaSelection.IsChecked = true;
-                entUnweightedGpa.Text = _profileViewModel.profileStudentInfoViewModel.GpaWeighted.GetValueOrDefault().ToString();
+                entUnweightedGpa.Text = _profileViewModel.profileStudentInfoViewModel.GpaUnweighted.GetValueOrDefault().ToString();
             }
         }
     }
