@@ -160,7 +160,8 @@ namespace SellaFen.ViewModels
         }
         /// <summary>
         /// Uses coordinates when they are valid, otherwise the postal code. Parts that are not sent
-        /// default to an empty Zip and zero Lat/Lon. Exceptions are rethrown to the caller.
+        /// default to an empty Zip and zero Lat/Lon. A failed token refresh or a reply other than
+        /// 200 throws; exceptions are rethrown to the caller.
         /// </summary>
         public async Task<string> GetCollegeResults()
         {
@@ -192,6 +193,14 @@ namespace SellaFen.ViewModels
                     {
                         strResponse = response_user.response_body;
                     }
+                    else
+                    {
+                        throw new RestResponseException(response_user);
+                    }
+                }
+                else
+                {
+                    throw new UnauthorizedAccessException("Authentication failed");
                 }
             }
             catch (Exception ex)

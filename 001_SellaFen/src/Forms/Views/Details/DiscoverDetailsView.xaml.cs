@@ -52,6 +52,8 @@ namespace SellaFen.Forms.Views.Details {
                 this.stkSuggestedList.IsVisible = false;
             }
             else {
+                this.stkMustLogin.IsVisible = false;
+                this.stkSuggestedList.IsVisible = true;
                 this._viewModel.SuggestedViewModel.Init();
                 this.GetSuggestedList();
             }
