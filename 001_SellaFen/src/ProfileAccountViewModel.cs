@@ -252,8 +252,8 @@ namespace SellaFen
             {
                 _selectedGender = value;
                 // Any text other than "Male" with a non-empty value sets female to true; an empty
-                // value leaves StudentIsFemale as it was.
-                if (!String.IsNullOrEmpty(_selectedGender.Value))
+                // value, or no item, leaves StudentIsFemale as it was.
+                if (!String.IsNullOrEmpty(_selectedGender?.Value))
                     StudentIsFemale = _selectedGender.Text.Equals("Male") ? false : true;
             }
         }

@@ -93,26 +93,25 @@ namespace SellaFen
         private ObservableCollection<SelectListItem> _citizenshipSelectList;
 
         /// <summary>
-        /// The lists load only for a signed-in user. The lambda is async void, so the try here only
-        /// catches exceptions thrown before the first await. A failure after that is not caught
-        /// here, and the constructor does not wait for the lists.
+        /// The lists load only for a signed-in user. The lambda is async void, so its own try
+        /// catches a failure while the lists load; the constructor does not wait for the lists.
         /// </summary>
         public ProfileFamilyViewModel() : base()
         {
             if (GlobalMethod.IsLoggedIn())
             {
-                try
+                Action act = async () =>
                 {
-                    Action act = async () =>
+                    try
                     {
                         await LoadSelectionList();
-                    };
-                    act();
-                }
-                catch (Exception exception)
-                {
-                    ExceptionHandler.Handle(exception);
-                }
+                    }
+                    catch (Exception exception)
+                    {
+                        ExceptionHandler.Handle(exception);
+                    }
+                };
+                act();
             }
         }
 
@@ -638,16 +637,26 @@ namespace SellaFen
                 return _financialDetailLevel;
             }
             // Each assignment raises the event, checks for changes and starts CalculateEFC without
-            // waiting for it. Any exception from the estimate, such as a session error, is not
-            // caught. FillUserDetails sets the level and then waits on its own CalculateEFC call,
-            // so loading can send two requests.
+            // waiting for it. An exception from the estimate, such as a session error, goes to
+            // ExceptionHandler. FillUserDetails sets the level and then waits on its own
+            // CalculateEFC call, so loading can send two requests.
             set
             {
                 _financialDetailLevel = value;
                 FinancialDetailLevelChanged(this, FinancialDetailLevel.HasValue ? (int)FinancialDetailLevel : (int?)null);
                 CheckDataChanged();
 
-                Action act = async () => await CalculateEFC();
+                Action act = async () =>
+                {
+                    try
+                    {
+                        await CalculateEFC();
+                    }
+                    catch (Exception ex)
+                    {
+                        ExceptionHandler.Handle(ex);
+                    }
+                };
                 act();
             }
         }

@@ -230,22 +230,24 @@ namespace SellaFen
 
         /// <summary>
         /// The selection lists start loading only for a logged in user. The async lambda is fired
-        /// and not awaited, so the try/catch here only catches what throws before its first await;
-        /// later failures escape it.
+        /// and not awaited, so the try/catch inside it catches a failure while the lists load.
         /// </summary>
         public ProfileStudentViewModel() : base()
         {
             if (GlobalMethod.IsLoggedIn())
             {
-                try
+                Action onLoadSelectionList = async () =>
                 {
-                    Action onLoadSelectionList = async () => { await LoadSelectionList(); };
-                    onLoadSelectionList();
-                }
-                catch (Exception ex)
-                {
-                    ExceptionHandler.Handle(ex);
-                }
+                    try
+                    {
+                        await LoadSelectionList();
+                    }
+                    catch (Exception ex)
+                    {
+                        ExceptionHandler.Handle(ex);
+                    }
+                };
+                onLoadSelectionList();
             }
         }
         #region Command
@@ -381,12 +383,9 @@ namespace SellaFen
             {
                 throw new ValidateException("Please Select Birthdate!");
             }
-            // When the birth date is today or later, the alert is shown and Validate returns
-            // normally instead of throwing, so Update goes on to save.
             if (IsTodayOrLater(StudentBirthday.Value))
             {
-                DialogService.Alert("Birthdate should not be future date!!", myOkText: "OK");
-                return;
+                throw new ValidateException("Birthdate should not be future date!!");
             }
 
             if (StudentIsFemale == null)
@@ -569,8 +568,8 @@ namespace SellaFen
 
         /// <summary>
         /// Matches the code case-insensitively against the loaded States and returns that state's
-        /// display text, or an empty string when nothing matches or the list can't be loaded. A
-        /// null stateCode throws if the list is non-empty.
+        /// display text, or an empty string when nothing matches (a null stateCode included) or the
+        /// list can't be loaded.
         /// </summary>
         public async Task<string> GetResidencyStateName(string stateCode)
         {
@@ -580,7 +579,7 @@ namespace SellaFen
                 {
                     foreach (State state in States)
                     {
-                        if (state.Value.ToLower().Equals(stateCode.ToLower()))
+                        if (state.Value.ToLower().Equals(stateCode?.ToLower()))
                         {
                             return state.Text;
                         }
@@ -1425,10 +1424,7 @@ namespace SellaFen
                 if (IsFirstLoad) return;
                 if (UserDetails == null) return;
                 bool isChanged = false;
-                // This comparison calls Equals on the stored zip, so a null
-                // StudentPermanentZipcode in UserDetails throws here; the catch below swallows it
-                // and leaves HasDataChanged as it was.
-                if (!UserDetails.StudentPermanentZipcode.Equals(this.StudentPermanentZipcode))
+                if (!string.Equals(UserDetails.StudentPermanentZipcode, this.StudentPermanentZipcode))
                 {
                     isChanged = true;
                 }

@@ -1,5 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
+using SellaFen.Data;
+using SellaFen.Server;
 using Xunit;
 
 namespace SellaFen.Tests
@@ -7,10 +9,13 @@ namespace SellaFen.Tests
     // J13 to J15: the profile's tabs load the saved answers and save changes through the server (menu "Profile").
     public class J13ToJ15ProfileTests
     {
-        static string OpenProfile(HostSession phone)
+        // The saved answers, then any changed ones, saved as the app saves them.
+        static string OpenProfile(HostSession phone, object changed = null)
         {
             var app = SignedUpUser.SignUp(phone);
             SignedUpUser.SaveAnswers();
+            if (changed != null)
+                GlobalMethod.ExecuteRequest<object>("configure/scenario/" + Tools.default_UserGuid, changed, false, true).GetAwaiter().GetResult();
             app.Menu();
             app.Tap("Profile");
             return phone.WaitFor(s => s.StartsWith("== [menu] Profile ==") && s.Contains("entry \"First Name\": Ann"));
@@ -65,6 +70,42 @@ namespace SellaFen.Tests
                 Assert.Equal("Pasadena", SignedUpUser.Stored.Details["City"].ToString());
                 app.Answer("Go Back");
                 Refused(phone, "City", "", "Please enter city.", "City", "Pasadena");
+
+                // A birth date of today, saved on the account tab, is refused when the student tab saves later.
+                app.Tab("Account");
+                app.Date("dteBirthDate", DateTime.Today);
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("Successfully Updated"));
+                app.Answer("Ok");
+                app.Menu();
+                app.Tap("Profile");
+                app.Tab("Student");
+                phone.WaitFor(s => s.Contains("entry \"City\": Pasadena"));
+                Refused(phone, "City", "Glendale", "Birthdate should not be future date!!", "City", "Pasadena");
+            }
+        }
+
+        [Fact]
+        public void Student_tab_of_a_profile_without_a_state_shows_the_other_saved_answers()
+        {
+            using (var phone = new HostSession())
+            {
+                OpenProfile(phone, new { AddressState = (string)null });
+                phone.App.Tab("Student");
+                phone.WaitFor(s => s.Contains("entry \"City\": Los Angeles") && s.Contains("Westlake High School"));
+            }
+        }
+
+        [Fact]
+        public void Opening_the_profile_while_the_server_is_unreachable_shows_an_error()
+        {
+            using (var phone = new HostSession())
+            {
+                var app = SignedUpUser.SignUp(phone);
+                BackendServer.Stop();
+                app.Menu();
+                app.Tap("Profile");
+                phone.WaitFor(s => s.Contains("alert: Error! | An error occurred. Please try again later."));
             }
         }
 
@@ -92,6 +133,35 @@ namespace SellaFen.Tests
                 phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
                 Assert.Equal("0", SignedUpUser.Stored.Details["FinancialDetailLevel"].ToString());
                 app.Answer("Go Back");
+            }
+        }
+
+        [Fact]
+        public void Family_tab_reads_cents_in_whole_dollars_refuses_a_count_that_is_not_a_number_and_shows_a_failed_estimate()
+        {
+            using (var phone = new HostSession())
+            {
+                OpenProfile(phone);
+                var app = phone.App;
+                app.Tab("Family");
+                phone.WaitFor(s => s.Contains("picker \"Select Amount\": Known EFC"));
+                app.Type("Expected Family Contribution", "1500.50");
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("we have updated your list of suggested colleges"));
+                Assert.Equal("1501", SignedUpUser.Stored.Details["KnownEFC"].ToString());
+                app.Answer("Go Back");
+
+                app.Pick("Amount", "Limited");
+                phone.WaitFor(s => EstimatedEfc(s, "5,250"));
+                app.Type("Number of People", "four");
+                app.Tap("Update");
+                phone.WaitFor(s => s.Contains("alert:  | " + Tools.default_error_message));
+                Assert.Equal("4", SignedUpUser.Stored.Details["TaxExemptionCount"].ToString());
+                app.Answer("Ok");
+
+                BackendServer.Stop();
+                app.Pick("Amount", "None");
+                phone.WaitFor(s => s.Contains("alert: Error! | An error occurred. Please try again later."));
             }
         }
     }

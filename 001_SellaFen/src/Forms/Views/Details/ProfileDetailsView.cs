@@ -203,12 +203,11 @@ namespace SellaFen.Forms.Views.Details
                         int.Parse(entOutOfPocketCollegeCost.Text, System.Globalization.NumberStyles.Currency);
                 }
 
-                // Only ValidateException is caught below. A FormatException or OverflowException
-                // from any parse above is not caught, so the update never runs and the exception
-                // leaves this handler.
+                // A FormatException or OverflowException from any parse above is caught below with
+                // ValidateException, so the update does not run and the error message is shown.
                 _viewModel.profileFamilyInfoViewModel.UpdateCommand.Execute(sender);
             }
-            catch (ValidateException ex)
+            catch (Exception ex) when (ex is ValidateException || ex is FormatException || ex is OverflowException)
             {
                 GlobalMethod.CrashReportingService.SendException(ex);
                 GlobalMethod.DialogService.Alert(Tools.default_error_message);
@@ -384,13 +383,11 @@ namespace SellaFen.Forms.Views.Details
         {
             var selectedText = pkrResidencyLocation.SelectedItem as string;
             // FirstOrDefault gives null when no state's Text matches, such as when nothing is
-            // selected, and then state.Value throws NullReferenceException.
+            // selected, and then the state code is cleared too.
             var state = _viewModel.profileStudentInfoViewModel.States.FirstOrDefault(x => x.Text == selectedText);
-            // The display text is stored before the lookup result, so it is already set even if
-            // reading state.Value fails.
             _viewModel.profileStudentInfoViewModel.StateOfResidencyText = selectedText;
             _viewModel.profileStudentInfoViewModel.State = state;
-            _viewModel.profileStudentInfoViewModel.StateOfResidency = state.Value;
+            _viewModel.profileStudentInfoViewModel.StateOfResidency = state?.Value;
         }
 
         public void Event_HighSchoolInfoClicked(object sender, EventArgs e)
@@ -453,10 +450,10 @@ namespace SellaFen.Forms.Views.Details
         public void Event_TestTakenChanged(object sender, EventArgs e)
         {
             var selectedText = pkrTestsTaken.SelectedItem as string;
-            // Matching is by display text. No match leaves selectedItem null, and the next line
-            // throws, as does a Value that is not an integer.
+            // Matching is by display text. No match leaves selectedItem null and clears the test
+            // type; a Value that is not an integer throws.
             var selectedItem = _viewModel.profileStudentInfoViewModel.TestTypeList.FirstOrDefault(x => x.Text == selectedText);
-            _viewModel.profileStudentInfoViewModel.TestType = int.Parse(selectedItem.Value);
+            _viewModel.profileStudentInfoViewModel.TestType = selectedItem == null ? (int?)null : int.Parse(selectedItem.Value);
 
             UpdateTestsTaken();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -23,7 +22,7 @@ namespace SellaFen.Forms.Views.Details
         {
             string selectedText = pkrActScore.SelectedItem as string;
             ACTScore actScore = _viewModel.profileStudentInfoViewModel.ActScoreList.FirstOrDefault(x => x.Text == selectedText);
-            _viewModel.profileStudentInfoViewModel.ACTScore = int.Parse(actScore.Value);
+            _viewModel.profileStudentInfoViewModel.ACTScore = actScore == null ? (int?)null : int.Parse(actScore.Value);
             _viewModel.profileStudentInfoViewModel.ActScore = actScore;
         }
         public void Event_SatScoreInfoClicked(object sender, EventArgs e)
@@ -38,7 +37,7 @@ namespace SellaFen.Forms.Views.Details
         {
             string selectedText = pkrSatScore.SelectedItem as string;
             SATScore satScore = _viewModel.profileStudentInfoViewModel.SatScoreList.FirstOrDefault(x => x.Text == selectedText);
-            _viewModel.profileStudentInfoViewModel.SATScore = int.Parse(satScore.Value);
+            _viewModel.profileStudentInfoViewModel.SATScore = satScore == null ? (int?)null : int.Parse(satScore.Value);
             _viewModel.profileStudentInfoViewModel.SatScore = satScore;
         }
         public void Event_MajorsInfoClicked(object sender, EventArgs e)
@@ -48,7 +47,15 @@ namespace SellaFen.Forms.Views.Details
         public async void Event_FinancialDataAmountChanged(object sender, EventArgs e)
         {
             UpdateFinancialDetailLevel();
-            await _viewModel.profileFamilyInfoViewModel.CalculateEFC();
+            try
+            {
+                await _viewModel.profileFamilyInfoViewModel.CalculateEFC();
+            }
+            catch (Exception ex)
+            {
+                // The level's setter has started the same estimate, and its failure is shown there.
+                GlobalMethod.CrashReportingService.SendException(ex);
+            }
             lblParentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedParentIncome.GetValueOrDefault().ToString("C0");
             lblParentTotalAssets.Text = _viewModel.profileFamilyInfoViewModel.EstimatedParentAssets.GetValueOrDefault().ToString("C0");
             lblStudentTotalIncome.Text = _viewModel.profileFamilyInfoViewModel.EstimatedStudentIncome.GetValueOrDefault().ToString("C0");
@@ -67,7 +74,7 @@ namespace SellaFen.Forms.Views.Details
             string selectedText = pkrParentsMaritalStatus.SelectedItem as string;
             ParentMaritalStatus parentMaritalStatus = _viewModel.profileFamilyInfoViewModel.ParentMaritalStatusList.FirstOrDefault(x => x.MaritalStatus == selectedText);
             _viewModel.profileFamilyInfoViewModel.ParentMaritalStatusClass = parentMaritalStatus;
-            _viewModel.profileFamilyInfoViewModel.ParentMaritalStatusCode = parentMaritalStatus.MaritalStatusCode;
+            _viewModel.profileFamilyInfoViewModel.ParentMaritalStatusCode = parentMaritalStatus?.MaritalStatusCode;
         }
         /// <summary>
         /// Only the parsed Value of the matched item is stored. The display text is not kept here.
@@ -76,13 +83,14 @@ namespace SellaFen.Forms.Views.Details
         {
             string selectedText = pkrCitizenship.SelectedItem as string;
             SelectListItem selectListItem = _viewModel.profileFamilyInfoViewModel.CitizenshipSelectList.FirstOrDefault(x => x.Text == selectedText);
-            _viewModel.profileFamilyInfoViewModel.Citizenship = int.Parse(selectListItem.Value);
+            _viewModel.profileFamilyInfoViewModel.Citizenship = selectListItem == null ? (int?)null : int.Parse(selectListItem.Value);
         }
         public void Event_EFCChanged(object sender, EventArgs e)
         {
-            // Same strip-and-reformat rule as the other money entries. Text that still fails to
+            // Same reformat rule as the other money entries: the amount is read as currency in the
+            // phone's culture, cents included, and shown in whole dollars. Text that fails to
             // parse, such as an empty field, is left as typed.
-            if (int.TryParse(Regex.Replace(entExpectedFamilyContribution.Text, "[.$,]", ""), out int efc))
+            if (decimal.TryParse(entExpectedFamilyContribution.Text, System.Globalization.NumberStyles.Currency, null, out decimal efc))
             {
                 entExpectedFamilyContribution.Text = efc.ToString("C0");
             }
@@ -90,21 +98,21 @@ namespace SellaFen.Forms.Views.Details
 
         public void Event_StudentsTotalIncomeChanged(object sender, EventArgs e)
         {
-            if (int.TryParse(Regex.Replace(entStudentTotalIncome.Text, "[.$,]", ""), out int income))
+            if (decimal.TryParse(entStudentTotalIncome.Text, System.Globalization.NumberStyles.Currency, null, out decimal income))
             {
                 entStudentTotalIncome.Text = income.ToString("C0");
             }
         }
         public void Event_StudentsTotalAssetsChanged(object sender, EventArgs e)
         {
-            if (int.TryParse(Regex.Replace(entStudentTotalAssets.Text, "[.$,]", ""), out int assets))
+            if (decimal.TryParse(entStudentTotalAssets.Text, System.Globalization.NumberStyles.Currency, null, out decimal assets))
             {
                 entStudentTotalAssets.Text = assets.ToString("C0");
             }
         }
         public void Event_OutOfPocketCostChanged(object sender, EventArgs e)
         {
-            if (int.TryParse(Regex.Replace(entOutOfPocketCollegeCost.Text, "[.$,]", ""), out int oopCosts))
+            if (decimal.TryParse(entOutOfPocketCollegeCost.Text, System.Globalization.NumberStyles.Currency, null, out decimal oopCosts))
             {
                 entOutOfPocketCollegeCost.Text = oopCosts.ToString("C0");
             }
